@@ -1,0 +1,17 @@
+using System.Windows.Controls;
+using GardaLia.Hotel.ViewModel;
+
+namespace DorvoTia.Views.ApplicationConfigContent
+{
+    /// <summary>
+    /// Interaction logic for DiagramRefreshContent.xaml
+    /// </summary>
+    public partial class DiagramRefreshContent : UserControl
+    {
+
+        public DiagramRefreshContent()
+        {
+            InitializeComponent();
+        }
+    }
+}

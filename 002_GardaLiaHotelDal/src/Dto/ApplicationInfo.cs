@@ -1,0 +1,17 @@
+using GardaLia.Core;
+using GardaLia.Core.Dto;
+
+namespace GardaLia.Hotel.Dal.Dto
+{
+    public class ApplicationInfo : BaseEntity<int>
+    {
+        public ApplicationInfo()
+        {
+            // Starts with an empty HotelInfo so Hotel is never null on a new instance.
+            Hotel = new HotelInfo();
+        }
+
+  
+        public virtual HotelInfo Hotel { get; set; }
+    }
+}

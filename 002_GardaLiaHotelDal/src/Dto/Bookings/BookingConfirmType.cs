@@ -1,0 +1,8 @@
+using GardaLia.Core;
+
+namespace GardaLia.Hotel.Dal.Dto.Bookings
+{
+    public class BookingConfirmType:BaseEntity<int>
+    {
+    }
+}

@@ -1,0 +1,9 @@
+using System.Windows;
+
+namespace GardaLia.Hotel.ViewModel
+{
+    public partial class App : Application
+    {
+        
+    }
+}

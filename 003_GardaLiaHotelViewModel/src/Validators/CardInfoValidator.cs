@@ -1,0 +1,27 @@
+using FluentValidation;
+using GardaLia.Core.Entities;
+using GardaLia.Core.Enums;
+using GardaLia.Hotel.ViewModel.Properties;
+
+namespace GardaLia.Hotel.ViewModel.Validators
+{
+    public class CardInfoValidator : AbstractValidator<CardInfo>
+    {
+        public CardInfoValidator()
+        {
+            // DateFrom must be strictly earlier than DateTo, so equal dates fail, but only for key
+            // cards, translators and master keys.
+            RuleFor(c => c.DateFrom)
+                .LessThan(c => c.DateTo)
+                .When(c => c.CardType == CardType.KeyCard || c.CardType == CardType.Translator || c.CardType == CardType.MasterKey)
+                .WithMessage(ViewModelRes.CardInfoDateValidation);
+
+            // Applies to key cards only, and the floors must differ: LockerFloor 3 with FloorTo 3
+            // fails.
+            RuleFor(c => c.LockerFloor)
+                .LessThan(c => c.FloorTo)
+                .When(c => c.CardType == CardType.KeyCard)
+                .WithMessage(ViewModelRes.CardInfoFloorValidation);
+        }
+    }
+}
