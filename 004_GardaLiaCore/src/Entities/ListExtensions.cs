@@ -18,5 +18,17 @@ namespace GardaLia.Core.Entities
             var r = right.ToList();
             return l.Count == r.Count && l.Select((l1, i) => predicate(l1, r[i])).All(c => c);
         }
+
+        /// <summary>
+        /// Sorts a list in place by the comparer, whatever list type stands behind the interface.
+        /// </summary>
+        public static void Sort<T>(this IList<T> list, IComparer<T> comparer)
+        {
+            var sorted = list.OrderBy(c => c, comparer).ToList();
+            for (int i = 0; i < sorted.Count; i++)
+            {
+                list[i] = sorted[i];
+            }
+        }
     }
 }

@@ -142,6 +142,15 @@ namespace GardaLia.Core.Properties {
         }
         
         /// <summary>
+        ///   Looks up a localized string similar to The date cannot be earlier than {0}..
+        /// </summary>
+        internal static string MinDateFailMessage {
+            get {
+                return ResourceManager.GetString("MinDateFailMessage", resourceCulture);
+            }
+        }
+        
+        /// <summary>
         ///   Looks up a localized string similar to 1900-01-01.
         /// </summary>
         internal static string MinDate {

@@ -20,7 +20,7 @@ namespace GardaLia.Core.Validators
                 .WithMessage(CoreRes.UserLoginEmpty);
             RuleFor(c => c.Password).NotEmpty()
                 .WithMessage(CoreRes.UserPasswordEmpty);
-            Custom(c =>
+            this.Custom(c =>
                        {
                            // With no service, or an empty login, uniqueness is not checked; the
                            // empty login is already reported by the rule above.
