@@ -14,11 +14,11 @@ namespace GardaLia.Hotel.ViewModel
 
     // The ids 79 to 83 tie each action to a stored permission, so changing one detaches it from
     // the rights already granted.
-    [CreatePermission(79, (int)ReportGroups.Master, typeof(ViewModelRes), "PermissionAddRoomFailing")]
-    [DeletePermission(81, (int)ReportGroups.Master, typeof(ViewModelRes), "PermissionDeleteRoomFailing")]
-    [UpdatePermission(80, (int)ReportGroups.Master, typeof(ViewModelRes), "PermissionEditRoomFailing")]
-    [PreviewPermission(82, (int)ReportGroups.Master, typeof(ViewModelRes), "PermissionPreviewRoomFailing")]
-    [ManagementPermission(83, (int)ReportGroups.Master, typeof(ViewModelRes), "PermissionManagementRoomFailing")]
+    [CreatePermission(79, PermissionModule.Reception, typeof(ViewModelRes), "PermissionAddRoomFailing")]
+    [DeletePermission(81, PermissionModule.Reception, typeof(ViewModelRes), "PermissionDeleteRoomFailing")]
+    [UpdatePermission(80, PermissionModule.Reception, typeof(ViewModelRes), "PermissionEditRoomFailing")]
+    [PreviewPermission(82, PermissionModule.Reception, typeof(ViewModelRes), "PermissionPreviewRoomFailing")]
+    [ManagementPermission(83, PermissionModule.Reception, typeof(ViewModelRes), "PermissionManagementRoomFailing")]
     #endregion
     public class RoomFailingListViewModel : BaseListViewModel<RoomFailing, long>
     {

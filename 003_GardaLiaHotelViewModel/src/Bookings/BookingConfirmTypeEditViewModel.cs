@@ -14,10 +14,10 @@ namespace GardaLia.Hotel.ViewModel.Bookings
     /// Permission ids 63 to 66 are shared with BookingConfirmTypeListViewModel, so a change here
     /// must be matched there.
     /// </summary>
-    [CreatePermission(63,(int)PermissionLevel.Normal, typeof(ViewModelRes), "PermissionAddBookingConfirm")]
-    [UpdatePermission(64, (int)PermissionLevel.Normal, typeof(ViewModelRes), "PermissionEditBookingConfirm")]
-    [DeletePermission(65, (int)PermissionLevel.Normal, typeof(ViewModelRes), "PermissionDeleteBookingConfirm")]
-    [PreviewPermission(66, (int)PermissionLevel.Normal, typeof(ViewModelRes), "PermissionPreviewBookingConfirm")]
+    [CreatePermission(63,PermissionModule.Reception, typeof(ViewModelRes), "PermissionAddBookingConfirm")]
+    [UpdatePermission(64, PermissionModule.Reception, typeof(ViewModelRes), "PermissionEditBookingConfirm")]
+    [DeletePermission(65, PermissionModule.Reception, typeof(ViewModelRes), "PermissionDeleteBookingConfirm")]
+    [PreviewPermission(66, PermissionModule.Reception, typeof(ViewModelRes), "PermissionPreviewBookingConfirm")]
     public class BookingConfirmTypeEditViewModel : BaseEditViewModel<BookingConfirmType, int>
     {
         private readonly BookingService _bookingService;

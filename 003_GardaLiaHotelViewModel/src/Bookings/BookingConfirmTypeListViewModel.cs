@@ -7,11 +7,11 @@ namespace GardaLia.Hotel.ViewModel.Bookings
     /// <summary>
     /// Same permission ids as the edit view model, plus 67 for managing the list.
     /// </summary>
-    [CreatePermission(63, (int)PermissionLevel.Normal, typeof(ViewModelRes), "PermissionAddBookingConfirm")]
-    [UpdatePermission(64, (int)PermissionLevel.Normal, typeof(ViewModelRes), "PermissionEditBookingConfirm")]
-    [DeletePermission(65, (int)PermissionLevel.Normal, typeof(ViewModelRes), "PermissionDeleteBookingConfirm")]
-    [ManagementPermission(67, (int)PermissionLevel.Normal, typeof(ViewModelRes), "PermissionManagementBookingConfirm")]
-    [PreviewPermission(66, (int)PermissionLevel.Normal, typeof(ViewModelRes), "PermissionPreviewBookingConfirm")]
+    [CreatePermission(63, PermissionModule.Reception, typeof(ViewModelRes), "PermissionAddBookingConfirm")]
+    [UpdatePermission(64, PermissionModule.Reception, typeof(ViewModelRes), "PermissionEditBookingConfirm")]
+    [DeletePermission(65, PermissionModule.Reception, typeof(ViewModelRes), "PermissionDeleteBookingConfirm")]
+    [ManagementPermission(67, PermissionModule.Reception, typeof(ViewModelRes), "PermissionManagementBookingConfirm")]
+    [PreviewPermission(66, PermissionModule.Reception, typeof(ViewModelRes), "PermissionPreviewBookingConfirm")]
     public class BookingConfirmTypeListViewModel : BaseListViewModel<BookingConfirmType, int>
     {
         private readonly BookingService _bookingService;

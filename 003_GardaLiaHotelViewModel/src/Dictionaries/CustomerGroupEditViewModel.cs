@@ -16,14 +16,14 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// Edit screen for one customer group; each action is gated by a Reception-role permission
     /// whose code is the CustomerGroup option plus the action value.
     /// </summary>
-    [PreviewPermission((int) SecurityOptions.CustomerGroup + (int) SecurityOptionValues.Preview,
-            (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionPreviewCustomerGroup")]
-    [DeletePermission((int) SecurityOptions.CustomerGroup + (int) SecurityOptionValues.Delete,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionDeleteCustomerGroup")]
-    [CreatePermission((int) SecurityOptions.CustomerGroup + (int) SecurityOptionValues.Add,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionAddCustomerGroup")]
-    [UpdatePermission((int) SecurityOptions.CustomerGroup + (int) SecurityOptionValues.Edit,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionEditCustomerGroup")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewCustomerGroup,
+            PermissionModule.Reception, typeof (ViewModelRes), "PermissionPreviewCustomerGroup")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteCustomerGroup,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionDeleteCustomerGroup")]
+    [CreatePermission(P2PermissionResource.PermissionAddCustomerGroup,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionAddCustomerGroup")]
+    [UpdatePermission(P2PermissionResource.PermissionEditCustomerGroup,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionEditCustomerGroup")]
     public class CustomerGroupEditViewModel : BaseDefaultPropertyViewModel<CustomerGroup>
     {
         private readonly PaymentService _paymentService;

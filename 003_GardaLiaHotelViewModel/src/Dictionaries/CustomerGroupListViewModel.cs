@@ -12,16 +12,16 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// List screen for customer groups; it carries the Management permission on top of the per-item
     /// permissions of the edit screen.
     /// </summary>
-    [CreatePermission((int) SecurityOptions.CustomerGroup + (int) SecurityOptionValues.Add,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionAddCustomerGroup")]
-    [ManagementPermission((int) SecurityOptions.CustomerGroup + (int) SecurityOptionValues.Manager,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionManagementCustomerGroup")]
-    [UpdatePermission((int) SecurityOptions.CustomerGroup + (int) SecurityOptionValues.Edit,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionEditCustomerGroup")]
-    [DeletePermission((int) SecurityOptions.CustomerGroup + (int) SecurityOptionValues.Delete,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionDeleteCustomerGroup")]
-    [PreviewPermission((int) SecurityOptions.CustomerGroup + (int) SecurityOptionValues.Preview,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionPreviewCustomerGroup")]
+    [CreatePermission(P2PermissionResource.PermissionAddCustomerGroup,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionAddCustomerGroup")]
+    [ManagementPermission(P2PermissionResource.PermissionManagementCustomerGroup,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionManagementCustomerGroup")]
+    [UpdatePermission(P2PermissionResource.PermissionEditCustomerGroup,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionEditCustomerGroup")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteCustomerGroup,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionDeleteCustomerGroup")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewCustomerGroup,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionPreviewCustomerGroup")]
     public class CustomerGroupListViewModel : BaseListViewModel<CustomerGroup, int>
     {
         private readonly PaymentService _paymentService;

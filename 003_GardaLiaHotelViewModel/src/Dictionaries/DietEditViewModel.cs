@@ -15,14 +15,14 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// Edit screen for one meal plan; it has the same four Reception-role permissions as the list
     /// screen, without Management.
     /// </summary>
-    [CreatePermission((int) SecurityOptions.Diet + (int) SecurityOptionValues.Add,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionAddDiet")]
-    [UpdatePermission((int) SecurityOptions.Diet + (int) SecurityOptionValues.Edit,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionEditDiet")]
-    [DeletePermission((int) SecurityOptions.Diet + (int) SecurityOptionValues.Delete,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionDeleteDiet")]
-    [PreviewPermission((int) SecurityOptions.Diet + (int) SecurityOptionValues.Preview,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionPreviewDiet")]
+    [CreatePermission(P2PermissionResource.PermissionAddDiet,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionAddDiet")]
+    [UpdatePermission(P2PermissionResource.PermissionEditDiet,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionEditDiet")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteDiet,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionDeleteDiet")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewDiet,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionPreviewDiet")]
     public class DietEditViewModel : BaseDefaultPropertyViewModel<Diet>
     {
         private readonly BookingService _bookingService;

@@ -10,16 +10,16 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// <summary>
     /// List screen for meal plans; it adds the Management permission to the item permissions.
     /// </summary>
-    [CreatePermission((int) SecurityOptions.Diet + (int) SecurityOptionValues.Add,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionAddDiet")]
-    [UpdatePermission((int) SecurityOptions.Diet + (int) SecurityOptionValues.Edit,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionEditDiet")]
-    [DeletePermission((int) SecurityOptions.Diet + (int) SecurityOptionValues.Delete,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionDeleteDiet")]
-    [PreviewPermission((int) SecurityOptions.Diet + (int) SecurityOptionValues.Preview,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionPreviewDiet")]
-    [ManagementPermission((int) SecurityOptions.Diet + (int) SecurityOptionValues.Manager,
-        (int) SecurityRoles.Reception, typeof(ViewModelRes), "PermissionManagementDiet")]
+    [CreatePermission(P2PermissionResource.PermissionAddDiet,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionAddDiet")]
+    [UpdatePermission(P2PermissionResource.PermissionEditDiet,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionEditDiet")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteDiet,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionDeleteDiet")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewDiet,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionPreviewDiet")]
+    [ManagementPermission(P2PermissionResource.PermissionManagementDiet,
+        PermissionModule.Reception, typeof(ViewModelRes), "PermissionManagementDiet")]
     public class DietListViewModel : BaseListViewModel<Diet, int>
     {
         protected override string DeleteQuestionContnet

@@ -20,14 +20,14 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// Edit screen for an extra service, priced per person, per person per day, per person per
     /// night or at a fixed rate, and optionally linked to a product.
     /// </summary>
-    [CreatePermission((int) SecurityOptions.ExtraService + (int) SecurityOptionValues.Add,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionAddExtraService")]
-    [UpdatePermission((int) SecurityOptions.ExtraService + (int) SecurityOptionValues.Edit,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionEditExtraService")]
-    [DeletePermission((int) SecurityOptions.ExtraService + (int) SecurityOptionValues.Delete,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionDeleteExtraService")]
-    [PreviewPermission((int) SecurityOptions.ExtraService + (int) SecurityOptionValues.Preview,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionPreviewExtraService")]
+    [CreatePermission(P2PermissionResource.PermissionAddExtraService,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionAddExtraService")]
+    [UpdatePermission(P2PermissionResource.PermissionEditExtraService,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionEditExtraService")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteExtraService,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionDeleteExtraService")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewExtraService,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionPreviewExtraService")]
     public class ExtraServiceEditViewModel : BaseEditViewModel<ExtraService, int>
     {
         private RelayCommand _deleteSelectedProductCommand;

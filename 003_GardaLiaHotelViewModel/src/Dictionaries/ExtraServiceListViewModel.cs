@@ -8,16 +8,16 @@ using ViewModelRes = GardaLia.Hotel.ViewModel.Properties.ViewModelRes;
 
 namespace GardaLia.Hotel.ViewModel.Dictionaries
 {
-    [CreatePermission((int) SecurityOptions.ExtraService + (int) SecurityOptionValues.Add,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionAddExtraService")]
-    [UpdatePermission((int) SecurityOptions.ExtraService + (int) SecurityOptionValues.Edit,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionEditExtraService")]
-    [DeletePermission((int) SecurityOptions.ExtraService + (int) SecurityOptionValues.Delete,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionDeleteExtraService")]
-    [PreviewPermission((int) SecurityOptions.ExtraService + (int) SecurityOptionValues.Preview,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionPreviewExtraService")]
-    [ManagementPermission((int) SecurityOptions.ExtraService + (int) SecurityOptionValues.Manager,
-        (int) SecurityRoles.Reception, typeof (ViewModelRes), "PermissionManagementExtraService")]
+    [CreatePermission(P2PermissionResource.PermissionAddExtraService,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionAddExtraService")]
+    [UpdatePermission(P2PermissionResource.PermissionEditExtraService,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionEditExtraService")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteExtraService,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionDeleteExtraService")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewExtraService,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionPreviewExtraService")]
+    [ManagementPermission(P2PermissionResource.PermissionManagementExtraService,
+        PermissionModule.Reception, typeof (ViewModelRes), "PermissionManagementExtraService")]
     public class ExtraServiceListViewModel : BaseListViewModel<ExtraService, int>
     {
         private BookingService _bookingService;

@@ -25,10 +25,10 @@ using GardaLia.Hotel.ViewModel.Util;
 
 namespace GardaLia.Hotel.ViewModel.Dictionaries
 {
-    [UpdatePermission((int)PermissionFlagEnum.MealEdit, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionEditMeal")]
-    [PreviewPermission((int)PermissionFlagEnum.MealPreview, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionPreviewMeal")]
-    [CreatePermission((int)PermissionFlagEnum.MealCreate, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionAddMeal")]
-    [DeletePermission((int)PermissionFlagEnum.MealDelete, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionDeleteMeal")]
+    [UpdatePermission(P2PermissionResource.PermissionEditMeal, PermissionModule.Reception, typeof(ViewModelRes), "PermissionEditMeal")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewMeal, PermissionModule.Reception, typeof(ViewModelRes), "PermissionPreviewMeal")]
+    [CreatePermission(P2PermissionResource.PermissionAddMeal, PermissionModule.Reception, typeof(ViewModelRes), "PermissionAddMeal")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteMeal, PermissionModule.Reception, typeof(ViewModelRes), "PermissionDeleteMeal")]
     public class MealEditViewModel : BaseEditViewModel<Meal, int>
     {
         

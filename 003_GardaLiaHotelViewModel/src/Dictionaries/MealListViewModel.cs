@@ -14,11 +14,11 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// <summary>
     /// The list adds a management permission to the four that the edit view uses.
     /// </summary>
-    [PreviewPermission((int)PermissionFlagEnum.MealPreview, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionPreviewMeal")]
-    [ManagementPermission((int)PermissionFlagEnum.MealManagement, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionManagementMeal")]
-    [CreatePermission((int)PermissionFlagEnum.MealCreate, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionAddMeal")]
-    [UpdatePermission((int)PermissionFlagEnum.MealEdit, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionEditMeal")]
-    [DeletePermission((int)PermissionFlagEnum.MealDelete, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionDeleteMeal")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewMeal, PermissionModule.Reception, typeof(ViewModelRes), "PermissionPreviewMeal")]
+    [ManagementPermission(P2PermissionResource.PermissionManagementMeal, PermissionModule.Reception, typeof(ViewModelRes), "PermissionManagementMeal")]
+    [CreatePermission(P2PermissionResource.PermissionAddMeal, PermissionModule.Reception, typeof(ViewModelRes), "PermissionAddMeal")]
+    [UpdatePermission(P2PermissionResource.PermissionEditMeal, PermissionModule.Reception, typeof(ViewModelRes), "PermissionEditMeal")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteMeal, PermissionModule.Reception, typeof(ViewModelRes), "PermissionDeleteMeal")]
     public class MealListViewModel : BaseListViewModel<Meal, int>
     {
         

@@ -11,10 +11,10 @@ using GardaLia.Hotel.ViewModel.Properties;
 
 namespace GardaLia.Hotel.ViewModel.Dictionaries
 {
-    [UpdatePermission((int)PermissionFlagEnum.NationalityEdit, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionEditNationality")]
-    [PreviewPermission((int)PermissionFlagEnum.NationalityPreview, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionPreviewNationality")]
-    [CreatePermission((int)PermissionFlagEnum.NationalityCreate, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionAddNationality")]
-    [DeletePermission((int)PermissionFlagEnum.NationalityDelete, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionDeleteNationality")]
+    [UpdatePermission(P2PermissionResource.PermissionEditNationality, PermissionModule.Reception, typeof(ViewModelRes), "PermissionEditNationality")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewNationality, PermissionModule.Reception, typeof(ViewModelRes), "PermissionPreviewNationality")]
+    [CreatePermission(P2PermissionResource.PermissionAddNationality, PermissionModule.Reception, typeof(ViewModelRes), "PermissionAddNationality")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteNationality, PermissionModule.Reception, typeof(ViewModelRes), "PermissionDeleteNationality")]
     public class NationalityEditViewModel : BaseDefaultPropertyViewModel<Nationality>
     {
         

@@ -9,11 +9,11 @@ using GardaLia.Hotel.ViewModel.Properties;
 
 namespace GardaLia.Hotel.ViewModel.Dictionaries
 {
-    [UpdatePermission((int)PermissionFlagEnum.NationalityEdit, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionEditNationality")]
-    [PreviewPermission((int)PermissionFlagEnum.NationalityPreview, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionPreviewNationality")]
-    [CreatePermission((int)PermissionFlagEnum.NationalityCreate, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionAddNationality")]
-    [ManagementPermission((int)PermissionFlagEnum.NationalityManagement, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionManagementNationality")]
-    [DeletePermission((int)PermissionFlagEnum.NationalityDelete, PermissionTypeEnum.ReceptionPermission, typeof(ViewModelRes), "PermissionDeleteNationality")]
+    [UpdatePermission(P2PermissionResource.PermissionEditNationality, PermissionModule.Reception, typeof(ViewModelRes), "PermissionEditNationality")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewNationality, PermissionModule.Reception, typeof(ViewModelRes), "PermissionPreviewNationality")]
+    [CreatePermission(P2PermissionResource.PermissionAddNationality, PermissionModule.Reception, typeof(ViewModelRes), "PermissionAddNationality")]
+    [ManagementPermission(P2PermissionResource.PermissionManagementNationality, PermissionModule.Reception, typeof(ViewModelRes), "PermissionManagementNationality")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteNationality, PermissionModule.Reception, typeof(ViewModelRes), "PermissionDeleteNationality")]
     public class NationalityListViewModel : BaseListViewModel<Nationality, int>
     {
         private readonly BookingService _bookingService;

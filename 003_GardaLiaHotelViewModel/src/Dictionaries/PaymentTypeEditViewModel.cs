@@ -14,10 +14,10 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// <summary>
     /// The ViewModel for the payment type's edit view
     /// </summary>
-    [PreviewPermission((int)RightsLabels.PreviewPaymentForm, (int)RightsCategories.Dictionaries, typeof (ViewModelRes), "PermissionPreviewPaymentForm")]
-    [CreatePermission((int)RightsLabels.AddPaymentForm, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionAddPaymentForm")]
-    [UpdatePermission((int)RightsLabels.EditPaymentForm, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionEditPaymentForm")]
-    [DeletePermission((int)RightsLabels.DeletePaymentForm, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionDeletePaymentForm")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewPaymentForm, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionPreviewPaymentForm")]
+    [CreatePermission(P2PermissionResource.PermissionAddPaymentForm, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionAddPaymentForm")]
+    [UpdatePermission(P2PermissionResource.PermissionEditPaymentForm, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionEditPaymentForm")]
+    [DeletePermission(P2PermissionResource.PermissionDeletePaymentForm, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionDeletePaymentForm")]
     public class PaymentTypeEditViewModel : BaseDefaultPropertyViewModel<PaymentType>
     {
         private readonly PaymentService _paymentService;

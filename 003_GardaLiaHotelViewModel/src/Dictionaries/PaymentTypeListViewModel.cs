@@ -9,11 +9,11 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// <summary>
     /// The ViewModel for the payment type's list view
     /// </summary>
-    [PreviewPermission((int)RightsLabels.PreviewPaymentForm, (int)RightsCategories.Dictionaries, typeof (ViewModelRes), "PermissionPreviewPaymentForm")]
-    [DeletePermission((int)RightsLabels.DeletePaymentForm, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionDeletePaymentForm")]
-    [CreatePermission((int)RightsLabels.AddPaymentForm, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionAddPaymentForm")]
-    [UpdatePermission((int)RightsLabels.EditPaymentForm, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionEditPaymentForm")]
-    [ManagementPermission((int)RightsLabels.ManagementPaymentForm, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionManagementPaymentForm")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewPaymentForm, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionPreviewPaymentForm")]
+    [DeletePermission(P2PermissionResource.PermissionDeletePaymentForm, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionDeletePaymentForm")]
+    [CreatePermission(P2PermissionResource.PermissionAddPaymentForm, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionAddPaymentForm")]
+    [UpdatePermission(P2PermissionResource.PermissionEditPaymentForm, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionEditPaymentForm")]
+    [ManagementPermission(P2PermissionResource.PermissionManagementPaymentForm, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionManagementPaymentForm")]
     public class PaymentTypeListViewModel : BaseListViewModel<PaymentType, int>
     {
         /// <summary>

@@ -15,10 +15,10 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries {
     /// Permission ids here are separate from the room attribute ids; preview is 25 while add, edit
     /// and delete are 22 to 24.
     /// </summary>
-    [PreviewPermission(25, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionPreviewProduct")]
-    [CreatePermission(22, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionAddProduct")]
-    [UpdatePermission(23, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionEditProduct")]
-    [DeletePermission(24, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionDeleteProduct")]
+    [PreviewPermission(25, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionPreviewProduct")]
+    [CreatePermission(22, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionAddProduct")]
+    [UpdatePermission(23, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionEditProduct")]
+    [DeletePermission(24, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionDeleteProduct")]
     public class ProductEditViewModel : BaseEditViewModel<Product, int> {
         private readonly PaymentService _paymentService;
         private IList<ProductGroup> _productGroups;

@@ -9,12 +9,12 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// <summary>
     /// The ViewModel for the product group's list view
     /// </summary>
-    [ManagementPermission((int)RightsLabels.ManagementProductGroup, (int)RightsCategories.Dictionaries, typeof(ViewModelRes),
+    [ManagementPermission(P2PermissionResource.PermissionManagementProductGroup, PermissionModule.Dictionaries, typeof(ViewModelRes),
         "PermissionManagementProductGroup")]
-    [PreviewPermission((int)RightsLabels.PreviewProductGroup, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionPreviewProductGroup")]
-    [CreatePermission((int)RightsLabels.AddProductGroup, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionAddProductGroup")]
-    [UpdatePermission((int)RightsLabels.EditProductGroup, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionEditProductGroup")]
-    [DeletePermission((int)RightsLabels.DeleteProductGroup, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionDeleteProductGroup")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewProductGroup, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionPreviewProductGroup")]
+    [CreatePermission(P2PermissionResource.PermissionAddProductGroup, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionAddProductGroup")]
+    [UpdatePermission(P2PermissionResource.PermissionEditProductGroup, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionEditProductGroup")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteProductGroup, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionDeleteProductGroup")]
     public class ProductGroupListViewModel : BaseListViewModel<ProductGroup, int>
     {
         /// <summary>

@@ -11,11 +11,11 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// <summary>
     /// The list viewModel for the product
     /// </summary>
-    [PreviewPermission((int)RightsLabels.PreviewProduct, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionPreviewProduct")]
-    [ManagementPermission((int)RightsLabels.ManagementProduct, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionManagementProduct")]
-    [CreatePermission((int)RightsLabels.AddProduct, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionAddProduct")]
-    [UpdatePermission((int)RightsLabels.EditProduct, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionEditProduct")]
-    [DeletePermission((int)RightsLabels.DeleteProduct, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionDeleteProduct")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewProduct, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionPreviewProduct")]
+    [ManagementPermission(P2PermissionResource.PermissionManagementProduct, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionManagementProduct")]
+    [CreatePermission(P2PermissionResource.PermissionAddProduct, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionAddProduct")]
+    [UpdatePermission(P2PermissionResource.PermissionEditProduct, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionEditProduct")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteProduct, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionDeleteProduct")]
     public class ProductListViewModel : BaseListViewModel<Product, int>
     {
         /// <summary>

@@ -14,10 +14,10 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// <summary>
     /// The ViewModel for the product unit's edit view
     /// </summary>
-    [PreviewPermission((int)RightsLabels.PreviewProductUnit, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionPreviewProductUnit")]
-    [CreatePermission((int)RightsLabels.AddProductUnit, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionAddProductUnit")]
-    [UpdatePermission((int)RightsLabels.EditProductUnit, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionEditProductUnit")]
-    [DeletePermission((int)RightsLabels.DeleteProductUnit, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionDeleteProductUnit")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewProductUnit, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionPreviewProductUnit")]
+    [CreatePermission(P2PermissionResource.PermissionAddProductUnit, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionAddProductUnit")]
+    [UpdatePermission(P2PermissionResource.PermissionEditProductUnit, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionEditProductUnit")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteProductUnit, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionDeleteProductUnit")]
     public class ProductUnitEditViewModel : BaseEditViewModel<ProductUnit, int>
     {
         /// <summary>

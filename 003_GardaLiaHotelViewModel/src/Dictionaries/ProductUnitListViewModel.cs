@@ -10,11 +10,11 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// <summary>
     /// The ViewModel for the product unit's list view
     /// </summary>
-    [CreatePermission((int)RightsLabels.AddProductUnit, (int) RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionAddProductUnit")]
-    [DeletePermission((int)RightsLabels.DeleteProductUnit, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionDeleteProductUnit")]
-    [ManagementPermission((int)RightsLabels.ManagementProductUnit, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionManagementProductUnit")]
-    [UpdatePermission((int)RightsLabels.EditProductUnit, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionEditProductUnit")]
-    [PreviewPermission((int)RightsLabels.PreviewProductUnit, (int)RightsCategories.Dictionaries, typeof(ViewModelRes), "PermissionPreviewProductUnit")]
+    [CreatePermission(P2PermissionResource.PermissionAddProductUnit, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionAddProductUnit")]
+    [DeletePermission(P2PermissionResource.PermissionDeleteProductUnit, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionDeleteProductUnit")]
+    [ManagementPermission(P2PermissionResource.PermissionManagementProductUnit, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionManagementProductUnit")]
+    [UpdatePermission(P2PermissionResource.PermissionEditProductUnit, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionEditProductUnit")]
+    [PreviewPermission(P2PermissionResource.PermissionPreviewProductUnit, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionPreviewProductUnit")]
     public class ProductUnitListViewModel : BaseListViewModel<ProductUnit, int>
     {
         /// <summary>

@@ -13,10 +13,10 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries {
     /// Ids and names match RoomAttributeListViewModel so the list and edit screens check the same
     /// rights.
     /// </summary>
-    [CreatePermission(48, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionAddRoomAttribute")]
-    [PreviewPermission(51, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionPreviewRoomAttribute")]
-    [UpdatePermission(49, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionEditRoomAttribute")]
-    [DeletePermission(50, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionDeleteRoomAttribute")]
+    [CreatePermission(48, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionAddRoomAttribute")]
+    [PreviewPermission(51, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionPreviewRoomAttribute")]
+    [UpdatePermission(49, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionEditRoomAttribute")]
+    [DeletePermission(50, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionDeleteRoomAttribute")]
     public class RoomAttributeEditViewModel : BaseEditViewModel<RoomAttribute, int> {
         private readonly BookingService _bookingService;
 

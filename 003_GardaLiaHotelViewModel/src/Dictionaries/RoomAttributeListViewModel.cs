@@ -10,11 +10,11 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries {
     /// Shares ids 48 to 51 with RoomAttributeEditViewModel and adds management permission 52, which
     /// only the list declares.
     /// </summary>
-    [CreatePermission(48, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionAddRoomAttribute")]
-    [PreviewPermission(51, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionPreviewRoomAttribute")]
-    [UpdatePermission(49, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionEditRoomAttribute")]
-    [DeletePermission(50, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionDeleteRoomAttribute")]
-    [ManagementPermission(52, GroupId.DictionaryDataGroup, typeof (ViewModelRes), "PermissionManagementRoomAttribute")]
+    [CreatePermission(48, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionAddRoomAttribute")]
+    [PreviewPermission(51, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionPreviewRoomAttribute")]
+    [UpdatePermission(49, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionEditRoomAttribute")]
+    [DeletePermission(50, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionDeleteRoomAttribute")]
+    [ManagementPermission(52, PermissionModule.Dictionaries, typeof (ViewModelRes), "PermissionManagementRoomAttribute")]
     public class RoomAttributeListViewModel : BaseListViewModel<RoomAttribute, int> {
         protected override string DeleteQuestionContnet {
             // Uses CurrentItem rather than Model, giving empty text when nothing is selected.

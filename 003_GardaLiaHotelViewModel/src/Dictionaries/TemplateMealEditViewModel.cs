@@ -18,10 +18,10 @@ using GardaLia.Hotel.ViewModel.Properties;
 
 namespace GardaLia.Hotel.ViewModel.Dictionaries
 {
-	[PreviewPermission(72, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionPreviewTemplateMeal"),
-	 UpdatePermission(70, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionEditTemplateMeal"),
-	 DeletePermission(71, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionDeleteTemplateMeal"),
-	 CreatePermission(69, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionAddTemplateMeal")]
+	[PreviewPermission(72, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionPreviewTemplateMeal"),
+	 UpdatePermission(70, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionEditTemplateMeal"),
+	 DeletePermission(71, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionDeleteTemplateMeal"),
+	 CreatePermission(69, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionAddTemplateMeal")]
 	public class TemplateMealEditViewModel : BaseEditViewModel<TemplateMealHeader, int>
 	{
 		private RelayCommand _deleteMealCommand;

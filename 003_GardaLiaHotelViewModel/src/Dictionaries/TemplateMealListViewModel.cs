@@ -9,11 +9,11 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
     /// <summary>
     /// List screen for meal templates; it adds a management permission to the edit screen's four.
     /// </summary>
-    [PreviewPermission(72, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionPreviewTemplateMeal"),
-     UpdatePermission(70, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionEditTemplateMeal"),
-     DeletePermission(71, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionDeleteTemplateMeal"),
-     CreatePermission(69, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionAddTemplateMeal"),
-     ManagementPermission(73, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionManagementTemplateMeal")]
+    [PreviewPermission(72, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionPreviewTemplateMeal"),
+     UpdatePermission(70, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionEditTemplateMeal"),
+     DeletePermission(71, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionDeleteTemplateMeal"),
+     CreatePermission(69, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionAddTemplateMeal"),
+     ManagementPermission(73, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionManagementTemplateMeal")]
     public class TemplateMealListViewModel : BaseListViewModel<TemplateMealHeader, int>
     {
 		protected override string DeleteQuestionContnet

@@ -16,10 +16,10 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
  /// <summary>
  /// Edit screen for one VAT rate; Symbol is shown as the rate's Name.
  /// </summary>
- [CreatePermission(42, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionAddVatRate"),
-  DeletePermission(44, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionDeleteVatRate"),
-  PreviewPermission(45, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionPreviewVatRate"),
-  UpdatePermission(43, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionEditVatRate")]
+ [CreatePermission(42, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionAddVatRate"),
+  DeletePermission(44, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionDeleteVatRate"),
+  PreviewPermission(45, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionPreviewVatRate"),
+  UpdatePermission(43, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionEditVatRate")]
 	public class VatRateEditViewModel : BaseEditViewModel<VatRate, int>
 	{
 		private readonly PaymentService _paymentService;

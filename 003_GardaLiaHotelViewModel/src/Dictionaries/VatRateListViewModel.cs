@@ -9,11 +9,11 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
   /// <summary>
   /// List screen for VAT rates, with the same permission ids as the edit screen plus management.
   /// </summary>
-  [CreatePermission(42, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionAddVatRate"),
-	DeletePermission(44, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionDeleteVatRate"),
-	PreviewPermission(45, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionPreviewVatRate"),
-	UpdatePermission(43, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionEditVatRate"),
-	ManagementPermission(46, PermissionCategory.Dictionaries, typeof(ViewModelRes), "PermissionManagementVatRate")]
+  [CreatePermission(42, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionAddVatRate"),
+	DeletePermission(44, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionDeleteVatRate"),
+	PreviewPermission(45, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionPreviewVatRate"),
+	UpdatePermission(43, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionEditVatRate"),
+	ManagementPermission(46, PermissionModule.Dictionaries, typeof(ViewModelRes), "PermissionManagementVatRate")]
 	public class VatRateListViewModel : BaseListViewModel<VatRate, int>
     {
 		protected override string DeleteQuestionContnet
