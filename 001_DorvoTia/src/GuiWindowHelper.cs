@@ -23,43 +23,43 @@ namespace DorvoTia
             // GetWindowByFullTypeName only resolve views in this assembly.
             ViewMappings = new Dictionary<EventMenu, string>();
 
-            ViewMappings.Add(EventMenu.Users, "DorvoTia.Views.UserListView");
+            ViewMappings.Add(EventMenu.UserList, "DorvoTia.Views.UserListView");
 
             // DICTIONARIES
-            ViewMappings.Add(EventMenu.VatRates, "DorvoTia.Views.Dictionaries.VatRateListView");
-            ViewMappings.Add(EventMenu.ProductUnits, "DorvoTia.Views.Dictionaries.ProductUnitListView");
-            ViewMappings.Add(EventMenu.ProductGroups, "DorvoTia.Views.Dictionaries.ProductGroupListView");
-            ViewMappings.Add(EventMenu.Products, "DorvoTia.Views.Dictionaries.ProductListView");
-            ViewMappings.Add(EventMenu.PaymentTypes, "DorvoTia.Views.Dictionaries.PaymentTypeListView");
-            ViewMappings.Add(EventMenu.Nationalities, "DorvoTia.Views.Dictionaries.NationalityListView");
-            ViewMappings.Add(EventMenu.Companies, "DorvoTia.Views.Dictionaries.CompanyListView");
-            ViewMappings.Add(EventMenu.CustomerGroups, "DorvoTia.Views.Dictionaries.CustomerGroupListView");
-            ViewMappings.Add(EventMenu.Guests, "DorvoTia.Views.Dictionaries.GuestListView");
-            ViewMappings.Add(EventMenu.RoomAttributes, "DorvoTia.Views.Dictionaries.RoomAttributeListView");
-            ViewMappings.Add(EventMenu.RoomFaults, "DorvoTia.Views.RoomFailingListView");
-            ViewMappings.Add(EventMenu.RoomStatusTypes, "DorvoTia.Views.Dictionaries.RoomStatusTypeListView");
-            ViewMappings.Add(EventMenu.RoomStatusView, "DorvoTia.Views.Dictionaries.RoomStatusView");
+            ViewMappings.Add(EventMenu.VatRateView, "DorvoTia.Views.Dictionaries.VatRateListView");
+            ViewMappings.Add(EventMenu.ProductUnitView, "DorvoTia.Views.Dictionaries.ProductUnitListView");
+            ViewMappings.Add(EventMenu.ProductGroupView, "DorvoTia.Views.Dictionaries.ProductGroupListView");
+            ViewMappings.Add(EventMenu.ProductView, "DorvoTia.Views.Dictionaries.ProductListView");
+            ViewMappings.Add(EventMenu.PaymentTypeView, "DorvoTia.Views.Dictionaries.PaymentTypeListView");
+            ViewMappings.Add(EventMenu.NationalityView, "DorvoTia.Views.Dictionaries.NationalityListView");
+            ViewMappings.Add(EventMenu.CompanyView, "DorvoTia.Views.Dictionaries.CompanyListView");
+            ViewMappings.Add(EventMenu.CustomerGroupView, "DorvoTia.Views.Dictionaries.CustomerGroupListView");
+            ViewMappings.Add(EventMenu.GuestView, "DorvoTia.Views.Dictionaries.GuestListView");
+            ViewMappings.Add(EventMenu.RoomAttributeView, "DorvoTia.Views.Dictionaries.RoomAttributeListView");
+            ViewMappings.Add(EventMenu.RoomFailingView, "DorvoTia.Views.RoomFailingListView");
+            ViewMappings.Add(EventMenu.RoomStatusType, "DorvoTia.Views.Dictionaries.RoomStatusTypeListView");
+            ViewMappings.Add(EventMenu.RoomStatus, "DorvoTia.Views.Dictionaries.RoomStatusView");
 
 
             // BOOKING
-            ViewMappings.Add(EventMenu.BookingManagementTemplates, "DorvoTia.Views.Bookings.BookingTemplateListView");
-            ViewMappings.Add(EventMenu.BookingManagementDiagram, "DorvoTia.Views.Bookings.BookingListView");
-            ViewMappings.Add(EventMenu.BookingManagementStandard, "DorvoTia.Views.Bookings.BookingDiagramView");
-            ViewMappings.Add(EventMenu.BookingConfirmType, "DorvoTia.Views.Bookings.BookingConfirmTypeListView");
+            ViewMappings.Add(EventMenu.BookingTemplateView, "DorvoTia.Views.Bookings.BookingTemplateListView");
+            ViewMappings.Add(EventMenu.BookingListView, "DorvoTia.Views.Bookings.BookingListView");
+            ViewMappings.Add(EventMenu.BookingDiagram, "DorvoTia.Views.Bookings.BookingDiagramView");
+            ViewMappings.Add(EventMenu.BookingConfrimTypeView, "DorvoTia.Views.Bookings.BookingConfirmTypeListView");
 
-            ViewMappings.Add(EventMenu.Profile, "DorvoTia.Views.UserSettingsView");
-            ViewMappings.Add(EventMenu.Roles, "DorvoTia.Views.RoleEditView");
-            ViewMappings.Add(EventMenu.RoomStandards, "DorvoTia.Views.Dictionaries.RoomStandardView");
-            ViewMappings.Add(EventMenu.ExtraServices, "DorvoTia.Views.Dictionaries.ExtraServiceListView");
-            ViewMappings.Add(EventMenu.SchedulerActivitiesStandard, "DorvoTia.Views.Dictionaries.MealListView");
-            ViewMappings.Add(EventMenu.SchedulerActivitiesTemplates, "DorvoTia.Views.Dictionaries.TemplateMealListView");
-            ViewMappings.Add(EventMenu.SchedulerDietsStandard, "DorvoTia.Views.Dictionaries.DietListView");
-            ViewMappings.Add(EventMenu.RoomSearch, "DorvoTia.Views.RoomSearchView");
-            ViewMappings.Add(EventMenu.Buildings, "DorvoTia.Views.Dictionaries.BuildingListView");
-            ViewMappings.Add(EventMenu.Configuration, "DorvoTia.Views.ApplicationConfigView");
-            ViewMappings.Add(EventMenu.LockerCard, "DorvoTia.Views.LockerIssueCardView");
-            ViewMappings.Add(EventMenu.Invoices, "DorvoTia.Views.Payments.InvoiceListView");
-            ViewMappings.Add(EventMenu.RoomAccessibility, "DorvoTia.Views.Reports.RoomAccessibility");
+            ViewMappings.Add(EventMenu.UserSettingsView, "DorvoTia.Views.UserSettingsView");
+            ViewMappings.Add(EventMenu.UserRoleView, "DorvoTia.Views.RoleEditView");
+            ViewMappings.Add(EventMenu.RoomStandardView, "DorvoTia.Views.Dictionaries.RoomStandardView");
+            ViewMappings.Add(EventMenu.ExtraServiceView, "DorvoTia.Views.Dictionaries.ExtraServiceListView");
+            ViewMappings.Add(EventMenu.MealView, "DorvoTia.Views.Dictionaries.MealListView");
+            ViewMappings.Add(EventMenu.TemplateMealView, "DorvoTia.Views.Dictionaries.TemplateMealListView");
+            ViewMappings.Add(EventMenu.DietView, "DorvoTia.Views.Dictionaries.DietListView");
+            ViewMappings.Add(EventMenu.RoomSearchView, "DorvoTia.Views.RoomSearchView");
+            ViewMappings.Add(EventMenu.Building, "DorvoTia.Views.Dictionaries.BuildingListView");
+            ViewMappings.Add(EventMenu.ApplicationConfig, "DorvoTia.Views.ApplicationConfigView");
+            ViewMappings.Add(EventMenu.LockerIssueCard, "DorvoTia.Views.LockerIssueCardView");
+            ViewMappings.Add(EventMenu.InvoiceListView, "DorvoTia.Views.Payments.InvoiceListView");
+            ViewMappings.Add(EventMenu.RoomAccessibilityReport, "DorvoTia.Views.Reports.RoomAccessibility");
         }
 
         /// <summary>

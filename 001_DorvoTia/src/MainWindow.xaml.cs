@@ -47,6 +47,14 @@ namespace DorvoTia
 				return;
 			}
 
+			CheckLicense();
+			if (_license == null || !_license.IsValid)
+			{
+				_closeImmediately = true;
+				Application.Current.Shutdown();
+				return;
+			}
+
 			new SchedulerControl();
 			new GridControl();
 
@@ -199,16 +207,16 @@ namespace DorvoTia
                 this,
                 msg => DXMessageBox.Show(msg.Content, msg.Caption, MessageBoxButton.OK, MessageBoxImage.Hand));
 
-            Messenger.Default.Register<ApplicationErrorMessage>(this, EventMenu.ApplicationError, ErrorMessage);
+            Messenger.Default.Register<ApplicationErrorMessage>(this, EventMenu.ApplicationErrorMessage, ErrorMessage);
 
-            Messenger.Default.Register<CloseViewMessage>(this, EventMenu.RestartApplication,
+            Messenger.Default.Register<CloseViewMessage>(this, EventMenu.ApplicationRestart,
                 m =>
                     {
                         _closeImmediately = m.CloseImmediately;
                         RestartApplication();
                     });
 
-            Messenger.Default.Register<CloseViewMessage>(this, EventMenu.Exit, m =>
+            Messenger.Default.Register<CloseViewMessage>(this, EventMenu.ExitApplication, m =>
                 {
                     if (m.CloseImmediately)
                     {
@@ -228,7 +236,7 @@ namespace DorvoTia
 
             Messenger.Default.Register<DialogMessage>(
                 this,
-                EventMenu.QuestionDialog,
+                EventMenu.ApplicationInfoMessage,
                 m =>
                     {
                         var result = DXMessageBox.Show(m.Content, m.Caption, m.Button, m.Icon);

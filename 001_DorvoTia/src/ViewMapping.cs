@@ -23,66 +23,66 @@ namespace DorvoTia
 			_viewMappings = new Dictionary<EventMenu, WindowInfo>();
 
 			//SŁOWNIKI
-			_viewMappings.Add(EventMenu.NationalityList, new WindowInfo(typeof(NationalityListView), true));
-			_viewMappings.Add(EventMenu.CompanyList, new WindowInfo(typeof(CompanyListView), true));
-			_viewMappings.Add(EventMenu.CompanyEdit, new WindowInfo(typeof(CompanyEditView), false));
-			_viewMappings.Add(EventMenu.CustomerGroupList, new WindowInfo(typeof(CustomerGroupListView), true));
-			_viewMappings.Add(EventMenu.GuestList, new WindowInfo(typeof(GuestListView), true));
-			// Entries with only the view type take the WindowInfo constructor's defaults for the
-			// remaining arguments.
-			_viewMappings.Add(EventMenu.GuestEdit, new WindowInfo(typeof(GuestEditView)));
+			_viewMappings.Add(EventMenu.NationalityView, new WindowInfo(typeof(NationalityListView), true));
+			_viewMappings.Add(EventMenu.CompanyView, new WindowInfo(typeof(CompanyListView), true));
+			_viewMappings.Add(EventMenu.CreateCompany, new WindowInfo(typeof(CompanyEditView), false));
+			_viewMappings.Add(EventMenu.CustomerGroupView, new WindowInfo(typeof(CustomerGroupListView), true));
+			_viewMappings.Add(EventMenu.GuestView, new WindowInfo(typeof(GuestListView), true));
+			// Windows pass false; the WindowInfo constructor's default (true) docks a workspace,
+			// which a window is not.
+			_viewMappings.Add(EventMenu.CreateGuest, new WindowInfo(typeof(GuestEditView), false));
 
 			//OBSŁUGA HOTELU
 			_viewMappings.Add(EventMenu.BookingDiagram, new WindowInfo(typeof(BookingDiagramView), closeRestOnOpen:true));
-			_viewMappings.Add(EventMenu.FailureDamageList, new WindowInfo(typeof(RoomFailingListView), true));
+			_viewMappings.Add(EventMenu.RoomFailingView, new WindowInfo(typeof(RoomFailingListView), true));
 			
-			_viewMappings.Add(EventMenu.RoomStatusHistory, new WindowInfo(typeof(RoomStatusView)));
-			_viewMappings.Add(EventMenu.BookingList, new WindowInfo(typeof (BookingListView), true));
+			_viewMappings.Add(EventMenu.RoomStatus, new WindowInfo(typeof(RoomStatusView), false));
+			_viewMappings.Add(EventMenu.BookingListView, new WindowInfo(typeof (BookingListView), true));
 
-			_viewMappings.Add(EventMenu.UserRoleEdit, new WindowInfo(typeof(RoleEditView)));
-			_viewMappings.Add(EventMenu.RoomSearch, new WindowInfo(typeof(RoomSearchView)));
+			_viewMappings.Add(EventMenu.UserRoleView, new WindowInfo(typeof(RoleEditView), false));
+			_viewMappings.Add(EventMenu.RoomSearchView, new WindowInfo(typeof(RoomSearchView), false));
 
 			//ZARZĄDZANIE FIRMĄ
-			_viewMappings.Add(EventMenu.InvoiceList, new WindowInfo(typeof(InvoiceListView), true));
-			_viewMappings.Add(EventMenu.InvoiceEdit, new WindowInfo(typeof(InvoiceEditView)));
+			_viewMappings.Add(EventMenu.InvoiceListView, new WindowInfo(typeof(InvoiceListView), true));
+			_viewMappings.Add(EventMenu.InvoiceEditView, new WindowInfo(typeof(InvoiceEditView), false));
 
-			_viewMappings.Add(EventMenu.TemplateMealList, new WindowInfo(typeof(TemplateMealListView), closeRestOnOpen: true));
-			_viewMappings.Add(EventMenu.TemplateList, new WindowInfo(typeof(BookingTemplateListView), closeRestOnOpen:true));
+			_viewMappings.Add(EventMenu.TemplateMealView, new WindowInfo(typeof(TemplateMealListView), closeRestOnOpen: true));
+			_viewMappings.Add(EventMenu.BookingTemplateView, new WindowInfo(typeof(BookingTemplateListView), closeRestOnOpen:true));
 
-			_viewMappings.Add(EventMenu.ProductGroupList, new WindowInfo(typeof(ProductGroupListView), closeRestOnOpen: true));
-			_viewMappings.Add(EventMenu.ProductList, new WindowInfo(typeof(ProductListView), closeRestOnOpen: true));
-			_viewMappings.Add(EventMenu.DietList, new WindowInfo(typeof(DietListView), closeRestOnOpen: true));
-			_viewMappings.Add(EventMenu.MealList, new WindowInfo(typeof(MealListView), closeRestOnOpen:true));
-			_viewMappings.Add(EventMenu.PaymentTypeList, new WindowInfo(typeof(PaymentTypeListView), true));
+			_viewMappings.Add(EventMenu.ProductGroupView, new WindowInfo(typeof(ProductGroupListView), closeRestOnOpen: true));
+			_viewMappings.Add(EventMenu.ProductView, new WindowInfo(typeof(ProductListView), closeRestOnOpen: true));
+			_viewMappings.Add(EventMenu.DietView, new WindowInfo(typeof(DietListView), closeRestOnOpen: true));
+			_viewMappings.Add(EventMenu.MealView, new WindowInfo(typeof(MealListView), closeRestOnOpen:true));
+			_viewMappings.Add(EventMenu.PaymentTypeView, new WindowInfo(typeof(PaymentTypeListView), true));
 
-			_viewMappings.Add(EventMenu.ProductUnitList, new WindowInfo(typeof(ProductUnitListView), true));
-			_viewMappings.Add(EventMenu.VatRateList, new WindowInfo(typeof(VatRateListView), true));
+			_viewMappings.Add(EventMenu.ProductUnitView, new WindowInfo(typeof(ProductUnitListView), true));
+			_viewMappings.Add(EventMenu.VatRateView, new WindowInfo(typeof(VatRateListView), true));
 
 			//USTAWIENIA
 			_viewMappings.Add(EventMenu.UserList, new WindowInfo(typeof(UserListView), true));
 
 				//POKOJE
-				_viewMappings.Add(EventMenu.RoomBuildingList, new WindowInfo(typeof(BuildingListView), closeRestOnOpen:true));
-				_viewMappings.Add(EventMenu.RoomStandardList, new WindowInfo(typeof(RoomStandardView)));
-				_viewMappings.Add(EventMenu.RoomAttributeList, new WindowInfo(typeof(RoomAttributeListView), closeRestOnOpen:true));
-				_viewMappings.Add(EventMenu.RoomStatusTypeList, new WindowInfo(typeof(RoomStatusTypeListView), closeRestOnOpen:true));
+				_viewMappings.Add(EventMenu.Building, new WindowInfo(typeof(BuildingListView), closeRestOnOpen:true));
+				_viewMappings.Add(EventMenu.RoomStandardView, new WindowInfo(typeof(RoomStandardView), false));
+				_viewMappings.Add(EventMenu.RoomAttributeView, new WindowInfo(typeof(RoomAttributeListView), closeRestOnOpen:true));
+				_viewMappings.Add(EventMenu.RoomStatusType, new WindowInfo(typeof(RoomStatusTypeListView), closeRestOnOpen:true));
 
-				_viewMappings.Add(EventMenu.ExtraServices, new WindowInfo(typeof(ExtraServiceListView), closeRestOnOpen:true));
-				_viewMappings.Add(EventMenu.BookingConfirmTypeList, new WindowInfo(typeof (BookingConfirmTypeListView), closeRestOnOpen:true));
+				_viewMappings.Add(EventMenu.ExtraServiceView, new WindowInfo(typeof(ExtraServiceListView), closeRestOnOpen:true));
+				_viewMappings.Add(EventMenu.BookingConfrimTypeView, new WindowInfo(typeof (BookingConfirmTypeListView), closeRestOnOpen:true));
 
-			_viewMappings.Add(EventMenu.UserSettingsModification, new WindowInfo(typeof(UserSettingsView)));
+			_viewMappings.Add(EventMenu.UserSettingsView, new WindowInfo(typeof(UserSettingsView), false));
 
-			_viewMappings.Add(EventMenu.ApplicationConfiguration, new WindowInfo(typeof(ApplicationConfigView)));
-			_viewMappings.Add(EventMenu.LockerIssueCard, new WindowInfo(typeof(LockerIssueCardView)));
+			_viewMappings.Add(EventMenu.ApplicationConfig, new WindowInfo(typeof(ApplicationConfigView), false));
+			_viewMappings.Add(EventMenu.LockerIssueCard, new WindowInfo(typeof(LockerIssueCardView), false));
 
 			//STATIC VIEWS
-			_viewMappings.Add(EventMenu.BookingEdit, new WindowInfo(typeof(BookingEditView)));
+			_viewMappings.Add(EventMenu.BookingEditView, new WindowInfo(typeof(BookingEditView), false));
 
 			// These dialogs name BookingEditView as their third argument, which ties them to the
 			// booking edit window.
-			_viewMappings.Add(EventMenu.AddPayment, new WindowInfo(typeof(AddPaymentView), false, typeof(BookingEditView)));
-			_viewMappings.Add(EventMenu.ChangeBookingStayDates, new WindowInfo(typeof(BookingChangeStayDatesView), false, typeof(BookingEditView)));
-			_viewMappings.Add(EventMenu.Pay, new WindowInfo(typeof(PayView), false, typeof(BookingEditView)));
+			_viewMappings.Add(EventMenu.AddPaymentView, new WindowInfo(typeof(AddPaymentView), false, typeof(BookingEditView)));
+			_viewMappings.Add(EventMenu.BookingChangeStatDatesView, new WindowInfo(typeof(BookingChangeStayDatesView), false, typeof(BookingEditView)));
+			_viewMappings.Add(EventMenu.PayView, new WindowInfo(typeof(PayView), false, typeof(BookingEditView)));
 
             //REPORTS
             _viewMappings.Add(EventMenu.ArrivalsReport, new WindowInfo(typeof(ArrivalsReportView), closeRestOnOpen: true));
@@ -90,9 +90,9 @@ namespace DorvoTia
             _viewMappings.Add(EventMenu.RoomsCleaningReport, new WindowInfo(typeof(RoomsCleaningReportView), closeRestOnOpen: true));
             
 
-            _viewMappings.Add(EventMenu.CheckInBooking, new WindowInfo(typeof(CheckInView), false, typeof(BookingEditView)));
-			_viewMappings.Add(EventMenu.CheckOutBooking, new WindowInfo(typeof(CheckOutView), false, typeof(BookingEditView)));
-			_viewMappings.Add(EventMenu.RoomAccessibility, new WindowInfo(typeof(RoomAccessibility), closeRestOnOpen: true));
+            _viewMappings.Add(EventMenu.CheckInView, new WindowInfo(typeof(CheckInView), false, typeof(BookingEditView)));
+			_viewMappings.Add(EventMenu.CheckOutView, new WindowInfo(typeof(CheckOutView), false, typeof(BookingEditView)));
+			_viewMappings.Add(EventMenu.RoomAccessibilityReport, new WindowInfo(typeof(RoomAccessibility), closeRestOnOpen: true));
 		}
 
 		public static WindowInfo GetWindowInfo(EventMenu eventMenu)
@@ -109,7 +109,7 @@ namespace DorvoTia
 		public static EventMenu GetEventMenuBy(string windowFullTypeName)
 		{
 			if (string.IsNullOrEmpty(windowFullTypeName))
-				return EventMenu.None;
+				return EventMenu.Unknow;
 
 			foreach (var currKey in _viewMappings.Keys)
 			{
@@ -120,7 +120,7 @@ namespace DorvoTia
 					return currKey;
 			}
 
-			return EventMenu.None;
+			return EventMenu.Unknow;
 		}
 
 		

@@ -20,7 +20,7 @@ namespace DorvoTia.Views
 
             // Closes this window when a message arrives under the connection-management token; the
             // token keeps other plain messages from closing it.
-            Messenger.Default.Register<MessageBase>(this, EventMenu.ConnectionManagement, m => Close());
+            Messenger.Default.Register<MessageBase>(this, EventMenu.ConnectionPropertyClose, m => Close());
         }
 
         private void InitalizeEventHandlers()

@@ -30,8 +30,8 @@ namespace DorvoTia.Views
             InitializeToolTips();
             // Both registrations use this window as recipient, so messages reach it only while it
             // stays registered.
-            Messenger.Default.Register<MessageBase>(this, EventMenu.OpenConnectionProperty, m => OpenConnectionProperty());
-            Messenger.Default.Register<GenericMessage<int>>(this, EventMenu.ChangedDatabase, m =>
+            Messenger.Default.Register<MessageBase>(this, EventMenu.ConnectionPropertyOpen, m => OpenConnectionProperty());
+            Messenger.Default.Register<GenericMessage<int>>(this, EventMenu.LoginWindowClose, m =>
             {
                 // close without asking for confirmation
                 _closeImmediately = true;
@@ -87,7 +87,7 @@ namespace DorvoTia.Views
                 {
                     // Sent only after a confirmed close, so other views shut down only when the
                     // user really quits.
-                    Messenger.Default.Send(new CloseViewMessage(true), EventMenu.CloseView);
+                    Messenger.Default.Send(new CloseViewMessage(true), EventMenu.ExitApplication);
                 }
             };
         }

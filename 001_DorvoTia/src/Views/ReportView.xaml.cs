@@ -1,5 +1,4 @@
 using DorvoTia.Properties;
-using DorvoTia.ViewModels;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Messaging;
 using log4net;

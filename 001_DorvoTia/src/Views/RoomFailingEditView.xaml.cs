@@ -3,8 +3,6 @@ using GardaLia.Hotel.ViewModel;
 using System.Windows.Controls;
 using System.Windows;
 using DevExpress.Xpf.Editors;
-using DorvoTia.ViewModels;
-using DevExpress.Xpf.Editors.Validation;
 using GalaSoft.MvvmLight.Threading;
 
 namespace DorvoTia.Views

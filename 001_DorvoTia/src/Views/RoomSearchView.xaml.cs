@@ -1,10 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.Grid;
-using DorvoTia.Messages;
-using DorvoTia.Messages.RoomMessages;
 using DorvoTia.Properties;
-using DorvoTia.ViewModels;
 using GalaSoft.MvvmLight.Messaging;
 using GardaLia.Hotel.Dal;
 

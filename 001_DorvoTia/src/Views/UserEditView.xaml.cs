@@ -3,7 +3,6 @@ using System.Windows.Controls;
 using DevExpress.Xpf.Bars;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using DorvoTia.Localization;
 using DorvoTia.Properties;
 using DorvoTia.Views.Base;
 

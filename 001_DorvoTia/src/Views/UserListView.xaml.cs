@@ -1,7 +1,6 @@
 using System.Windows;
 using DevExpress.Xpf.Printing;
 using GalaSoft.MvvmLight.Messaging;
-using DorvoTia.Localization;
 using DorvoTia.Properties;
 using DorvoTia.Views.Base;
 

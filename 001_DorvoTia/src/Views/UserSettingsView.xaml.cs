@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using DorvoTia.Localization;
 using DorvoTia.Properties;
 
 namespace DorvoTia.Views

@@ -43,8 +43,8 @@ namespace DorvoTia.Views.Bookings
                                                                                                                   gridRooms.RefreshData();
                                                                                                                   gridControlCheckIns.RefreshData();
                                                                                                               });
-            // Frees the Bookings slot in WindowManager once this window closes.
-            Closed += delegate { WindowManager.RemoveWindow(EventMenu.Bookings); };
+            // Frees the BookingEditView slot in WindowManager once this window closes.
+            Closed += delegate { WindowManager.RemoveWindow(EventMenu.BookingEditView); };
             // Column widths and row expansion need rows already loaded, so they run on Loaded
             // rather than in the constructor.
             Loaded += delegate

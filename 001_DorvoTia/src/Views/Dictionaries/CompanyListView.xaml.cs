@@ -1,5 +1,4 @@
 using DorvoTia.Properties;
-using DorvoTia.ViewModel;
 
 namespace DorvoTia.Views.Dictionaries
 {

@@ -1,5 +1,4 @@
 using System.Windows.Controls;
-using DorvoTia.ViewModel;
 
 namespace DorvoTia.Views.Dictionaries
 {

@@ -2,15 +2,10 @@ using System.Windows.Controls;
 using System.Windows;
 using DevExpress.Xpf.Grid;
 using DorvoTia.Views.Base;
-using DevExpress.Xpf.Core.Native;
 using DevExpress.Xpf.Docking;
 using GalaSoft.MvvmLight.Messaging;
 using DorvoTia.Properties;
 using GardaLia.Hotel.ViewModel;
-using DorvoTia.Langs;
-using DorvoTia.Models.Dictionaries;
-using DorvoTia.Models.Main;
-using GardaLia.Core.HotelExceptions;
 
 
 namespace DorvoTia.Views.Dictionaries

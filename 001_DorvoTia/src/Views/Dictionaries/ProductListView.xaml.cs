@@ -2,14 +2,10 @@ using System.Windows.Controls;
 using System.Windows;
 using DevExpress.Xpf.Grid;
 using DorvoTia.Views.Base;
-using DevExpress.Xpf.Core.Native;
 using DevExpress.Xpf.Docking;
 using GardaLia.Hotel.ViewModel;
 using GalaSoft.MvvmLight.Messaging;
 using DorvoTia.Properties;
-using DorvoTia.Langs;
-using DorvoTia.Models.Main;
-using GardaLia.Core.HotelExceptions;
 
 namespace DorvoTia.Views.Dictionaries
 {

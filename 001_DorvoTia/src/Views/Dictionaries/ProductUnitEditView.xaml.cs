@@ -2,14 +2,11 @@ using System.Windows;
 using System.Windows.Controls;
 using DevExpress.Xpf.LayoutControl;
 using DevExpress.Xpf.Editors;
-using DevExpress.Xpf.Editors.Validation;
 using DevExpress.Xpf.Grid;
-using DorvoTia.Langs;
 using DorvoTia.Views.Base;
 using GardaLia.Hotel.ViewModel;
 using DorvoTia.Properties;
 using System.Windows.Controls.Primitives;
-using GardaLia.Core.HotelExceptions;
 
 namespace DorvoTia.Views.Dictionaries
 {

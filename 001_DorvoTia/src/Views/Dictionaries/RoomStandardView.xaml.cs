@@ -24,14 +24,14 @@ namespace DorvoTia.Views.Dictionaries
             // Close is wired here in code rather than through a bound command.
             btnClose.Click += (sender, e) => { this.Close(); };
 
-            // When a standard edit is cancelled, focus returns to the standard name field. The
+            // When a standard edit begins, focus goes to the standard name field. The
             // token must match the one the sender uses.
-            Messenger.Default.Register<GalaSoft.MvvmLight.Messaging.NotificationMessage>(this, EventMenu.CancelRoomStandard,
+            Messenger.Default.Register<GalaSoft.MvvmLight.Messaging.NotificationMessage>(this, EventMenu.RoomStandardBeginEdit,
               m => txtStandardName.Focus()
             );
 
-            // Likewise, cancelling a room edit puts focus back on the room name.
-            Messenger.Default.Register<GalaSoft.MvvmLight.Messaging.NotificationMessage>(this, EventMenu.CancelRoom,
+            // Likewise, beginning a room edit puts focus on the room name.
+            Messenger.Default.Register<GalaSoft.MvvmLight.Messaging.NotificationMessage>(this, EventMenu.RoomBeginEdit,
               m => txtRoomName.Focus()
             );
 

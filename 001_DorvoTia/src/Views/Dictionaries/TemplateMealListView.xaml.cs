@@ -1,11 +1,9 @@
 using DevExpress.Xpf.Grid;
 using DorvoTia.Views.Base;
-using DevExpress.Xpf.Core.Native;
 using DevExpress.Xpf.Docking;
 using GardaLia.Hotel.ViewModel;
 using GalaSoft.MvvmLight.Messaging;
 using DorvoTia.Properties;
-using DorvoTia.Models.Main;
 
 
 namespace DorvoTia.Views.Dictionaries
