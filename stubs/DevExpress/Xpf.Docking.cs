@@ -144,6 +144,14 @@ namespace DevExpress.Xpf.Docking
 
     public class LayoutPanel : ContentControl
     {
+        public static readonly DependencyProperty CaptionProperty =
+            DependencyProperty.Register("Caption", typeof(object), typeof(LayoutPanel));
+
+        public object Caption
+        {
+            get { return GetValue(CaptionProperty); }
+            set { SetValue(CaptionProperty, value); }
+        }
     }
 
     /// <summary>

@@ -33,10 +33,37 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty FieldNameProperty =
             DependencyProperty.Register("FieldName", typeof(string), typeof(ColumnBase));
 
+        public static readonly DependencyProperty HeaderProperty =
+            DependencyProperty.Register("Header", typeof(object), typeof(ColumnBase));
+
+        public static readonly DependencyProperty EditSettingsProperty =
+            DependencyProperty.Register("EditSettings", typeof(DevExpress.Xpf.Editors.Settings.BaseEditSettings), typeof(ColumnBase));
+
+        public static readonly DependencyProperty ReadOnlyProperty =
+            DependencyProperty.Register("ReadOnly", typeof(bool), typeof(ColumnBase));
+
         public string FieldName
         {
             get { return (string)GetValue(FieldNameProperty); }
             set { SetValue(FieldNameProperty, value); }
+        }
+
+        public object Header
+        {
+            get { return GetValue(HeaderProperty); }
+            set { SetValue(HeaderProperty, value); }
+        }
+
+        public bool ReadOnly
+        {
+            get { return (bool)GetValue(ReadOnlyProperty); }
+            set { SetValue(ReadOnlyProperty, value); }
+        }
+
+        public DevExpress.Xpf.Editors.Settings.BaseEditSettings EditSettings
+        {
+            get { return (DevExpress.Xpf.Editors.Settings.BaseEditSettings)GetValue(EditSettingsProperty); }
+            set { SetValue(EditSettingsProperty, value); }
         }
     }
 
@@ -59,7 +86,20 @@ namespace DevExpress.Xpf.Grid
         public static readonly DependencyProperty ViewProperty =
             DependencyProperty.Register("View", typeof(DataViewBase), typeof(GridControl), new PropertyMetadata(null, OnViewChanged));
 
+        public static readonly DependencyProperty CurrentItemProperty =
+            DependencyProperty.Register("CurrentItem", typeof(object), typeof(GridControl),
+                new FrameworkPropertyMetadata(null, FrameworkPropertyMetadataOptions.BindsTwoWayByDefault));
+
         private readonly GridColumnCollection _columns = new GridColumnCollection();
+
+        /// <summary>
+        /// The row of the view's focused row handle.
+        /// </summary>
+        public object CurrentItem
+        {
+            get { return GetValue(CurrentItemProperty); }
+            set { SetValue(CurrentItemProperty, value); }
+        }
 
         public GridColumnCollection Columns
         {
@@ -328,6 +368,11 @@ namespace DevExpress.Xpf.Grid
         private static void OnFocusedRowHandleChanged(DependencyObject d, DependencyPropertyChangedEventArgs e)
         {
             var view = (DataViewBase)d;
+            if (view._grid != null)
+            {
+                view._grid.CurrentItem = view._grid.GetRow((int)e.NewValue);
+            }
+
             var handler = view.FocusedRowChanged;
             if (handler != null && view._grid != null)
             {

@@ -14,6 +14,14 @@ namespace DevExpress.Xpf.LayoutControl
     /// </summary>
     public class LayoutGroup : StackPanel
     {
+        public static readonly DependencyProperty HeaderProperty =
+            DependencyProperty.Register("Header", typeof(object), typeof(LayoutGroup));
+
+        public object Header
+        {
+            get { return GetValue(HeaderProperty); }
+            set { SetValue(HeaderProperty, value); }
+        }
     }
 
     public class LayoutControl : LayoutGroup

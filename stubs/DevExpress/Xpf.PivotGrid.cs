@@ -53,6 +53,15 @@ namespace DevExpress.Xpf.PivotGrid
         public static readonly DependencyProperty SortModeProperty =
             DependencyProperty.Register("SortMode", typeof(FieldSortMode), typeof(PivotGridField));
 
+        public static readonly DependencyProperty CaptionProperty =
+            DependencyProperty.Register("Caption", typeof(string), typeof(PivotGridField));
+
+        public string Caption
+        {
+            get { return (string)GetValue(CaptionProperty); }
+            set { SetValue(CaptionProperty, value); }
+        }
+
         public string FieldName
         {
             get { return (string)GetValue(FieldNameProperty); }
@@ -186,7 +195,19 @@ namespace DevExpress.Xpf.PivotGrid
     /// </summary>
     public class PivotGridControl : Control
     {
+        public static readonly DependencyProperty DataSourceProperty =
+            DependencyProperty.Register("DataSource", typeof(object), typeof(PivotGridControl));
+
         private readonly PivotGridFieldCollection _fields = new PivotGridFieldCollection();
+
+        /// <summary>
+        /// The rows the pivot table is computed from.
+        /// </summary>
+        public object DataSource
+        {
+            get { return GetValue(DataSourceProperty); }
+            set { SetValue(DataSourceProperty, value); }
+        }
 
         public PivotGridFieldCollection Fields
         {
