@@ -10,7 +10,7 @@ namespace DorvoTia.Properties {
     // Aby dodać lub usunąć składową, edytuj plik ResX, a następnie ponownie uruchom narzędzie ResGen
     // z opcją /str lub ponownie utwórz projekt programu VS.
     [global::System.CodeDom.Compiler.GeneratedCodeAttribute("System.Resources.Tools.StronglyTypedResourceBuilder", "4.0.0.0"), global::System.Diagnostics.DebuggerNonUserCodeAttribute(), global::System.Runtime.CompilerServices.CompilerGeneratedAttribute()]
-    internal class DorvoTiaRes {
+    public class DorvoTiaRes {
         
         private static global::System.Resources.ResourceManager resourceMan;
         
@@ -48,2755 +48,2755 @@ namespace DorvoTia.Properties {
             }
         }
         
-        internal static string AboutHotelDreamKey {
+        public static string AboutHotelDreamKey {
             get {
                 return ResourceManager.GetString("AboutHotelDreamKey", resourceCulture);
             }
         }
         
-        internal static string AboutKey {
+        public static string AboutKey {
             get {
                 return ResourceManager.GetString("AboutKey", resourceCulture);
             }
         }
         
-        internal static string AccountBankName {
+        public static string AccountBankName {
             get {
                 return ResourceManager.GetString("AccountBankName", resourceCulture);
             }
         }
         
-        internal static string AccountBankNumber {
+        public static string AccountBankNumber {
             get {
                 return ResourceManager.GetString("AccountBankNumber", resourceCulture);
             }
         }
         
-        internal static string AddGuestToBooking {
+        public static string AddGuestToBooking {
             get {
                 return ResourceManager.GetString("AddGuestToBooking", resourceCulture);
             }
         }
         
-        internal static string AddGuestToRoom {
+        public static string AddGuestToRoom {
             get {
                 return ResourceManager.GetString("AddGuestToRoom", resourceCulture);
             }
         }
         
-        internal static string AddPayment {
+        public static string AddPayment {
             get {
                 return ResourceManager.GetString("AddPayment", resourceCulture);
             }
         }
         
-        internal static string AddPaymentTooltip {
+        public static string AddPaymentTooltip {
             get {
                 return ResourceManager.GetString("AddPaymentTooltip", resourceCulture);
             }
         }
         
-        internal static string AddressData {
+        public static string AddressData {
             get {
                 return ResourceManager.GetString("AddressData", resourceCulture);
             }
         }
         
-        internal static string AddRoom {
+        public static string AddRoom {
             get {
                 return ResourceManager.GetString("AddRoom", resourceCulture);
             }
         }
         
-        internal static string AddRoomToBooking {
+        public static string AddRoomToBooking {
             get {
                 return ResourceManager.GetString("AddRoomToBooking", resourceCulture);
             }
         }
         
-        internal static string Adults {
+        public static string Adults {
             get {
                 return ResourceManager.GetString("Adults", resourceCulture);
             }
         }
         
-        internal static string AllowFrom {
+        public static string AllowFrom {
             get {
                 return ResourceManager.GetString("AllowFrom", resourceCulture);
             }
         }
         
-        internal static string AllowTo {
+        public static string AllowTo {
             get {
                 return ResourceManager.GetString("AllowTo", resourceCulture);
             }
         }
         
-        internal static string Amount {
+        public static string Amount {
             get {
                 return ResourceManager.GetString("Amount", resourceCulture);
             }
         }
         
-        internal static string AppConfigInvalidFileFormat {
+        public static string AppConfigInvalidFileFormat {
             get {
                 return ResourceManager.GetString("AppConfigInvalidFileFormat", resourceCulture);
             }
         }
         
-        internal static string AppConfigTitle {
+        public static string AppConfigTitle {
             get {
                 return ResourceManager.GetString("AppConfigTitle", resourceCulture);
             }
         }
         
-        internal static string ApplicationCloseQuestionContent {
+        public static string ApplicationCloseQuestionContent {
             get {
                 return ResourceManager.GetString("ApplicationCloseQuestionContent", resourceCulture);
             }
         }
         
-        internal static string ApplicationCloseQuestionTitle {
+        public static string ApplicationCloseQuestionTitle {
             get {
                 return ResourceManager.GetString("ApplicationCloseQuestionTitle", resourceCulture);
             }
         }
         
-        internal static string ApplicationFaildTitle {
+        public static string ApplicationFaildTitle {
             get {
                 return ResourceManager.GetString("ApplicationFaildTitle", resourceCulture);
             }
         }
         
-        internal static string ApplicationLanguage {
+        public static string ApplicationLanguage {
             get {
                 return ResourceManager.GetString("ApplicationLanguage", resourceCulture);
             }
         }
         
-        internal static string ApplicationTheme {
+        public static string ApplicationTheme {
             get {
                 return ResourceManager.GetString("ApplicationTheme", resourceCulture);
             }
         }
         
-        internal static string Arrival {
+        public static string Arrival {
             get {
                 return ResourceManager.GetString("Arrival", resourceCulture);
             }
         }
         
-        internal static string ArrivalDate {
+        public static string ArrivalDate {
             get {
                 return ResourceManager.GetString("ArrivalDate", resourceCulture);
             }
         }
         
-        internal static string ArrivalReportKey {
+        public static string ArrivalReportKey {
             get {
                 return ResourceManager.GetString("ArrivalReportKey", resourceCulture);
             }
         }
         
-        internal static string Arrivals {
+        public static string Arrivals {
             get {
                 return ResourceManager.GetString("Arrivals", resourceCulture);
             }
         }
         
-        internal static string ArrivalsReportTitle {
+        public static string ArrivalsReportTitle {
             get {
                 return ResourceManager.GetString("ArrivalsReportTitle", resourceCulture);
             }
         }
         
-        internal static string Attributes {
+        public static string Attributes {
             get {
                 return ResourceManager.GetString("Attributes", resourceCulture);
             }
         }
         
-        internal static string BaseInfo {
+        public static string BaseInfo {
             get {
                 return ResourceManager.GetString("BaseInfo", resourceCulture);
             }
         }
         
-        internal static string BaseInfoTitle {
+        public static string BaseInfoTitle {
             get {
                 return ResourceManager.GetString("BaseInfoTitle", resourceCulture);
             }
         }
         
-        internal static string BirthDay {
+        public static string BirthDay {
             get {
                 return ResourceManager.GetString("BirthDay", resourceCulture);
             }
         }
         
-        internal static string BookingConfirmBy {
+        public static string BookingConfirmBy {
             get {
                 return ResourceManager.GetString("BookingConfirmBy", resourceCulture);
             }
         }
         
-        internal static string BookingConfirmDate {
+        public static string BookingConfirmDate {
             get {
                 return ResourceManager.GetString("BookingConfirmDate", resourceCulture);
             }
         }
         
-        internal static string BookingConfirmTypeKey {
+        public static string BookingConfirmTypeKey {
             get {
                 return ResourceManager.GetString("BookingConfirmTypeKey", resourceCulture);
             }
         }
         
-        internal static string BookingConfirmTypeListViewPrintTitle {
+        public static string BookingConfirmTypeListViewPrintTitle {
             get {
                 return ResourceManager.GetString("BookingConfirmTypeListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string BookingConfirmTypeListViewTitle {
+        public static string BookingConfirmTypeListViewTitle {
             get {
                 return ResourceManager.GetString("BookingConfirmTypeListViewTitle", resourceCulture);
             }
         }
         
-        internal static string BookingContactPerson {
+        public static string BookingContactPerson {
             get {
                 return ResourceManager.GetString("BookingContactPerson", resourceCulture);
             }
         }
         
-        internal static string BookingDiagramFilter {
+        public static string BookingDiagramFilter {
             get {
                 return ResourceManager.GetString("BookingDiagramFilter", resourceCulture);
             }
         }
         
-        internal static string BookingDiagramKey {
+        public static string BookingDiagramKey {
             get {
                 return ResourceManager.GetString("BookingDiagramKey", resourceCulture);
             }
         }
         
-        internal static string BookingDiagramTitle {
+        public static string BookingDiagramTitle {
             get {
                 return ResourceManager.GetString("BookingDiagramTitle", resourceCulture);
             }
         }
         
-        internal static string BookingFrom {
+        public static string BookingFrom {
             get {
                 return ResourceManager.GetString("BookingFrom", resourceCulture);
             }
         }
         
-        internal static string BookingGroupName {
+        public static string BookingGroupName {
             get {
                 return ResourceManager.GetString("BookingGroupName", resourceCulture);
             }
         }
         
-        internal static string BookingHistory {
+        public static string BookingHistory {
             get {
                 return ResourceManager.GetString("BookingHistory", resourceCulture);
             }
         }
         
-        internal static string BookingKey {
+        public static string BookingKey {
             get {
                 return ResourceManager.GetString("BookingKey", resourceCulture);
             }
         }
         
-        internal static string BookingListViewPrintTitle {
+        public static string BookingListViewPrintTitle {
             get {
                 return ResourceManager.GetString("BookingListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string BookingListViewTitle {
+        public static string BookingListViewTitle {
             get {
                 return ResourceManager.GetString("BookingListViewTitle", resourceCulture);
             }
         }
         
-        internal static string BookingOwner {
+        public static string BookingOwner {
             get {
                 return ResourceManager.GetString("BookingOwner", resourceCulture);
             }
         }
         
-        internal static string BookingOwnerInfo {
+        public static string BookingOwnerInfo {
             get {
                 return ResourceManager.GetString("BookingOwnerInfo", resourceCulture);
             }
         }
         
-        internal static string BookingPayer {
+        public static string BookingPayer {
             get {
                 return ResourceManager.GetString("BookingPayer", resourceCulture);
             }
         }
         
-        internal static string BookingSearchedRooms {
+        public static string BookingSearchedRooms {
             get {
                 return ResourceManager.GetString("BookingSearchedRooms", resourceCulture);
             }
         }
         
-        internal static string BookingSelectedRooms {
+        public static string BookingSelectedRooms {
             get {
                 return ResourceManager.GetString("BookingSelectedRooms", resourceCulture);
             }
         }
         
-        internal static string BookingSelectedRoomsGroupBoxTitle {
+        public static string BookingSelectedRoomsGroupBoxTitle {
             get {
                 return ResourceManager.GetString("BookingSelectedRoomsGroupBoxTitle", resourceCulture);
             }
         }
         
-        internal static string BookingsKey {
+        public static string BookingsKey {
             get {
                 return ResourceManager.GetString("BookingsKey", resourceCulture);
             }
         }
         
-        internal static string BookingTemplate {
+        public static string BookingTemplate {
             get {
                 return ResourceManager.GetString("BookingTemplate", resourceCulture);
             }
         }
         
-        internal static string BookingTemplateListViewPrintTitle {
+        public static string BookingTemplateListViewPrintTitle {
             get {
                 return ResourceManager.GetString("BookingTemplateListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string BookingTemplateListViewTitle {
+        public static string BookingTemplateListViewTitle {
             get {
                 return ResourceManager.GetString("BookingTemplateListViewTitle", resourceCulture);
             }
         }
         
-        internal static string BookingTemplatesKey {
+        public static string BookingTemplatesKey {
             get {
                 return ResourceManager.GetString("BookingTemplatesKey", resourceCulture);
             }
         }
         
-        internal static string BookingTo {
+        public static string BookingTo {
             get {
                 return ResourceManager.GetString("BookingTo", resourceCulture);
             }
         }
         
-        internal static string Building {
+        public static string Building {
             get {
                 return ResourceManager.GetString("Building", resourceCulture);
             }
         }
         
-        internal static string BuildingKey {
+        public static string BuildingKey {
             get {
                 return ResourceManager.GetString("BuildingKey", resourceCulture);
             }
         }
         
-        internal static string BuildingListViewPrintTitle {
+        public static string BuildingListViewPrintTitle {
             get {
                 return ResourceManager.GetString("BuildingListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string BuildingListViewTitle {
+        public static string BuildingListViewTitle {
             get {
                 return ResourceManager.GetString("BuildingListViewTitle", resourceCulture);
             }
         }
         
-        internal static string BuildingNumber {
+        public static string BuildingNumber {
             get {
                 return ResourceManager.GetString("BuildingNumber", resourceCulture);
             }
         }
         
-        internal static string BuildingNumberTooltip {
+        public static string BuildingNumberTooltip {
             get {
                 return ResourceManager.GetString("BuildingNumberTooltip", resourceCulture);
             }
         }
         
-        internal static string Buyer {
+        public static string Buyer {
             get {
                 return ResourceManager.GetString("Buyer", resourceCulture);
             }
         }
         
-        internal static string Cancel {
+        public static string Cancel {
             get {
                 return ResourceManager.GetString("Cancel", resourceCulture);
             }
         }
         
-        internal static string CannotDeleteRoleWithUserAssigned {
+        public static string CannotDeleteRoleWithUserAssigned {
             get {
                 return ResourceManager.GetString("CannotDeleteRoleWithUserAssigned", resourceCulture);
             }
         }
         
-        internal static string CashBankKey {
+        public static string CashBankKey {
             get {
                 return ResourceManager.GetString("CashBankKey", resourceCulture);
             }
         }
         
-        internal static string CashRegisterReportKey {
+        public static string CashRegisterReportKey {
             get {
                 return ResourceManager.GetString("CashRegisterReportKey", resourceCulture);
             }
         }
         
-        internal static string CashStatusKey {
+        public static string CashStatusKey {
             get {
                 return ResourceManager.GetString("CashStatusKey", resourceCulture);
             }
         }
         
-        internal static string CentralPhoneConfigKey {
+        public static string CentralPhoneConfigKey {
             get {
                 return ResourceManager.GetString("CentralPhoneConfigKey", resourceCulture);
             }
         }
         
-        internal static string Change {
+        public static string Change {
             get {
                 return ResourceManager.GetString("Change", resourceCulture);
             }
         }
         
-        internal static string ChangePasswordKey {
+        public static string ChangePasswordKey {
             get {
                 return ResourceManager.GetString("ChangePasswordKey", resourceCulture);
             }
         }
         
-        internal static string ChangeRoom {
+        public static string ChangeRoom {
             get {
                 return ResourceManager.GetString("ChangeRoom", resourceCulture);
             }
         }
         
-        internal static string ChangeStayDates {
+        public static string ChangeStayDates {
             get {
                 return ResourceManager.GetString("ChangeStayDates", resourceCulture);
             }
         }
         
-        internal static string ChangeStayDatesSelectAllGuests {
+        public static string ChangeStayDatesSelectAllGuests {
             get {
                 return ResourceManager.GetString("ChangeStayDatesSelectAllGuests", resourceCulture);
             }
         }
         
-        internal static string ChangeStayDatesUpdatePayments {
+        public static string ChangeStayDatesUpdatePayments {
             get {
                 return ResourceManager.GetString("ChangeStayDatesUpdatePayments", resourceCulture);
             }
         }
         
-        internal static string CheckIn {
+        public static string CheckIn {
             get {
                 return ResourceManager.GetString("CheckIn", resourceCulture);
             }
         }
         
-        internal static string CheckInGuest {
+        public static string CheckInGuest {
             get {
                 return ResourceManager.GetString("CheckInGuest", resourceCulture);
             }
         }
         
-        internal static string CheckInOrDeleteGuest {
+        public static string CheckInOrDeleteGuest {
             get {
                 return ResourceManager.GetString("CheckInOrDeleteGuest", resourceCulture);
             }
         }
         
-        internal static string CheckOut {
+        public static string CheckOut {
             get {
                 return ResourceManager.GetString("CheckOut", resourceCulture);
             }
         }
         
-        internal static string CheckOutDate {
+        public static string CheckOutDate {
             get {
                 return ResourceManager.GetString("CheckOutDate", resourceCulture);
             }
         }
         
-        internal static string CheckOutGuest {
+        public static string CheckOutGuest {
             get {
                 return ResourceManager.GetString("CheckOutGuest", resourceCulture);
             }
         }
         
-        internal static string CheckOutGuests {
+        public static string CheckOutGuests {
             get {
                 return ResourceManager.GetString("CheckOutGuests", resourceCulture);
             }
         }
         
-        internal static string Child {
+        public static string Child {
             get {
                 return ResourceManager.GetString("Child", resourceCulture);
             }
         }
         
-        internal static string Children {
+        public static string Children {
             get {
                 return ResourceManager.GetString("Children", resourceCulture);
             }
         }
         
-        internal static string City {
+        public static string City {
             get {
                 return ResourceManager.GetString("City", resourceCulture);
             }
         }
         
-        internal static string Close {
+        public static string Close {
             get {
                 return ResourceManager.GetString("Close", resourceCulture);
             }
         }
         
-        internal static string CloseShiftKey {
+        public static string CloseShiftKey {
             get {
                 return ResourceManager.GetString("CloseShiftKey", resourceCulture);
             }
         }
         
-        internal static string CloseShitKey {
+        public static string CloseShitKey {
             get {
                 return ResourceManager.GetString("CloseShitKey", resourceCulture);
             }
         }
         
-        internal static string CompanyGroup {
+        public static string CompanyGroup {
             get {
                 return ResourceManager.GetString("CompanyGroup", resourceCulture);
             }
         }
         
-        internal static string CompanyGuests {
+        public static string CompanyGuests {
             get {
                 return ResourceManager.GetString("CompanyGuests", resourceCulture);
             }
         }
         
-        internal static string CompanyIdentity {
+        public static string CompanyIdentity {
             get {
                 return ResourceManager.GetString("CompanyIdentity", resourceCulture);
             }
         }
         
-        internal static string CompanyKey {
+        public static string CompanyKey {
             get {
                 return ResourceManager.GetString("CompanyKey", resourceCulture);
             }
         }
         
-        internal static string CompanyListViewPrintTitle {
+        public static string CompanyListViewPrintTitle {
             get {
                 return ResourceManager.GetString("CompanyListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string CompanyListViewTitle {
+        public static string CompanyListViewTitle {
             get {
                 return ResourceManager.GetString("CompanyListViewTitle", resourceCulture);
             }
         }
         
-        internal static string CompanyName {
+        public static string CompanyName {
             get {
                 return ResourceManager.GetString("CompanyName", resourceCulture);
             }
         }
         
-        internal static string ConfigGroupCommon {
+        public static string ConfigGroupCommon {
             get {
                 return ResourceManager.GetString("ConfigGroupCommon", resourceCulture);
             }
         }
         
-        internal static string ConfigGroupDevices {
+        public static string ConfigGroupDevices {
             get {
                 return ResourceManager.GetString("ConfigGroupDevices", resourceCulture);
             }
         }
         
-        internal static string ConfigGroupDiagram {
+        public static string ConfigGroupDiagram {
             get {
                 return ResourceManager.GetString("ConfigGroupDiagram", resourceCulture);
             }
         }
         
-        internal static string ConfigItemCardLocker {
+        public static string ConfigItemCardLocker {
             get {
                 return ResourceManager.GetString("ConfigItemCardLocker", resourceCulture);
             }
         }
         
-        internal static string ConfigItemCustomerData {
+        public static string ConfigItemCustomerData {
             get {
                 return ResourceManager.GetString("ConfigItemCustomerData", resourceCulture);
             }
         }
         
-        internal static string ConfigItemDiagramColorSchema {
+        public static string ConfigItemDiagramColorSchema {
             get {
                 return ResourceManager.GetString("ConfigItemDiagramColorSchema", resourceCulture);
             }
         }
         
-        internal static string ConfigItemOthers {
+        public static string ConfigItemOthers {
             get {
                 return ResourceManager.GetString("ConfigItemOthers", resourceCulture);
             }
         }
         
-        internal static string ConfigItemProgramSettings {
+        public static string ConfigItemProgramSettings {
             get {
                 return ResourceManager.GetString("ConfigItemProgramSettings", resourceCulture);
             }
         }
         
-        internal static string ConfigItemTerminal {
+        public static string ConfigItemTerminal {
             get {
                 return ResourceManager.GetString("ConfigItemTerminal", resourceCulture);
             }
         }
         
-        internal static string ConfigKey {
+        public static string ConfigKey {
             get {
                 return ResourceManager.GetString("ConfigKey", resourceCulture);
             }
         }
         
-        internal static string ConfigKeyTitle {
+        public static string ConfigKeyTitle {
             get {
                 return ResourceManager.GetString("ConfigKeyTitle", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelColorCheck {
+        public static string ConfigLabelColorCheck {
             get {
                 return ResourceManager.GetString("ConfigLabelColorCheck", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelColorCheckInPayed {
+        public static string ConfigLabelColorCheckInPayed {
             get {
                 return ResourceManager.GetString("ConfigLabelColorCheckInPayed", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelColorReservation {
+        public static string ConfigLabelColorReservation {
             get {
                 return ResourceManager.GetString("ConfigLabelColorReservation", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelColorReservationConfirmed {
+        public static string ConfigLabelColorReservationConfirmed {
             get {
                 return ResourceManager.GetString("ConfigLabelColorReservationConfirmed", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelColorReservationGroup {
+        public static string ConfigLabelColorReservationGroup {
             get {
                 return ResourceManager.GetString("ConfigLabelColorReservationGroup", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelColorReservationGroupConfirmed {
+        public static string ConfigLabelColorReservationGroupConfirmed {
             get {
                 return ResourceManager.GetString("ConfigLabelColorReservationGroupConfirmed", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelColorRoomFailing {
+        public static string ConfigLabelColorRoomFailing {
             get {
                 return ResourceManager.GetString("ConfigLabelColorRoomFailing", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelDiagramTimer {
+        public static string ConfigLabelDiagramTimer {
             get {
                 return ResourceManager.GetString("ConfigLabelDiagramTimer", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelHotelName {
+        public static string ConfigLabelHotelName {
             get {
                 return ResourceManager.GetString("ConfigLabelHotelName", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelHotelNightEnd {
+        public static string ConfigLabelHotelNightEnd {
             get {
                 return ResourceManager.GetString("ConfigLabelHotelNightEnd", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelHotelNightStart {
+        public static string ConfigLabelHotelNightStart {
             get {
                 return ResourceManager.GetString("ConfigLabelHotelNightStart", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelLockerAllowed {
+        public static string ConfigLabelLockerAllowed {
             get {
                 return ResourceManager.GetString("ConfigLabelLockerAllowed", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelLockerBaudRate {
+        public static string ConfigLabelLockerBaudRate {
             get {
                 return ResourceManager.GetString("ConfigLabelLockerBaudRate", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelLockerHotelCode {
+        public static string ConfigLabelLockerHotelCode {
             get {
                 return ResourceManager.GetString("ConfigLabelLockerHotelCode", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelLockerPortName {
+        public static string ConfigLabelLockerPortName {
             get {
                 return ResourceManager.GetString("ConfigLabelLockerPortName", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelLockerTerminalAllowed {
+        public static string ConfigLabelLockerTerminalAllowed {
             get {
                 return ResourceManager.GetString("ConfigLabelLockerTerminalAllowed", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelLockerTerminalHostServiceAddress {
+        public static string ConfigLabelLockerTerminalHostServiceAddress {
             get {
                 return ResourceManager.GetString("ConfigLabelLockerTerminalHostServiceAddress", resourceCulture);
             }
         }
         
-        internal static string ConfigLabelLockerType {
+        public static string ConfigLabelLockerType {
             get {
                 return ResourceManager.GetString("ConfigLabelLockerType", resourceCulture);
             }
         }
         
-        internal static string Connection {
+        public static string Connection {
             get {
                 return ResourceManager.GetString("Connection", resourceCulture);
             }
         }
         
-        internal static string ConnectionName {
+        public static string ConnectionName {
             get {
                 return ResourceManager.GetString("ConnectionName", resourceCulture);
             }
         }
         
-        internal static string ConnectionPropertyWindowTitle {
+        public static string ConnectionPropertyWindowTitle {
             get {
                 return ResourceManager.GetString("ConnectionPropertyWindowTitle", resourceCulture);
             }
         }
         
-        internal static string Costs {
+        public static string Costs {
             get {
                 return ResourceManager.GetString("Costs", resourceCulture);
             }
         }
         
-        internal static string CountMealsFromSecondDay {
+        public static string CountMealsFromSecondDay {
             get {
                 return ResourceManager.GetString("CountMealsFromSecondDay", resourceCulture);
             }
         }
         
-        internal static string CreateCompany {
+        public static string CreateCompany {
             get {
                 return ResourceManager.GetString("CreateCompany", resourceCulture);
             }
         }
         
-        internal static string CreateDate {
+        public static string CreateDate {
             get {
                 return ResourceManager.GetString("CreateDate", resourceCulture);
             }
         }
         
-        internal static string CreateGuest {
+        public static string CreateGuest {
             get {
                 return ResourceManager.GetString("CreateGuest", resourceCulture);
             }
         }
         
-        internal static string CreateInvoiceKey {
+        public static string CreateInvoiceKey {
             get {
                 return ResourceManager.GetString("CreateInvoiceKey", resourceCulture);
             }
         }
         
-        internal static string CurrencyAccountBankName {
+        public static string CurrencyAccountBankName {
             get {
                 return ResourceManager.GetString("CurrencyAccountBankName", resourceCulture);
             }
         }
         
-        internal static string CurrencyAccountBankNumber {
+        public static string CurrencyAccountBankNumber {
             get {
                 return ResourceManager.GetString("CurrencyAccountBankNumber", resourceCulture);
             }
         }
         
-        internal static string CurrencyKey {
+        public static string CurrencyKey {
             get {
                 return ResourceManager.GetString("CurrencyKey", resourceCulture);
             }
         }
         
-        internal static string CurrencyRateKey {
+        public static string CurrencyRateKey {
             get {
                 return ResourceManager.GetString("CurrencyRateKey", resourceCulture);
             }
         }
         
-        internal static string Customer {
+        public static string Customer {
             get {
                 return ResourceManager.GetString("Customer", resourceCulture);
             }
         }
         
-        internal static string CustomerGroup {
+        public static string CustomerGroup {
             get {
                 return ResourceManager.GetString("CustomerGroup", resourceCulture);
             }
         }
         
-        internal static string CustomerGroupKey {
+        public static string CustomerGroupKey {
             get {
                 return ResourceManager.GetString("CustomerGroupKey", resourceCulture);
             }
         }
         
-        internal static string CustomerGroupListViewPrintTitle {
+        public static string CustomerGroupListViewPrintTitle {
             get {
                 return ResourceManager.GetString("CustomerGroupListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string CustomerGroupListViewTitle {
+        public static string CustomerGroupListViewTitle {
             get {
                 return ResourceManager.GetString("CustomerGroupListViewTitle", resourceCulture);
             }
         }
         
-        internal static string Database {
+        public static string Database {
             get {
                 return ResourceManager.GetString("Database", resourceCulture);
             }
         }
         
-        internal static string DatabaseName {
+        public static string DatabaseName {
             get {
                 return ResourceManager.GetString("DatabaseName", resourceCulture);
             }
         }
         
-        internal static string Date {
+        public static string Date {
             get {
                 return ResourceManager.GetString("Date", resourceCulture);
             }
         }
         
-        internal static string DateFrom {
+        public static string DateFrom {
             get {
                 return ResourceManager.GetString("DateFrom", resourceCulture);
             }
         }
         
-        internal static string DateTo {
+        public static string DateTo {
             get {
                 return ResourceManager.GetString("DateTo", resourceCulture);
             }
         }
         
-        internal static string Day {
+        public static string Day {
             get {
                 return ResourceManager.GetString("Day", resourceCulture);
             }
         }
         
-        internal static string Days {
+        public static string Days {
             get {
                 return ResourceManager.GetString("Days", resourceCulture);
             }
         }
         
-        internal static string Default {
+        public static string Default {
             get {
                 return ResourceManager.GetString("Default", resourceCulture);
             }
         }
         
-        internal static string Delete {
+        public static string Delete {
             get {
                 return ResourceManager.GetString("Delete", resourceCulture);
             }
         }
         
-        internal static string DeleteRoom {
+        public static string DeleteRoom {
             get {
                 return ResourceManager.GetString("DeleteRoom", resourceCulture);
             }
         }
         
-        internal static string Departure {
+        public static string Departure {
             get {
                 return ResourceManager.GetString("Departure", resourceCulture);
             }
         }
         
-        internal static string DepartureDate {
+        public static string DepartureDate {
             get {
                 return ResourceManager.GetString("DepartureDate", resourceCulture);
             }
         }
         
-        internal static string Departures {
+        public static string Departures {
             get {
                 return ResourceManager.GetString("Departures", resourceCulture);
             }
         }
         
-        internal static string DeparturesReportKey {
+        public static string DeparturesReportKey {
             get {
                 return ResourceManager.GetString("DeparturesReportKey", resourceCulture);
             }
         }
         
-        internal static string DeparturesReportTitle {
+        public static string DeparturesReportTitle {
             get {
                 return ResourceManager.GetString("DeparturesReportTitle", resourceCulture);
             }
         }
         
-        internal static string Description {
+        public static string Description {
             get {
                 return ResourceManager.GetString("Description", resourceCulture);
             }
         }
         
-        internal static string DiagramColor {
+        public static string DiagramColor {
             get {
                 return ResourceManager.GetString("DiagramColor", resourceCulture);
             }
         }
         
-        internal static string DictionaryKey {
+        public static string DictionaryKey {
             get {
                 return ResourceManager.GetString("DictionaryKey", resourceCulture);
             }
         }
         
-        internal static string Diet {
+        public static string Diet {
             get {
                 return ResourceManager.GetString("Diet", resourceCulture);
             }
         }
         
-        internal static string DietKey {
+        public static string DietKey {
             get {
                 return ResourceManager.GetString("DietKey", resourceCulture);
             }
         }
         
-        internal static string DietListViewPrintTitle {
+        public static string DietListViewPrintTitle {
             get {
                 return ResourceManager.GetString("DietListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string DietListViewTitle {
+        public static string DietListViewTitle {
             get {
                 return ResourceManager.GetString("DietListViewTitle", resourceCulture);
             }
         }
         
-        internal static string Discount {
+        public static string Discount {
             get {
                 return ResourceManager.GetString("Discount", resourceCulture);
             }
         }
         
-        internal static string DocumentDate {
+        public static string DocumentDate {
             get {
                 return ResourceManager.GetString("DocumentDate", resourceCulture);
             }
         }
         
-        internal static string DocumentIdentity {
+        public static string DocumentIdentity {
             get {
                 return ResourceManager.GetString("DocumentIdentity", resourceCulture);
             }
         }
         
-        internal static string DocumentIdentityEditedDate {
+        public static string DocumentIdentityEditedDate {
             get {
                 return ResourceManager.GetString("DocumentIdentityEditedDate", resourceCulture);
             }
         }
         
-        internal static string DocumentIdentityExpireDate {
+        public static string DocumentIdentityExpireDate {
             get {
                 return ResourceManager.GetString("DocumentIdentityExpireDate", resourceCulture);
             }
         }
         
-        internal static string DocumentIdentityName {
+        public static string DocumentIdentityName {
             get {
                 return ResourceManager.GetString("DocumentIdentityName", resourceCulture);
             }
         }
         
-        internal static string DocumentIdentityNumber {
+        public static string DocumentIdentityNumber {
             get {
                 return ResourceManager.GetString("DocumentIdentityNumber", resourceCulture);
             }
         }
         
-        internal static string DocumentNumber {
+        public static string DocumentNumber {
             get {
                 return ResourceManager.GetString("DocumentNumber", resourceCulture);
             }
         }
         
-        internal static string Edit {
+        public static string Edit {
             get {
                 return ResourceManager.GetString("Edit", resourceCulture);
             }
         }
         
-        internal static string Email {
+        public static string Email {
             get {
                 return ResourceManager.GetString("Email", resourceCulture);
             }
         }
         
-        internal static string EndDate {
+        public static string EndDate {
             get {
                 return ResourceManager.GetString("EndDate", resourceCulture);
             }
         }
         
-        internal static string EndMeal {
+        public static string EndMeal {
             get {
                 return ResourceManager.GetString("EndMeal", resourceCulture);
             }
         }
         
-        internal static string EuNip {
+        public static string EuNip {
             get {
                 return ResourceManager.GetString("EuNip", resourceCulture);
             }
         }
         
-        internal static string ExitKey {
+        public static string ExitKey {
             get {
                 return ResourceManager.GetString("ExitKey", resourceCulture);
             }
         }
         
-        internal static string ExtraRooms {
+        public static string ExtraRooms {
             get {
                 return ResourceManager.GetString("ExtraRooms", resourceCulture);
             }
         }
         
-        internal static string ExtraServiceKey {
+        public static string ExtraServiceKey {
             get {
                 return ResourceManager.GetString("ExtraServiceKey", resourceCulture);
             }
         }
         
-        internal static string ExtraServiceListViewPrintTitle {
+        public static string ExtraServiceListViewPrintTitle {
             get {
                 return ResourceManager.GetString("ExtraServiceListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string ExtraServiceListViewTitle {
+        public static string ExtraServiceListViewTitle {
             get {
                 return ResourceManager.GetString("ExtraServiceListViewTitle", resourceCulture);
             }
         }
         
-        internal static string ExtraServices {
+        public static string ExtraServices {
             get {
                 return ResourceManager.GetString("ExtraServices", resourceCulture);
             }
         }
         
-        internal static string FailingRoomKey {
+        public static string FailingRoomKey {
             get {
                 return ResourceManager.GetString("FailingRoomKey", resourceCulture);
             }
         }
         
-        internal static string FaxNumber {
+        public static string FaxNumber {
             get {
                 return ResourceManager.GetString("FaxNumber", resourceCulture);
             }
         }
         
-        internal static string Feeding {
+        public static string Feeding {
             get {
                 return ResourceManager.GetString("Feeding", resourceCulture);
             }
         }
         
-        internal static string FeedingReportKey {
+        public static string FeedingReportKey {
             get {
                 return ResourceManager.GetString("FeedingReportKey", resourceCulture);
             }
         }
         
-        internal static string Field {
+        public static string Field {
             get {
                 return ResourceManager.GetString("Field", resourceCulture);
             }
         }
         
-        internal static string FirstName {
+        public static string FirstName {
             get {
                 return ResourceManager.GetString("FirstName", resourceCulture);
             }
         }
         
-        internal static string FreeRoomsKey {
+        public static string FreeRoomsKey {
             get {
                 return ResourceManager.GetString("FreeRoomsKey", resourceCulture);
             }
         }
         
-        internal static string Friday {
+        public static string Friday {
             get {
                 return ResourceManager.GetString("Friday", resourceCulture);
             }
         }
         
-        internal static string GenerateWithNullPrice {
+        public static string GenerateWithNullPrice {
             get {
                 return ResourceManager.GetString("GenerateWithNullPrice", resourceCulture);
             }
         }
         
-        internal static string Guest {
+        public static string Guest {
             get {
                 return ResourceManager.GetString("Guest", resourceCulture);
             }
         }
         
-        internal static string GuestCard {
+        public static string GuestCard {
             get {
                 return ResourceManager.GetString("GuestCard", resourceCulture);
             }
         }
         
-        internal static string GuestInCompany {
+        public static string GuestInCompany {
             get {
                 return ResourceManager.GetString("GuestInCompany", resourceCulture);
             }
         }
         
-        internal static string GuestKey {
+        public static string GuestKey {
             get {
                 return ResourceManager.GetString("GuestKey", resourceCulture);
             }
         }
         
-        internal static string GuestListViewPrintTitle {
+        public static string GuestListViewPrintTitle {
             get {
                 return ResourceManager.GetString("GuestListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string GuestListViewTitle {
+        public static string GuestListViewTitle {
             get {
                 return ResourceManager.GetString("GuestListViewTitle", resourceCulture);
             }
         }
         
-        internal static string GuestsInRoom {
+        public static string GuestsInRoom {
             get {
                 return ResourceManager.GetString("GuestsInRoom", resourceCulture);
             }
         }
         
-        internal static string HalfPrice {
+        public static string HalfPrice {
             get {
                 return ResourceManager.GetString("HalfPrice", resourceCulture);
             }
         }
         
-        internal static string HelpKey {
+        public static string HelpKey {
             get {
                 return ResourceManager.GetString("HelpKey", resourceCulture);
             }
         }
         
-        internal static string HotelStatusKey {
+        public static string HotelStatusKey {
             get {
                 return ResourceManager.GetString("HotelStatusKey", resourceCulture);
             }
         }
         
-        internal static string IdentityCardNumber {
+        public static string IdentityCardNumber {
             get {
                 return ResourceManager.GetString("IdentityCardNumber", resourceCulture);
             }
         }
         
-        internal static string IncomeCash {
+        public static string IncomeCash {
             get {
                 return ResourceManager.GetString("IncomeCash", resourceCulture);
             }
         }
         
-        internal static string Initialization {
+        public static string Initialization {
             get {
                 return ResourceManager.GetString("Initialization", resourceCulture);
             }
         }
         
-        internal static string InvalidPeselFormat {
+        public static string InvalidPeselFormat {
             get {
                 return ResourceManager.GetString("InvalidPeselFormat", resourceCulture);
             }
         }
         
-        internal static string InvoiceKey {
+        public static string InvoiceKey {
             get {
                 return ResourceManager.GetString("InvoiceKey", resourceCulture);
             }
         }
         
-        internal static string InvoiceListViewPrintTitle {
+        public static string InvoiceListViewPrintTitle {
             get {
                 return ResourceManager.GetString("InvoiceListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string InvoiceListViewTitle {
+        public static string InvoiceListViewTitle {
             get {
                 return ResourceManager.GetString("InvoiceListViewTitle", resourceCulture);
             }
         }
         
-        internal static string InvoiceReportKey {
+        public static string InvoiceReportKey {
             get {
                 return ResourceManager.GetString("InvoiceReportKey", resourceCulture);
             }
         }
         
-        internal static string IsCheckedInShortcut {
+        public static string IsCheckedInShortcut {
             get {
                 return ResourceManager.GetString("IsCheckedInShortcut", resourceCulture);
             }
         }
         
-        internal static string IsCompleted {
+        public static string IsCompleted {
             get {
                 return ResourceManager.GetString("IsCompleted", resourceCulture);
             }
         }
         
-        internal static string IsDefault {
+        public static string IsDefault {
             get {
                 return ResourceManager.GetString("IsDefault", resourceCulture);
             }
         }
         
-        internal static string IsDefault2 {
+        public static string IsDefault2 {
             get {
                 return ResourceManager.GetString("IsDefault2", resourceCulture);
             }
         }
         
-        internal static string IsFixed {
+        public static string IsFixed {
             get {
                 return ResourceManager.GetString("IsFixed", resourceCulture);
             }
         }
         
-        internal static string IsLocked {
+        public static string IsLocked {
             get {
                 return ResourceManager.GetString("IsLocked", resourceCulture);
             }
         }
         
-        internal static string IsPayed {
+        public static string IsPayed {
             get {
                 return ResourceManager.GetString("IsPayed", resourceCulture);
             }
         }
         
-        internal static string IsPayedOff {
+        public static string IsPayedOff {
             get {
                 return ResourceManager.GetString("IsPayedOff", resourceCulture);
             }
         }
         
-        internal static string IsPayerShortcut {
+        public static string IsPayerShortcut {
             get {
                 return ResourceManager.GetString("IsPayerShortcut", resourceCulture);
             }
         }
         
-        internal static string IsRetailSale {
+        public static string IsRetailSale {
             get {
                 return ResourceManager.GetString("IsRetailSale", resourceCulture);
             }
         }
         
-        internal static string IsSelected {
+        public static string IsSelected {
             get {
                 return ResourceManager.GetString("IsSelected", resourceCulture);
             }
         }
         
-        internal static string IssueCardKey {
+        public static string IssueCardKey {
             get {
                 return ResourceManager.GetString("IssueCardKey", resourceCulture);
             }
         }
         
-        internal static string IssueGuestCard {
+        public static string IssueGuestCard {
             get {
                 return ResourceManager.GetString("IssueGuestCard", resourceCulture);
             }
         }
         
-        internal static string Language {
+        public static string Language {
             get {
                 return ResourceManager.GetString("Language", resourceCulture);
             }
         }
         
-        internal static string LastName {
+        public static string LastName {
             get {
                 return ResourceManager.GetString("LastName", resourceCulture);
             }
         }
         
-        internal static string LicenseDayLeft {
+        public static string LicenseDayLeft {
             get {
                 return ResourceManager.GetString("LicenseDayLeft", resourceCulture);
             }
         }
         
-        internal static string LicenseEmptyKey {
+        public static string LicenseEmptyKey {
             get {
                 return ResourceManager.GetString("LicenseEmptyKey", resourceCulture);
             }
         }
         
-        internal static string LicenseExpired {
+        public static string LicenseExpired {
             get {
                 return ResourceManager.GetString("LicenseExpired", resourceCulture);
             }
         }
         
-        internal static string LicenseInvalidKey {
+        public static string LicenseInvalidKey {
             get {
                 return ResourceManager.GetString("LicenseInvalidKey", resourceCulture);
             }
         }
         
-        internal static string LicenseTitle {
+        public static string LicenseTitle {
             get {
                 return ResourceManager.GetString("LicenseTitle", resourceCulture);
             }
         }
         
-        internal static string LicenseViewKeyLabel {
+        public static string LicenseViewKeyLabel {
             get {
                 return ResourceManager.GetString("LicenseViewKeyLabel", resourceCulture);
             }
         }
         
-        internal static string LicenseViewText {
+        public static string LicenseViewText {
             get {
                 return ResourceManager.GetString("LicenseViewText", resourceCulture);
             }
         }
         
-        internal static string LocalNumber {
+        public static string LocalNumber {
             get {
                 return ResourceManager.GetString("LocalNumber", resourceCulture);
             }
         }
         
-        internal static string LockerCardClearLog {
+        public static string LockerCardClearLog {
             get {
                 return ResourceManager.GetString("LockerCardClearLog", resourceCulture);
             }
         }
         
-        internal static string LockerClearCard {
+        public static string LockerClearCard {
             get {
                 return ResourceManager.GetString("LockerClearCard", resourceCulture);
             }
         }
         
-        internal static string LockerIssueCard {
+        public static string LockerIssueCard {
             get {
                 return ResourceManager.GetString("LockerIssueCard", resourceCulture);
             }
         }
         
-        internal static string LockerIssueCardType {
+        public static string LockerIssueCardType {
             get {
                 return ResourceManager.GetString("LockerIssueCardType", resourceCulture);
             }
         }
         
-        internal static string LockerReadCard {
+        public static string LockerReadCard {
             get {
                 return ResourceManager.GetString("LockerReadCard", resourceCulture);
             }
         }
         
-        internal static string LockNumber {
+        public static string LockNumber {
             get {
                 return ResourceManager.GetString("LockNumber", resourceCulture);
             }
         }
         
-        internal static string Login {
+        public static string Login {
             get {
                 return ResourceManager.GetString("Login", resourceCulture);
             }
         }
         
-        internal static string LoginViewSelectedConnectionEmpty {
+        public static string LoginViewSelectedConnectionEmpty {
             get {
                 return ResourceManager.GetString("LoginViewSelectedConnectionEmpty", resourceCulture);
             }
         }
         
-        internal static string LoginViewTerminateMessage {
+        public static string LoginViewTerminateMessage {
             get {
                 return ResourceManager.GetString("LoginViewTerminateMessage", resourceCulture);
             }
         }
         
-        internal static string LoginViewTerminateTitle {
+        public static string LoginViewTerminateTitle {
             get {
                 return ResourceManager.GetString("LoginViewTerminateTitle", resourceCulture);
             }
         }
         
-        internal static string LogoutKey {
+        public static string LogoutKey {
             get {
                 return ResourceManager.GetString("LogoutKey", resourceCulture);
             }
         }
         
-        internal static string MainWindowTitle {
+        public static string MainWindowTitle {
             get {
                 return ResourceManager.GetString("MainWindowTitle", resourceCulture);
             }
         }
         
-        internal static string ManagerReportsKey {
+        public static string ManagerReportsKey {
             get {
                 return ResourceManager.GetString("ManagerReportsKey", resourceCulture);
             }
         }
         
-        internal static string MaxDiscount {
+        public static string MaxDiscount {
             get {
                 return ResourceManager.GetString("MaxDiscount", resourceCulture);
             }
         }
         
-        internal static string Meal {
+        public static string Meal {
             get {
                 return ResourceManager.GetString("Meal", resourceCulture);
             }
         }
         
-        internal static string MealKey {
+        public static string MealKey {
             get {
                 return ResourceManager.GetString("MealKey", resourceCulture);
             }
         }
         
-        internal static string MealListViewPrintTitle {
+        public static string MealListViewPrintTitle {
             get {
                 return ResourceManager.GetString("MealListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string MealListViewTitle {
+        public static string MealListViewTitle {
             get {
                 return ResourceManager.GetString("MealListViewTitle", resourceCulture);
             }
         }
         
-        internal static string MealTempateListViewTitle {
+        public static string MealTempateListViewTitle {
             get {
                 return ResourceManager.GetString("MealTempateListViewTitle", resourceCulture);
             }
         }
         
-        internal static string MealTemplateListViewPrintTitle {
+        public static string MealTemplateListViewPrintTitle {
             get {
                 return ResourceManager.GetString("MealTemplateListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string Men {
+        public static string Men {
             get {
                 return ResourceManager.GetString("Men", resourceCulture);
             }
         }
         
-        internal static string Messages {
+        public static string Messages {
             get {
                 return ResourceManager.GetString("Messages", resourceCulture);
             }
         }
         
-        internal static string Module {
+        public static string Module {
             get {
                 return ResourceManager.GetString("Module", resourceCulture);
             }
         }
         
-        internal static string Monday {
+        public static string Monday {
             get {
                 return ResourceManager.GetString("Monday", resourceCulture);
             }
         }
         
-        internal static string Name {
+        public static string Name {
             get {
                 return ResourceManager.GetString("Name", resourceCulture);
             }
         }
         
-        internal static string Nationality {
+        public static string Nationality {
             get {
                 return ResourceManager.GetString("Nationality", resourceCulture);
             }
         }
         
-        internal static string NationalityKey {
+        public static string NationalityKey {
             get {
                 return ResourceManager.GetString("NationalityKey", resourceCulture);
             }
         }
         
-        internal static string NationalityListViewPrintTitle {
+        public static string NationalityListViewPrintTitle {
             get {
                 return ResourceManager.GetString("NationalityListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string NationalityListViewTitle {
+        public static string NationalityListViewTitle {
             get {
                 return ResourceManager.GetString("NationalityListViewTitle", resourceCulture);
             }
         }
         
-        internal static string New {
+        public static string New {
             get {
                 return ResourceManager.GetString("New", resourceCulture);
             }
         }
         
-        internal static string NewBooking {
+        public static string NewBooking {
             get {
                 return ResourceManager.GetString("NewBooking", resourceCulture);
             }
         }
         
-        internal static string NewBookingKey {
+        public static string NewBookingKey {
             get {
                 return ResourceManager.GetString("NewBookingKey", resourceCulture);
             }
         }
         
-        internal static string NewValue {
+        public static string NewValue {
             get {
                 return ResourceManager.GetString("NewValue", resourceCulture);
             }
         }
         
-        internal static string Next {
+        public static string Next {
             get {
                 return ResourceManager.GetString("Next", resourceCulture);
             }
         }
         
-        internal static string Nights {
+        public static string Nights {
             get {
                 return ResourceManager.GetString("Nights", resourceCulture);
             }
         }
         
-        internal static string Nip {
+        public static string Nip {
             get {
                 return ResourceManager.GetString("Nip", resourceCulture);
             }
         }
         
-        internal static string Number {
+        public static string Number {
             get {
                 return ResourceManager.GetString("Number", resourceCulture);
             }
         }
         
-        internal static string OldValue {
+        public static string OldValue {
             get {
                 return ResourceManager.GetString("OldValue", resourceCulture);
             }
         }
         
-        internal static string OnlySelectedRoomAttributes {
+        public static string OnlySelectedRoomAttributes {
             get {
                 return ResourceManager.GetString("OnlySelectedRoomAttributes", resourceCulture);
             }
         }
         
-        internal static string OnlySelectedRoomStandards {
+        public static string OnlySelectedRoomStandards {
             get {
                 return ResourceManager.GetString("OnlySelectedRoomStandards", resourceCulture);
             }
         }
         
-        internal static string OptionKey {
+        public static string OptionKey {
             get {
                 return ResourceManager.GetString("OptionKey", resourceCulture);
             }
         }
         
-        internal static string Pay {
+        public static string Pay {
             get {
                 return ResourceManager.GetString("Pay", resourceCulture);
             }
         }
         
-        internal static string PayedOff {
+        public static string PayedOff {
             get {
                 return ResourceManager.GetString("PayedOff", resourceCulture);
             }
         }
         
-        internal static string PayedOffTooltip {
+        public static string PayedOffTooltip {
             get {
                 return ResourceManager.GetString("PayedOffTooltip", resourceCulture);
             }
         }
         
-        internal static string PaymentDetails {
+        public static string PaymentDetails {
             get {
                 return ResourceManager.GetString("PaymentDetails", resourceCulture);
             }
         }
         
-        internal static string PaymentForm {
+        public static string PaymentForm {
             get {
                 return ResourceManager.GetString("PaymentForm", resourceCulture);
             }
         }
         
-        internal static string PaymentFormKey {
+        public static string PaymentFormKey {
             get {
                 return ResourceManager.GetString("PaymentFormKey", resourceCulture);
             }
         }
         
-        internal static string PaymentItems {
+        public static string PaymentItems {
             get {
                 return ResourceManager.GetString("PaymentItems", resourceCulture);
             }
         }
         
-        internal static string Payments {
+        public static string Payments {
             get {
                 return ResourceManager.GetString("Payments", resourceCulture);
             }
         }
         
-        internal static string PaymentTerm {
+        public static string PaymentTerm {
             get {
                 return ResourceManager.GetString("PaymentTerm", resourceCulture);
             }
         }
         
-        internal static string PaymentTransfers {
+        public static string PaymentTransfers {
             get {
                 return ResourceManager.GetString("PaymentTransfers", resourceCulture);
             }
         }
         
-        internal static string PaymentTypeListViewPrintTitle {
+        public static string PaymentTypeListViewPrintTitle {
             get {
                 return ResourceManager.GetString("PaymentTypeListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string PaymentTypeListViewTitle {
+        public static string PaymentTypeListViewTitle {
             get {
                 return ResourceManager.GetString("PaymentTypeListViewTitle", resourceCulture);
             }
         }
         
-        internal static string PayTooltip {
+        public static string PayTooltip {
             get {
                 return ResourceManager.GetString("PayTooltip", resourceCulture);
             }
         }
         
-        internal static string PercentValue {
+        public static string PercentValue {
             get {
                 return ResourceManager.GetString("PercentValue", resourceCulture);
             }
         }
         
-        internal static string Permission {
+        public static string Permission {
             get {
                 return ResourceManager.GetString("Permission", resourceCulture);
             }
         }
         
-        internal static string PersonSettingsKey {
+        public static string PersonSettingsKey {
             get {
                 return ResourceManager.GetString("PersonSettingsKey", resourceCulture);
             }
         }
         
-        internal static string PersonsInRoom {
+        public static string PersonsInRoom {
             get {
                 return ResourceManager.GetString("PersonsInRoom", resourceCulture);
             }
         }
         
-        internal static string PhoneNumber {
+        public static string PhoneNumber {
             get {
                 return ResourceManager.GetString("PhoneNumber", resourceCulture);
             }
         }
         
-        internal static string Pkwiu {
+        public static string Pkwiu {
             get {
                 return ResourceManager.GetString("Pkwiu", resourceCulture);
             }
         }
         
-        internal static string Position {
+        public static string Position {
             get {
                 return ResourceManager.GetString("Position", resourceCulture);
             }
         }
         
-        internal static string Preview {
+        public static string Preview {
             get {
                 return ResourceManager.GetString("Preview", resourceCulture);
             }
         }
         
-        internal static string Previous {
+        public static string Previous {
             get {
                 return ResourceManager.GetString("Previous", resourceCulture);
             }
         }
         
-        internal static string Price {
+        public static string Price {
             get {
                 return ResourceManager.GetString("Price", resourceCulture);
             }
         }
         
-        internal static string PriceNet {
+        public static string PriceNet {
             get {
                 return ResourceManager.GetString("PriceNet", resourceCulture);
             }
         }
         
-        internal static string PriceOpen {
+        public static string PriceOpen {
             get {
                 return ResourceManager.GetString("PriceOpen", resourceCulture);
             }
         }
         
-        internal static string PriceOpenTooltip {
+        public static string PriceOpenTooltip {
             get {
                 return ResourceManager.GetString("PriceOpenTooltip", resourceCulture);
             }
         }
         
-        internal static string PriceTypeMode {
+        public static string PriceTypeMode {
             get {
                 return ResourceManager.GetString("PriceTypeMode", resourceCulture);
             }
         }
         
-        internal static string Print {
+        public static string Print {
             get {
                 return ResourceManager.GetString("Print", resourceCulture);
             }
         }
         
-        internal static string Printing {
+        public static string Printing {
             get {
                 return ResourceManager.GetString("Printing", resourceCulture);
             }
         }
         
-        internal static string Product {
+        public static string Product {
             get {
                 return ResourceManager.GetString("Product", resourceCulture);
             }
         }
         
-        internal static string ProductGroup {
+        public static string ProductGroup {
             get {
                 return ResourceManager.GetString("ProductGroup", resourceCulture);
             }
         }
         
-        internal static string ProductGroupKey {
+        public static string ProductGroupKey {
             get {
                 return ResourceManager.GetString("ProductGroupKey", resourceCulture);
             }
         }
         
-        internal static string ProductGroupListViewPrintTitle {
+        public static string ProductGroupListViewPrintTitle {
             get {
                 return ResourceManager.GetString("ProductGroupListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string ProductGroupListViewTitle {
+        public static string ProductGroupListViewTitle {
             get {
                 return ResourceManager.GetString("ProductGroupListViewTitle", resourceCulture);
             }
         }
         
-        internal static string ProductInvoiceName {
+        public static string ProductInvoiceName {
             get {
                 return ResourceManager.GetString("ProductInvoiceName", resourceCulture);
             }
         }
         
-        internal static string ProductKey {
+        public static string ProductKey {
             get {
                 return ResourceManager.GetString("ProductKey", resourceCulture);
             }
         }
         
-        internal static string ProductListViewPrintTitle {
+        public static string ProductListViewPrintTitle {
             get {
                 return ResourceManager.GetString("ProductListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string ProductListViewTitle {
+        public static string ProductListViewTitle {
             get {
                 return ResourceManager.GetString("ProductListViewTitle", resourceCulture);
             }
         }
         
-        internal static string ProductOrService {
+        public static string ProductOrService {
             get {
                 return ResourceManager.GetString("ProductOrService", resourceCulture);
             }
         }
         
-        internal static string ProductUnitListViewPrintTitle {
+        public static string ProductUnitListViewPrintTitle {
             get {
                 return ResourceManager.GetString("ProductUnitListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string ProductUnitListViewTitle {
+        public static string ProductUnitListViewTitle {
             get {
                 return ResourceManager.GetString("ProductUnitListViewTitle", resourceCulture);
             }
         }
         
-        internal static string ProfitPlaningReportKey {
+        public static string ProfitPlaningReportKey {
             get {
                 return ResourceManager.GetString("ProfitPlaningReportKey", resourceCulture);
             }
         }
         
-        internal static string ProformInvoiceKey {
+        public static string ProformInvoiceKey {
             get {
                 return ResourceManager.GetString("ProformInvoiceKey", resourceCulture);
             }
         }
         
-        internal static string ReceiptKey {
+        public static string ReceiptKey {
             get {
                 return ResourceManager.GetString("ReceiptKey", resourceCulture);
             }
         }
         
-        internal static string ReceiptReportKey {
+        public static string ReceiptReportKey {
             get {
                 return ResourceManager.GetString("ReceiptReportKey", resourceCulture);
             }
         }
         
-        internal static string ReceptionActivityReportKey {
+        public static string ReceptionActivityReportKey {
             get {
                 return ResourceManager.GetString("ReceptionActivityReportKey", resourceCulture);
             }
         }
         
-        internal static string ReceptionKey {
+        public static string ReceptionKey {
             get {
                 return ResourceManager.GetString("ReceptionKey", resourceCulture);
             }
         }
         
-        internal static string ReceptionReportKey {
+        public static string ReceptionReportKey {
             get {
                 return ResourceManager.GetString("ReceptionReportKey", resourceCulture);
             }
         }
         
-        internal static string Refresh {
+        public static string Refresh {
             get {
                 return ResourceManager.GetString("Refresh", resourceCulture);
             }
         }
         
-        internal static string RefreshData {
+        public static string RefreshData {
             get {
                 return ResourceManager.GetString("RefreshData", resourceCulture);
             }
         }
         
-        internal static string RemovePaymentTooltip {
+        public static string RemovePaymentTooltip {
             get {
                 return ResourceManager.GetString("RemovePaymentTooltip", resourceCulture);
             }
         }
         
-        internal static string ReportsKey {
+        public static string ReportsKey {
             get {
                 return ResourceManager.GetString("ReportsKey", resourceCulture);
             }
         }
         
-        internal static string ReportViewTitle {
+        public static string ReportViewTitle {
             get {
                 return ResourceManager.GetString("ReportViewTitle", resourceCulture);
             }
         }
         
-        internal static string ReservationKey {
+        public static string ReservationKey {
             get {
                 return ResourceManager.GetString("ReservationKey", resourceCulture);
             }
         }
         
-        internal static string ReservationReportKey {
+        public static string ReservationReportKey {
             get {
                 return ResourceManager.GetString("ReservationReportKey", resourceCulture);
             }
         }
         
-        internal static string RetailSale {
+        public static string RetailSale {
             get {
                 return ResourceManager.GetString("RetailSale", resourceCulture);
             }
         }
         
-        internal static string Role {
+        public static string Role {
             get {
                 return ResourceManager.GetString("Role", resourceCulture);
             }
         }
         
-        internal static string RoleViewTitle {
+        public static string RoleViewTitle {
             get {
                 return ResourceManager.GetString("RoleViewTitle", resourceCulture);
             }
         }
         
-        internal static string Room {
+        public static string Room {
             get {
                 return ResourceManager.GetString("Room", resourceCulture);
             }
         }
         
-        internal static string RoomAccessibilityReportKey {
+        public static string RoomAccessibilityReportKey {
             get {
                 return ResourceManager.GetString("RoomAccessibilityReportKey", resourceCulture);
             }
         }
         
-        internal static string RoomAccessibilityTitle {
+        public static string RoomAccessibilityTitle {
             get {
                 return ResourceManager.GetString("RoomAccessibilityTitle", resourceCulture);
             }
         }
         
-        internal static string RoomAttribute {
+        public static string RoomAttribute {
             get {
                 return ResourceManager.GetString("RoomAttribute", resourceCulture);
             }
         }
         
-        internal static string RoomAttributeKey {
+        public static string RoomAttributeKey {
             get {
                 return ResourceManager.GetString("RoomAttributeKey", resourceCulture);
             }
         }
         
-        internal static string RoomAttributeListViewPrintTitle {
+        public static string RoomAttributeListViewPrintTitle {
             get {
                 return ResourceManager.GetString("RoomAttributeListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string RoomAttributeListViewTitle {
+        public static string RoomAttributeListViewTitle {
             get {
                 return ResourceManager.GetString("RoomAttributeListViewTitle", resourceCulture);
             }
         }
         
-        internal static string RoomFailingDate {
+        public static string RoomFailingDate {
             get {
                 return ResourceManager.GetString("RoomFailingDate", resourceCulture);
             }
         }
         
-        internal static string RoomFailingEndDate {
+        public static string RoomFailingEndDate {
             get {
                 return ResourceManager.GetString("RoomFailingEndDate", resourceCulture);
             }
         }
         
-        internal static string RoomFailingHistoryTitle {
+        public static string RoomFailingHistoryTitle {
             get {
                 return ResourceManager.GetString("RoomFailingHistoryTitle", resourceCulture);
             }
         }
         
-        internal static string RoomFailingListViewPrintTitle {
+        public static string RoomFailingListViewPrintTitle {
             get {
                 return ResourceManager.GetString("RoomFailingListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string RoomFailingListViewTitle {
+        public static string RoomFailingListViewTitle {
             get {
                 return ResourceManager.GetString("RoomFailingListViewTitle", resourceCulture);
             }
         }
         
-        internal static string RoomFailingNumber {
+        public static string RoomFailingNumber {
             get {
                 return ResourceManager.GetString("RoomFailingNumber", resourceCulture);
             }
         }
         
-        internal static string RoomFailingRepairman {
+        public static string RoomFailingRepairman {
             get {
                 return ResourceManager.GetString("RoomFailingRepairman", resourceCulture);
             }
         }
         
-        internal static string RoomFailingRepairmanContact {
+        public static string RoomFailingRepairmanContact {
             get {
                 return ResourceManager.GetString("RoomFailingRepairmanContact", resourceCulture);
             }
         }
         
-        internal static string RoomFailingUser {
+        public static string RoomFailingUser {
             get {
                 return ResourceManager.GetString("RoomFailingUser", resourceCulture);
             }
         }
         
-        internal static string RoomFloor {
+        public static string RoomFloor {
             get {
                 return ResourceManager.GetString("RoomFloor", resourceCulture);
             }
         }
         
-        internal static string RoomFloorTo {
+        public static string RoomFloorTo {
             get {
                 return ResourceManager.GetString("RoomFloorTo", resourceCulture);
             }
         }
         
-        internal static string RoomName {
+        public static string RoomName {
             get {
                 return ResourceManager.GetString("RoomName", resourceCulture);
             }
         }
         
-        internal static string RoomNew {
+        public static string RoomNew {
             get {
                 return ResourceManager.GetString("RoomNew", resourceCulture);
             }
         }
         
-        internal static string RoomNumberShortcut {
+        public static string RoomNumberShortcut {
             get {
                 return ResourceManager.GetString("RoomNumberShortcut", resourceCulture);
             }
         }
         
-        internal static string RoomNumberTooltip {
+        public static string RoomNumberTooltip {
             get {
                 return ResourceManager.GetString("RoomNumberTooltip", resourceCulture);
             }
         }
         
-        internal static string RoomsCleaningReportTitle {
+        public static string RoomsCleaningReportTitle {
             get {
                 return ResourceManager.GetString("RoomsCleaningReportTitle", resourceCulture);
             }
         }
         
-        internal static string RoomStandard {
+        public static string RoomStandard {
             get {
                 return ResourceManager.GetString("RoomStandard", resourceCulture);
             }
         }
         
-        internal static string RoomStandardBeds {
+        public static string RoomStandardBeds {
             get {
                 return ResourceManager.GetString("RoomStandardBeds", resourceCulture);
             }
         }
         
-        internal static string RoomStandardCannotDeleteMessage {
+        public static string RoomStandardCannotDeleteMessage {
             get {
                 return ResourceManager.GetString("RoomStandardCannotDeleteMessage", resourceCulture);
             }
         }
         
-        internal static string RoomStandardKey {
+        public static string RoomStandardKey {
             get {
                 return ResourceManager.GetString("RoomStandardKey", resourceCulture);
             }
         }
         
-        internal static string RoomStandardName {
+        public static string RoomStandardName {
             get {
                 return ResourceManager.GetString("RoomStandardName", resourceCulture);
             }
         }
         
-        internal static string RoomStandardNew {
+        public static string RoomStandardNew {
             get {
                 return ResourceManager.GetString("RoomStandardNew", resourceCulture);
             }
         }
         
-        internal static string RoomStandardRollaways {
+        public static string RoomStandardRollaways {
             get {
                 return ResourceManager.GetString("RoomStandardRollaways", resourceCulture);
             }
         }
         
-        internal static string RoomStandardShortcutTooltip {
+        public static string RoomStandardShortcutTooltip {
             get {
                 return ResourceManager.GetString("RoomStandardShortcutTooltip", resourceCulture);
             }
         }
         
-        internal static string RoomStandardTitle {
+        public static string RoomStandardTitle {
             get {
                 return ResourceManager.GetString("RoomStandardTitle", resourceCulture);
             }
         }
         
-        internal static string RoomStatusKey {
+        public static string RoomStatusKey {
             get {
                 return ResourceManager.GetString("RoomStatusKey", resourceCulture);
             }
         }
         
-        internal static string RoomStatusTitle {
+        public static string RoomStatusTitle {
             get {
                 return ResourceManager.GetString("RoomStatusTitle", resourceCulture);
             }
         }
         
-        internal static string RoomStatusTypeKey {
+        public static string RoomStatusTypeKey {
             get {
                 return ResourceManager.GetString("RoomStatusTypeKey", resourceCulture);
             }
         }
         
-        internal static string RoomStatusTypeListViewPrintTitle {
+        public static string RoomStatusTypeListViewPrintTitle {
             get {
                 return ResourceManager.GetString("RoomStatusTypeListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string RoomStatusTypeListViewTitle {
+        public static string RoomStatusTypeListViewTitle {
             get {
                 return ResourceManager.GetString("RoomStatusTypeListViewTitle", resourceCulture);
             }
         }
         
-        internal static string RoomStayKey {
+        public static string RoomStayKey {
             get {
                 return ResourceManager.GetString("RoomStayKey", resourceCulture);
             }
         }
         
-        internal static string RoomStayReportKey {
+        public static string RoomStayReportKey {
             get {
                 return ResourceManager.GetString("RoomStayReportKey", resourceCulture);
             }
         }
         
-        internal static string SaleDate {
+        public static string SaleDate {
             get {
                 return ResourceManager.GetString("SaleDate", resourceCulture);
             }
         }
         
-        internal static string SaleKey {
+        public static string SaleKey {
             get {
                 return ResourceManager.GetString("SaleKey", resourceCulture);
             }
         }
         
-        internal static string SaleReportsKey {
+        public static string SaleReportsKey {
             get {
                 return ResourceManager.GetString("SaleReportsKey", resourceCulture);
             }
         }
         
-        internal static string Saturday {
+        public static string Saturday {
             get {
                 return ResourceManager.GetString("Saturday", resourceCulture);
             }
         }
         
-        internal static string Save {
+        public static string Save {
             get {
                 return ResourceManager.GetString("Save", resourceCulture);
             }
         }
         
-        internal static string SaveUnlockKey {
+        public static string SaveUnlockKey {
             get {
                 return ResourceManager.GetString("SaveUnlockKey", resourceCulture);
             }
         }
         
-        internal static string SchemaStayKey {
+        public static string SchemaStayKey {
             get {
                 return ResourceManager.GetString("SchemaStayKey", resourceCulture);
             }
         }
         
-        internal static string SearchRoomSelectedRooms {
+        public static string SearchRoomSelectedRooms {
             get {
                 return ResourceManager.GetString("SearchRoomSelectedRooms", resourceCulture);
             }
         }
         
-        internal static string SearchRoomTitle {
+        public static string SearchRoomTitle {
             get {
                 return ResourceManager.GetString("SearchRoomTitle", resourceCulture);
             }
         }
         
-        internal static string SelectAll {
+        public static string SelectAll {
             get {
                 return ResourceManager.GetString("SelectAll", resourceCulture);
             }
         }
         
-        internal static string Selected {
+        public static string Selected {
             get {
                 return ResourceManager.GetString("Selected", resourceCulture);
             }
         }
         
-        internal static string Server {
+        public static string Server {
             get {
                 return ResourceManager.GetString("Server", resourceCulture);
             }
         }
         
-        internal static string ServerInstance {
+        public static string ServerInstance {
             get {
                 return ResourceManager.GetString("ServerInstance", resourceCulture);
             }
         }
         
-        internal static string ShiftReportKey {
+        public static string ShiftReportKey {
             get {
                 return ResourceManager.GetString("ShiftReportKey", resourceCulture);
             }
         }
         
-        internal static string Shortcut {
+        public static string Shortcut {
             get {
                 return ResourceManager.GetString("Shortcut", resourceCulture);
             }
         }
         
-        internal static string ShowAllRooms {
+        public static string ShowAllRooms {
             get {
                 return ResourceManager.GetString("ShowAllRooms", resourceCulture);
             }
         }
         
-        internal static string ShowPrintPreview {
+        public static string ShowPrintPreview {
             get {
                 return ResourceManager.GetString("ShowPrintPreview", resourceCulture);
             }
         }
         
-        internal static string SortNumber {
+        public static string SortNumber {
             get {
                 return ResourceManager.GetString("SortNumber", resourceCulture);
             }
         }
         
-        internal static string SplashScreenCreateDatabase {
+        public static string SplashScreenCreateDatabase {
             get {
                 return ResourceManager.GetString("SplashScreenCreateDatabase", resourceCulture);
             }
         }
         
-        internal static string SplashScreenCreateSchema {
+        public static string SplashScreenCreateSchema {
             get {
                 return ResourceManager.GetString("SplashScreenCreateSchema", resourceCulture);
             }
         }
         
-        internal static string SplashScreenTestDatabaseConnection {
+        public static string SplashScreenTestDatabaseConnection {
             get {
                 return ResourceManager.GetString("SplashScreenTestDatabaseConnection", resourceCulture);
             }
         }
         
-        internal static string SplashScreenTestServerConnection {
+        public static string SplashScreenTestServerConnection {
             get {
                 return ResourceManager.GetString("SplashScreenTestServerConnection", resourceCulture);
             }
         }
         
-        internal static string StartMeal {
+        public static string StartMeal {
             get {
                 return ResourceManager.GetString("StartMeal", resourceCulture);
             }
         }
         
-        internal static string StatisticReportKey {
+        public static string StatisticReportKey {
             get {
                 return ResourceManager.GetString("StatisticReportKey", resourceCulture);
             }
         }
         
-        internal static string Status {
+        public static string Status {
             get {
                 return ResourceManager.GetString("Status", resourceCulture);
             }
         }
         
-        internal static string Street {
+        public static string Street {
             get {
                 return ResourceManager.GetString("Street", resourceCulture);
             }
         }
         
-        internal static string SuiteReportKey {
+        public static string SuiteReportKey {
             get {
                 return ResourceManager.GetString("SuiteReportKey", resourceCulture);
             }
         }
         
-        internal static string Sunday {
+        public static string Sunday {
             get {
                 return ResourceManager.GetString("Sunday", resourceCulture);
             }
         }
         
-        internal static string Symbol {
+        public static string Symbol {
             get {
                 return ResourceManager.GetString("Symbol", resourceCulture);
             }
         }
         
-        internal static string TaxValueKey {
+        public static string TaxValueKey {
             get {
                 return ResourceManager.GetString("TaxValueKey", resourceCulture);
             }
         }
         
-        internal static string Template {
+        public static string Template {
             get {
                 return ResourceManager.GetString("Template", resourceCulture);
             }
         }
         
-        internal static string TemplateAllowFrom {
+        public static string TemplateAllowFrom {
             get {
                 return ResourceManager.GetString("TemplateAllowFrom", resourceCulture);
             }
         }
         
-        internal static string TemplateAllowTo {
+        public static string TemplateAllowTo {
             get {
                 return ResourceManager.GetString("TemplateAllowTo", resourceCulture);
             }
         }
         
-        internal static string TemplateDefaultPriceAfterDates {
+        public static string TemplateDefaultPriceAfterDates {
             get {
                 return ResourceManager.GetString("TemplateDefaultPriceAfterDates", resourceCulture);
             }
         }
         
-        internal static string TemplateExtraServiceTitle {
+        public static string TemplateExtraServiceTitle {
             get {
                 return ResourceManager.GetString("TemplateExtraServiceTitle", resourceCulture);
             }
         }
         
-        internal static string TemplateLockPrice {
+        public static string TemplateLockPrice {
             get {
                 return ResourceManager.GetString("TemplateLockPrice", resourceCulture);
             }
         }
         
-        internal static string TemplateMeal {
+        public static string TemplateMeal {
             get {
                 return ResourceManager.GetString("TemplateMeal", resourceCulture);
             }
         }
         
-        internal static string TemplateMealKey {
+        public static string TemplateMealKey {
             get {
                 return ResourceManager.GetString("TemplateMealKey", resourceCulture);
             }
         }
         
-        internal static string TemplateName {
+        public static string TemplateName {
             get {
                 return ResourceManager.GetString("TemplateName", resourceCulture);
             }
         }
         
-        internal static string TemplateReplaceIfNewer {
+        public static string TemplateReplaceIfNewer {
             get {
                 return ResourceManager.GetString("TemplateReplaceIfNewer", resourceCulture);
             }
         }
         
-        internal static string TemplateRoomPriceTitle {
+        public static string TemplateRoomPriceTitle {
             get {
                 return ResourceManager.GetString("TemplateRoomPriceTitle", resourceCulture);
             }
         }
         
-        internal static string TemplateShortcut {
+        public static string TemplateShortcut {
             get {
                 return ResourceManager.GetString("TemplateShortcut", resourceCulture);
             }
         }
         
-        internal static string TemplateUseBothDiscount {
+        public static string TemplateUseBothDiscount {
             get {
                 return ResourceManager.GetString("TemplateUseBothDiscount", resourceCulture);
             }
         }
         
-        internal static string TemplateUseCompanyDiscount {
+        public static string TemplateUseCompanyDiscount {
             get {
                 return ResourceManager.GetString("TemplateUseCompanyDiscount", resourceCulture);
             }
         }
         
-        internal static string TemplateUseDiscountDescription {
+        public static string TemplateUseDiscountDescription {
             get {
                 return ResourceManager.GetString("TemplateUseDiscountDescription", resourceCulture);
             }
         }
         
-        internal static string TemplateUseGuestDiscount {
+        public static string TemplateUseGuestDiscount {
             get {
                 return ResourceManager.GetString("TemplateUseGuestDiscount", resourceCulture);
             }
         }
         
-        internal static string TestDatabaseConnection {
+        public static string TestDatabaseConnection {
             get {
                 return ResourceManager.GetString("TestDatabaseConnection", resourceCulture);
             }
         }
         
-        internal static string TestServerConnection {
+        public static string TestServerConnection {
             get {
                 return ResourceManager.GetString("TestServerConnection", resourceCulture);
             }
         }
         
-        internal static string ThemeName {
+        public static string ThemeName {
             get {
                 return ResourceManager.GetString("ThemeName", resourceCulture);
             }
         }
         
-        internal static string Thursday {
+        public static string Thursday {
             get {
                 return ResourceManager.GetString("Thursday", resourceCulture);
             }
         }
         
-        internal static string ToolsKey {
+        public static string ToolsKey {
             get {
                 return ResourceManager.GetString("ToolsKey", resourceCulture);
             }
         }
         
-        internal static string TooltipCreateConnection {
+        public static string TooltipCreateConnection {
             get {
                 return ResourceManager.GetString("TooltipCreateConnection", resourceCulture);
             }
         }
         
-        internal static string TooltipUpdateConnection {
+        public static string TooltipUpdateConnection {
             get {
                 return ResourceManager.GetString("TooltipUpdateConnection", resourceCulture);
             }
         }
         
-        internal static string TrustedConnection {
+        public static string TrustedConnection {
             get {
                 return ResourceManager.GetString("TrustedConnection", resourceCulture);
             }
         }
         
-        internal static string Tuesday {
+        public static string Tuesday {
             get {
                 return ResourceManager.GetString("Tuesday", resourceCulture);
             }
         }
         
-        internal static string Unit {
+        public static string Unit {
             get {
                 return ResourceManager.GetString("Unit", resourceCulture);
             }
         }
         
-        internal static string UnitStorageKey {
+        public static string UnitStorageKey {
             get {
                 return ResourceManager.GetString("UnitStorageKey", resourceCulture);
             }
         }
         
-        internal static string User {
+        public static string User {
             get {
                 return ResourceManager.GetString("User", resourceCulture);
             }
         }
         
-        internal static string UserFullName {
+        public static string UserFullName {
             get {
                 return ResourceManager.GetString("UserFullName", resourceCulture);
             }
         }
         
-        internal static string UserInRolesKey {
+        public static string UserInRolesKey {
             get {
                 return ResourceManager.GetString("UserInRolesKey", resourceCulture);
             }
         }
         
-        internal static string UserKey {
+        public static string UserKey {
             get {
                 return ResourceManager.GetString("UserKey", resourceCulture);
             }
         }
         
-        internal static string UserListViewPrintTitle {
+        public static string UserListViewPrintTitle {
             get {
                 return ResourceManager.GetString("UserListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string UserListViewTitle {
+        public static string UserListViewTitle {
             get {
                 return ResourceManager.GetString("UserListViewTitle", resourceCulture);
             }
         }
         
-        internal static string UserLogin {
+        public static string UserLogin {
             get {
                 return ResourceManager.GetString("UserLogin", resourceCulture);
             }
         }
         
-        internal static string UserName {
+        public static string UserName {
             get {
                 return ResourceManager.GetString("UserName", resourceCulture);
             }
         }
         
-        internal static string UserPassword {
+        public static string UserPassword {
             get {
                 return ResourceManager.GetString("UserPassword", resourceCulture);
             }
         }
         
-        internal static string UserRoles {
+        public static string UserRoles {
             get {
                 return ResourceManager.GetString("UserRoles", resourceCulture);
             }
         }
         
-        internal static string UserSettingsWindowTitle {
+        public static string UserSettingsWindowTitle {
             get {
                 return ResourceManager.GetString("UserSettingsWindowTitle", resourceCulture);
             }
         }
         
-        internal static string Value {
+        public static string Value {
             get {
                 return ResourceManager.GetString("Value", resourceCulture);
             }
         }
         
-        internal static string ValueDiscount {
+        public static string ValueDiscount {
             get {
                 return ResourceManager.GetString("ValueDiscount", resourceCulture);
             }
         }
         
-        internal static string ValueNet {
+        public static string ValueNet {
             get {
                 return ResourceManager.GetString("ValueNet", resourceCulture);
             }
         }
         
-        internal static string ValueTax {
+        public static string ValueTax {
             get {
                 return ResourceManager.GetString("ValueTax", resourceCulture);
             }
         }
         
-        internal static string ValueWithTax {
+        public static string ValueWithTax {
             get {
                 return ResourceManager.GetString("ValueWithTax", resourceCulture);
             }
         }
         
-        internal static string Vat {
+        public static string Vat {
             get {
                 return ResourceManager.GetString("Vat", resourceCulture);
             }
         }
         
-        internal static string VatBeginDate {
+        public static string VatBeginDate {
             get {
                 return ResourceManager.GetString("VatBeginDate", resourceCulture);
             }
         }
         
-        internal static string VatEndDate {
+        public static string VatEndDate {
             get {
                 return ResourceManager.GetString("VatEndDate", resourceCulture);
             }
         }
         
-        internal static string VatGroup {
+        public static string VatGroup {
             get {
                 return ResourceManager.GetString("VatGroup", resourceCulture);
             }
         }
         
-        internal static string VatGroupName {
+        public static string VatGroupName {
             get {
                 return ResourceManager.GetString("VatGroupName", resourceCulture);
             }
         }
         
-        internal static string VatRateListViewPrintTitle {
+        public static string VatRateListViewPrintTitle {
             get {
                 return ResourceManager.GetString("VatRateListViewPrintTitle", resourceCulture);
             }
         }
         
-        internal static string VatRateListViewTitle {
+        public static string VatRateListViewTitle {
             get {
                 return ResourceManager.GetString("VatRateListViewTitle", resourceCulture);
             }
         }
         
-        internal static string Version {
+        public static string Version {
             get {
                 return ResourceManager.GetString("Version", resourceCulture);
             }
         }
         
-        internal static string ViewKey {
+        public static string ViewKey {
             get {
                 return ResourceManager.GetString("ViewKey", resourceCulture);
             }
         }
         
-        internal static string Website {
+        public static string Website {
             get {
                 return ResourceManager.GetString("Website", resourceCulture);
             }
         }
         
-        internal static string Wednesday {
+        public static string Wednesday {
             get {
                 return ResourceManager.GetString("Wednesday", resourceCulture);
             }
         }
         
-        internal static string Women {
+        public static string Women {
             get {
                 return ResourceManager.GetString("Women", resourceCulture);
             }
         }
         
-        internal static string ZipCode {
+        public static string ZipCode {
             get {
                 return ResourceManager.GetString("ZipCode", resourceCulture);
             }
