@@ -151,7 +151,7 @@ namespace GardaLia.Hotel.ViewModel
             {
                 // The try only covers showing the question; exceptions thrown later inside the
                 // callback are not caught by this block.
-                GuiMessageHelper.ErrorMessage(e.Message, isPrintToLog: false);
+                GuiMessageHelper.ErrorMessage(e.Message, isCritical: false);
             }
         }
 
@@ -185,7 +185,7 @@ namespace GardaLia.Hotel.ViewModel
                         // checked out, and no lists are refreshed or messages sent.
                         if (!isCheckedGuest)
                         {
-                            _bookingService.DeleteCheckIn(checkIn, BookingDeleteStatus.RemoveEmptyCheckIn);
+                            _bookingService.DeleteCheckIn(checkIn, BookingDeleteStatus.DeleteByUser);
                             return;
                         }
 
@@ -204,7 +204,7 @@ namespace GardaLia.Hotel.ViewModel
             }
             catch (System.Exception e)
             {
-                GuiMessageHelper.ErrorMessage(e.Message, isPrintToLog: false);
+                GuiMessageHelper.ErrorMessage(e.Message, isCritical: false);
             }
         }
 

@@ -151,6 +151,26 @@ namespace GardaLia.Hotel.ViewModel
         public object ItemId
         {
             get { return _itemId; }
+            set
+            {
+                _itemId = value;
+                // The view hands over the id it was opened with: none, or the id 0 of an unsaved
+                // record, opens a new record for editing; any other id loads that record for
+                // preview.
+                if (_itemId == null || _itemId.ToString() == "0")
+                {
+                    Model = new T();
+                    IsEditing = true;
+                    ViewMode = ViewMode.Create;
+                }
+                else
+                {
+                    Model = GetById(_itemId);
+                    IsEditing = false;
+                    ViewMode = ViewMode.Preview;
+                }
+                SetUp(Model);
+            }
         }
 
         protected virtual T GetById(object itemId) 

@@ -8,7 +8,6 @@ using GalaSoft.MvvmLight.Command;
 using NHibernate;
 using GardaLia.Core;
 using GardaLia.Core.Entities;
-using GardaLia.Core.Entities.Enums;
 using GardaLia.Core.PermissonAttributes;
 using GardaLia.Core.Validators;
 using GardaLia.Hotel.Dal.Services;
@@ -103,7 +102,7 @@ namespace GardaLia.Hotel.ViewModel
             }
             catch (Exception e)
             {
-                GuiMessageHelper.ErrorMessage(e.Message, isPrintToLog: false);
+                GuiMessageHelper.ErrorMessage(e.Message, isCritical: false);
             }
         }
 

@@ -25,7 +25,7 @@ namespace GardaLia.Hotel.ViewModel
 			Messenger.Default.Send(messageBoxMessage, EventMenu.ApplicationErrorMessage);
 		}
 
-		public static void ErrorMessage(string content, bool isCritical)
+		public static void ErrorMessage(string content, bool isCritical = false)
 		{
 			ErrorMessage(content, ViewModelRes.MessageBoxSystemTitle, isCritical);
 		}

@@ -12,7 +12,6 @@ using System.Windows;
 using System.Windows.Media.Imaging;
 using System.IO;
 using System.Resources;
-using GardaLia.Hotel.ViewModel.Extensions;
 
 namespace GardaLia.Hotel.ViewModel
 {

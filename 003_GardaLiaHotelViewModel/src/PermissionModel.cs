@@ -7,7 +7,7 @@ using GalaSoft.MvvmLight.Command;
 using log4net;
 using NHibernate;
 using GardaLia.Core.Entities;
-using GardaLia.Core.Entities.Enums;
+using GardaLia.Core.Permission;
 using GardaLia.Core.PermissonAttributes;
 using GardaLia.Hotel.Dal;
 using GardaLia.Hotel.Dal.Repositories;
@@ -62,7 +62,7 @@ namespace GardaLia.Hotel.ViewModel
                 GuiMessageHelper.ErrorMessage(
                     messageContent,
                     ViewModelRes.NoPermissionTitle,
-                    isPrintToLog: false);
+                    isCritical: false);
             }
 
             return hasPermission;

@@ -8,7 +8,6 @@ using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
 using GardaLia.Core;
 using GardaLia.Core.Entities;
-using GardaLia.Core.Ioc;
 using GardaLia.Core.PermissonAttributes;
 using GardaLia.Core.Validators;
 using GardaLia.Hotel.Dal.Services;

@@ -144,7 +144,8 @@ namespace GardaLia.Hotel.ViewModel {
 
                 return Model.User.FullName;
             }
-           set { }
+           // The name is read from the model, so setting it only tells the view to read it again.
+           set { RaisePropertyChanged("UserName"); }
         }
 
         public int? RoomId {

@@ -9,7 +9,7 @@ using FluentValidation.Results;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using GardaLia.Hotel.Dal.ApplicationHost;
+using GardaLia.Hotel.Dal;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Dto.BookingTemplates;
 using GardaLia.Hotel.Dal.Dto.Bookings;

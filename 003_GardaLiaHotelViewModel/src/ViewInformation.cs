@@ -37,7 +37,11 @@ namespace GardaLia.Hotel.ViewModel
     {
         Create,
         Update,
-        Delete
+        Delete,
+        /// <summary>
+        /// The name the room and diagram screens use for <see cref="Create"/>.
+        /// </summary>
+        Add = Create
     }
 
     /// <summary>

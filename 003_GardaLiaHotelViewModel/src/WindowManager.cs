@@ -26,6 +26,10 @@ namespace GardaLia.Hotel.ViewModel
         /// Gets information whether view is maintained within the main window.
         /// </summary>
         public bool IsContainer { get; private set; }
+        /// <summary>
+        /// Gets information whether opening the view closes the other views open in the workspace.
+        /// </summary>
+        public bool CloseRestOnOpen { get; private set; }
 
         /// <summary>
         /// Initializes a new instance of the <see cref="WindowInfo"/> class.
@@ -33,11 +37,13 @@ namespace GardaLia.Hotel.ViewModel
         /// <param name="viewType"><see cref="Type"/> of window view.</param>
         /// <param name="isContainer">If set to <c>true</c> when view will be open it will be add into the workspace in the main window.</param>
         /// <param name="parentWindowType"><see cref="Type"/> of window which must be satisfied, because otherwise view can't be add to current workspace region.</param>
-        public WindowInfo(Type viewType, bool isContainer = true, Type parentWindowType = null)
+        /// <param name="closeRestOnOpen">If set to <c>true</c> opening the view closes the other views open in the workspace.</param>
+        public WindowInfo(Type viewType, bool isContainer = true, Type parentWindowType = null, bool closeRestOnOpen = false)
         {
             ViewType = viewType;
             IsContainer = isContainer;
             ParentWindowType = parentWindowType;
+            CloseRestOnOpen = closeRestOnOpen;
         }
     }
 
@@ -167,6 +173,11 @@ namespace GardaLia.Hotel.ViewModel
                 viewInstance.ShowDialog();
                 return;
             }
+
+            // The other tabs are closed through their own close command, which untracks them.
+            if (windowInfo.CloseRestOnOpen)
+                foreach (var opened in _openedWorkspaces.Where(c => c.Key != eventMenu).ToList())
+                    opened.Value.DocumentPanel.CloseCommand.Execute(opened.Value.DocumentPanel);
 
             var hotelWorkspace = _openedWorkspaces.ContainsKey(eventMenu);
             IWorkspace workspace = null;

@@ -5,6 +5,7 @@ using GardaLia.Core;
 using GardaLia.Core.Entities;
 using GardaLia.Hotel.Dal;
 using GardaLia.Hotel.Dal.Dto.ApplicationConfiguration;
+using GardaLia.Hotel.ViewModel.Messages;
 using GardaLia.Hotel.ViewModel.Workers;
 
 namespace GardaLia.Hotel.ViewModel
@@ -15,6 +16,21 @@ namespace GardaLia.Hotel.ViewModel
     public class WorkerManager
     {
         private  ICollection<IWork> _workers = new List<IWork>();
+
+        /// <summary>
+        /// Saved application settings restart the workers, so a new diagram timer value applies at
+        /// once.
+        /// </summary>
+        public WorkerManager()
+        {
+            Messenger.Default.Register<UpdateDiagramMessage>(this, m =>
+            {
+                Terminate();
+                _workers.Clear();
+                InitializeWorkers(ApplicationHost.Context.Configuration);
+                Run();
+            });
+        }
 
         /// <summary>
         /// A diagram timer value of 0 disables diagram refreshing, so no worker is added.

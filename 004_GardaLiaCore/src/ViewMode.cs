@@ -11,6 +11,17 @@ namespace GardaLia.Core
         Unknow = 1,
         Create = 2,
         Update = 3,
-        Preview = 4
+        Preview = 4,
+        /// <summary>
+        /// Other names the edit screens use for the same modes.
+        /// </summary>
+        None = Unknow,
+        NoneAfterEdit = Unknow,
+        New = Create,
+        AddNew = Create,
+        AddNewItem = Create,
+        CreateItem = Create,
+        Edit = Update,
+        PreviewItem = Preview
     }
 }

@@ -53,9 +53,6 @@ namespace GardaLia.Devices
 
         void HandlerDispenserReadCardStatus(object sender, DoWorkEventArgs e)
         {
-            // Polling starts enabled here, undoing the constructor's suspended default once the
-            // worker runs.
-            SuspendRead = false;
             while (IsInitialized)
             {
                 lock (_lockerObject)
@@ -74,13 +71,13 @@ namespace GardaLia.Devices
                     {
                         CardInfo cardInfo;
                         var result = _locker.ReadGuestCard(out cardInfo);
-                        var lockerStatus = result.IsOk ? LockerStatus.OK : LockerStatus.Fail;
+                        var lockerStatus = result.IsOk ? LockerStatus.IsOk : LockerStatus.InvalidCard;
 
                         // Handlers always get a CardInfo; a failed read yields one with
-                        // CardType.NotSet.
+                        // CardType.Unknow.
                         if (cardInfo == null)
                         {
-                            cardInfo = new CardInfo(Core.Enums.CardType.NotSet);
+                            cardInfo = new CardInfo(Core.Enums.CardType.Unknow);
                         }
                         CardRead(this, new DispenserCardReadEventArgs(cardInfo, lockerStatus));
                         // Only a successful read suspends polling, so the same card is not
@@ -150,9 +147,9 @@ namespace GardaLia.Devices
 
                 var dispenserCardStatus = GetDispenserCardStatus();
                 // Stacker state is sampled before encoding; once the stacker reports
-                // CardInStacker, this pass is the last even if encoding fails.
+                // NoCards, this pass is the last even if encoding fails.
                 if (dispenserCardStatus != null
-                    && dispenserCardStatus.StackerStatus == DispenserCardStacker.CardInStacker)
+                    && dispenserCardStatus.StackerStatus == DispenserCardStacker.NoCards)
                 {
                     isCardInStacker = true;
                 }
@@ -282,6 +279,9 @@ namespace GardaLia.Devices
             // false, and before the worker starts, whose loop exits at once when it is false.
             IsInitialized = true;
             EnableCardIn();
+            // Polling is enabled before the worker starts, not by the worker, so a suspension
+            // asked for once Initialize has returned is not undone when the worker gets going.
+            SuspendRead = false;
             _backgroundWorker.RunWorkerAsync();
         }
 

@@ -21,13 +21,13 @@ namespace GardaLia.Devices
             // NullReferenceException, and an unknown value returns null without caching anything.
             var lockerType = ConfigurationManager.AppSettings["lockerType"].ToLower();
             
-            var lockerEnumType = lockerType == "lobmifare" ? LockerType.LobMifare : LockerType.NotSet;
-            if (lockerEnumType == LockerType.NotSet && lockerType == "tayamacr01")
+            var lockerEnumType = lockerType == "lobmifare" ? LockerType.LobMifare : LockerType.None;
+            if (lockerEnumType == LockerType.None && lockerType == "tayamacr01")
             {
                 lockerEnumType = LockerType.TayamaCr01;
             }
             
-            if (lockerEnumType == LockerType.NotSet)
+            if (lockerEnumType == LockerType.None)
                 return null;
             var lockerSecretKey = ConfigurationManager.AppSettings["lockerAuthKey"];
             // Missing or non-numeric baud rate or port settings throw here. The port must fit in a

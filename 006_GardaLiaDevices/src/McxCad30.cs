@@ -178,7 +178,7 @@ namespace GardaLia.Devices
         private McxCadResponseTransaction FinalizeTransaction()
         {
             // Command "22" with argument "1" closes a transaction that the terminal reports as
-            // TransactionFinalize.
+            // WaitTransactionEnd.
             byte[] command = new[] { (byte)'2', (byte)'2', Fs, (byte)'1' };
             byte[] data = ExecuteIgniecoCommand(command);
             McxCadResponseTransaction response = _responseConverter.ToResponseTransactionFinalize(data);
@@ -260,7 +260,7 @@ namespace GardaLia.Devices
                     Logger.Info(string.Format("BatchSummary completed, IsOk='{0}', ErrorMessage='{1}'", response.IsOk, response.ErrorMessage));
                 }
 
-                if (response.TransactionStatus == McxCadTransactionStatus.TransactionFinalize)
+                if (response.TransactionStatus == McxCadTransactionStatus.WaitTransactionEnd)
                 {
                     Logger.Info("Closing transaction");
                     McxCadResponseTransaction transaction = FinalizeTransaction();
@@ -344,7 +344,7 @@ namespace GardaLia.Devices
 
         /// <summary>
         /// Runs one payment: it sends Begin once the terminal reports CardProcessing, then polls
-        /// until the status is not Ok or the terminal reports TransactionFinalize. _isInTransaction
+        /// until the status is not Ok or the terminal reports WaitTransactionEnd. _isInTransaction
         /// is cleared on every exit path.
         /// </summary>
         private void HandlerTransactionCad30Worker(object sender, DoWorkEventArgs e)
@@ -352,8 +352,8 @@ namespace GardaLia.Devices
             _isInTransaction = true;
             bool transactionBeging = false;
             // Holds the last status reported to subscribers, not a batch result. It starts as
-            // Unknown, so an Unknown status is never reported first.
-            McxCadTransactionStatus batchResponse = McxCadTransactionStatus.Unknown;
+            // Unknow, so an Unknow status is never reported first.
+            McxCadTransactionStatus batchResponse = McxCadTransactionStatus.Unknow;
             try
             {
                 PaymentInfo paymentInfo = e.Argument as PaymentInfo;
@@ -424,11 +424,11 @@ namespace GardaLia.Devices
                         TransactionStatusChanged(this, new TransactionStatusChangedEventArgs(batchResponse = status.TransactionStatus));
                     }
 
-                    if (status.TransactionStatus == McxCadTransactionStatus.TransactionFinalize)
+                    if (status.TransactionStatus == McxCadTransactionStatus.WaitTransactionEnd)
                     {
                         McxCadResponseTransaction transactionResponse = FinalizeTransaction();
                         // The event is raised only when there are subscribers. Either way, the
-                        // payment ends once the terminal reports TransactionFinalize.
+                        // payment ends once the terminal reports WaitTransactionEnd.
                         if (transactionResponse != null && TransactionFinalized != null)
                         {
                             //Transakcja zakończona

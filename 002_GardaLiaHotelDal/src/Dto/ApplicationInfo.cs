@@ -1,5 +1,4 @@
 using GardaLia.Core;
-using GardaLia.Core.Dto;
 
 namespace GardaLia.Hotel.Dal.Dto
 {

@@ -1,5 +1,4 @@
 using GardaLia.Core;
-using GardaLia.Core.Interfaces;
 using GardaLia.Hotel.Dal.Dto.Sale;
 
 namespace GardaLia.Hotel.Dal.Dto

@@ -1,7 +1,6 @@
 using System;
 using System.Linq.Expressions;
 using GardaLia.Core;
-using GardaLia.Core.Interfaces;
 using GardaLia.Hotel.Dal.Dto.Sale;
 
 namespace GardaLia.Hotel.Dal.Dto

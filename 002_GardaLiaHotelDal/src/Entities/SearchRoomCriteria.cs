@@ -1,3 +1,4 @@
+using System;
 using System.Collections.Generic;
 
 namespace GardaLia.Hotel.Dal.Entities
@@ -16,5 +17,8 @@ namespace GardaLia.Hotel.Dal.Entities
 
         public IList<int> Attributes { get; private set; }
         public IList<int> Standards { get; private set; }
+
+        public DateTime DateFrom { get; set; }
+        public DateTime DateTo { get; set; }
     }
 }

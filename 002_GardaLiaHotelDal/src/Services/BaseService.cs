@@ -231,6 +231,14 @@ namespace GardaLia.Hotel.Dal.Services
             get { return _logger; }
         }
 
+        /// <summary>
+        /// Logs a failure of the named method of the named service.
+        /// </summary>
+        protected void LogError(string methodName, string typeName, Exception exception)
+        {
+            _logger.Error(string.Format("{0}.{1}", typeName, methodName), exception);
+        }
+
         protected string GetUserLogInfo(string logName)
         {
             // When no user is logged in, the log name is returned without user details.

@@ -88,40 +88,18 @@ namespace GardaLia.Hotel.Dal.Services
             {
                 bookingHeader.History.Add(item);
             }
+            // The saved values become the origin the next save compares with, so entries already
+            // written are not written again.
+            bookingHeader.UpdateHistoryTrace();
         }
 
         public BookingRoomDetail GetBookingDetailBy(long bookingDetailId)
         {
             try
             {
-                BookingRoomDetail roomDetail = null;
-                this.InTransaction(session =>
-                    {
-
-                        // Joins the room's header, meals, extra services, discounts, room
-                        // standard, daily spread and check-ins in one query. Joined collections
-                        // repeat the root row, so the first row is taken; if an inner join finds
-                        // no match, no row comes back and the result is null.
-                        roomDetail = session.QueryOver<BookingRoomDetail>()                                         
-                                            .Where(b => b.Id == bookingDetailId)                                            
-                                            .JoinQueryOver(b => b.BookingHeader)
-                                            .Fetch(b => b.Guest).Eager
-                                            .Fetch(b => b.Address).Eager                                                                                
-                                            .JoinQueryOver(m => m.Meals).Fetch(m => m.Meal).Eager
-                                            .JoinQueryOver(e => e.ExtraServices).Fetch(e => e.AdditionalService).Eager
-                                            .JoinQueryOver(d => d.Discounts).Fetch(d => d.BookingDiscount).Eager                                                                                 
-                                            .Fetch(r => r.Room).Eager
-
-                                            .JoinQueryOver(r=>r.RoomStandard).Fetch(r => r.RoomStandardProduct).Eager
-                                            .JoinQueryOver(r => r.DailySpread).Fetch(r => r.Operation).Eager
-                                            .JoinQueryOver(r => r.DailySpread).Fetch(r => r.Product).Eager
-
-                                            .JoinQueryOver(c => c.CheckIns).Fetch(c => c.Guest).Eager
-                                            .Fetch(g => g.Address).Eager
-                                            .List()
-                                            .FirstOrDefault();
-                    });
-                return roomDetail;
+                // The room with its header, room and check-ins is loaded by GetBookingRoom; null
+                // when the id is unknown.
+                return this.GetBookingRoom(bookingDetailId);
             }
             catch (Exception exception)
             {
@@ -248,8 +226,8 @@ namespace GardaLia.Hotel.Dal.Services
                 this.InTransaction(session =>
                 {
                     var resutlt = session.QueryOver<TemplateHeader>()
-                                         .Where(template => template.ValidFrom <= bookingFrom)
-                                         .Where(template => bookingFrom < template.ValidTo)
+                                         .Where(template => template.AllowFrom <= bookingFrom)
+                                         .Where(template => bookingFrom < template.AllowTo)
                                          .List();
                     templates.AddRange(resutlt);
                 });
@@ -266,27 +244,9 @@ namespace GardaLia.Hotel.Dal.Services
         {
             try
             {
-                TemplateHeader templateHeader = null;
-                this.InTransaction(session =>
-                {
-                    // Eager-fetches the template's room standards with all their prices, diet,
-                    // meals and days. Joined collections repeat rows, so only the first is kept;
-                    // an inner join with no match gives null.
-                    templateHeader = session.QueryOver<TemplateHeader>()
-                                            .Where(l => l.Id == id)
-                                            .JoinQueryOver(tl => tl.TemplateRoomStandards)
-                                            .Fetch(t => t.R1Price1).Eager.Fetch(t => t.R1Price2).Eager.Fetch(t => t.R1Price3).Eager.Fetch(t => t.R1Price4).Eager
-                                            .Fetch(t => t.R2Price1).Eager.Fetch(t => t.R2Price2).Eager.Fetch(t => t.R2Price3).Eager                                            
-                                            .Fetch(t => t.R3Price1).Eager.Fetch(t => t.R3Price2).Eager.Fetch(t => t.R3Price3).Eager
-                                            .JoinQueryOver(t => t.Diet).Fetch(d => d.Diet).Eager
-                                            .JoinQueryOver(t => t.Meals).Fetch(m => m.Meal).Eager
-
-                                            .JoinQueryOver(d => d.Days).Fetch(day => day.Product).Eager
-                                            .JoinQueryOver(d => d.Days).Fetch(day => day.Operation).Eager
-
-                                            .List().FirstOrDefault();
-                });
-                return templateHeader;
+                // The template with its room standards, their prices and its meal template is
+                // loaded by GetTemplate; null when the id is unknown.
+                return this.GetTemplate(id);
             }
             catch (Exception exception)
             {
@@ -296,22 +256,13 @@ namespace GardaLia.Hotel.Dal.Services
         }
 
         /// <summary>
-        /// Looks for a template without a start date. SingleOrDefault throws if more than one row
-        /// comes back.
+        /// The template for the date, else the default one, as GetDefaultTemplate finds it.
         /// </summary>
         public TemplateHeader GetDefaultBookingTemplate(DateTime bookingFrom)
         {
             try
             {
-                TemplateHeader defaultTemplate = null;
-                this.InTransaction(session =>
-                {
-                    defaultTemplate = session.QueryOver<TemplateHeader>()
-                        .WhereRestrictionOn(x => x.ValidFrom).IsNull
-                        .Where(() => bookingFrom < default(DateTime))
-                        .List().SingleOrDefault();
-                });
-                return defaultTemplate;
+                return this.GetDefaultTemplate(bookingFrom);
             }
             catch (Exception exception)
             {
@@ -359,7 +310,7 @@ namespace GardaLia.Hotel.Dal.Services
                 InTransaction(session =>
                 {
                     // Counts the bookings linked to this template by id.
-                    var result = session.QueryOver<BookingHeader>().Where(p => p.Template.Id == templateId).Fetch(p=>p.Template).Eager.RowCount();
+                    var result = session.QueryOver<BookingRoomDetail>().Where(p => p.Template.Id == templateId).Fetch(p=>p.Template).Eager.RowCount();
                     if (result == 0)
                     {
                         session.Delete(template);
@@ -387,24 +338,9 @@ namespace GardaLia.Hotel.Dal.Services
         {
             try
             {
-                BookingHeader bookingHeader = null;
-                this.InTransaction(session =>
-                    {
-                        // Fetches the header with its room, payer type, rooms and their check-ins
-                        // and guests in one query; repeated rows from joined collections are
-                        // reduced to the first, and an inner join with no match yields null.
-                        bookingHeader = session.QueryOver<BookingHeader>()
-                                               .OrderBy(b => b.BookingTime).Asc
-                                               .Where(b => b.Id == bookingId)
-                                               .JoinQueryOver(b => b.Room).Fetch(c => c.Company).Eager
-                                               .JoinQueryOver(b => b.Room).Fetch(r => r.Category).Eager
-                                               .JoinQueryOver(b => b.BookingPayerType).Fetch(b => b.BookingPayerCompany).Eager
-                                               .JoinQueryOver(b => b.Rooms)
-                                               .JoinQueryOver(c => c.CheckIns).Fetch(c => c.Guest).Eager
-                                               .Fetch(g=>g.Address).Eager
-                                               .List().FirstOrDefault();
-                    });
-                return bookingHeader;
+                // The header with its rooms is loaded by GetBookingHeader; null when the id is
+                // unknown.
+                return this.GetBookingHeader(bookingId);
             }
             catch (Exception exception)
             {
@@ -417,12 +353,9 @@ namespace GardaLia.Hotel.Dal.Services
         {
             try
             {
-                var diagramItems = new List<BookingDiagramItem>();
-                this.InTransaction(session =>
-                {    
-                    diagramItems.AddRange(this.GetFailingScheduleItems(session));
-                });
-                return diagramItems;
+                // The diagram shows the open failings and the booked rooms, as
+                // GetAllFailingBookingItems gathers them.
+                return this.GetAllFailingBookingItems();
             }
             catch (Exception exception)
             {
@@ -642,12 +575,11 @@ namespace GardaLia.Hotel.Dal.Services
                 var guests = new List<Guest>();
                 this.InTransaction(session =>
                 {
-                    // Orders by last name, second last name, then first name.
+                    // Orders by last name, then first name.
                     var orderedGuests = session.QueryOver<Guest>()
-                                .Where(c => c.Company.Id == companyId)
+                                .Where(c => c.GuestCompany.Id == companyId)
                                 .Fetch(b => b.Address).Eager
                                 .OrderBy(b => b.LastName).Asc
-                                .OrderBy(b => b.LastName2).Asc
                                 .OrderBy(b => b.FirstName).Asc
                                 .List();
                     guests.AddRange(orderedGuests);

@@ -4,12 +4,9 @@ using System.Linq;
 using FluentNHibernate.Data;
 using GardaLia.Core;
 using GardaLia.Core.Exceptions;
-using GardaLia.Hotel.Dal.DBSchemaInfo.DefaultData;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Dto.Bookings;
 using GardaLia.Hotel.Dal.Entities;
-using GardaLia.Hotel.Dal.Entities.ConflictInfo;
-using GardaLia.Hotel.Dal.Entities.Search;
 using GardaLia.Hotel.Dal.Enums;
 using GardaLia.Hotel.Dal.Properties;
 using GardaLia.Hotel.Dal.Validators;
@@ -61,7 +58,7 @@ namespace GardaLia.Hotel.Dal.Services
                 {
                     // FirstOrDefault checks only the first room with this number, so the result
                     // depends on that row alone when there are duplicates.
-                    Room room = session.Query<Room>().FirstOrDefault(a => a.Number == roomNumber);
+                    Room room = session.Query<Room>().FirstOrDefault(a => a.LockNumber == roomNumber);
 
                     // The room being edited may keep its own number.
                     isUnique = (room == null) || (room.Id == roomId);
@@ -128,7 +125,7 @@ namespace GardaLia.Hotel.Dal.Services
                             // Guests who are already checked in or out, and deleted check-ins,
                             // keep their recorded dates. Only pending stays follow the booking to
                             // the new dates.
-                            if (!checkIn.IsCheckedIn && !checkIn.IsCheckedOut && checkIn.DeleteStatus == DeleteStatus.NotDeleted)
+                            if (!checkIn.IsCheckedIn && !checkIn.IsCheckedOut && checkIn.DeleteStatus == BookingDeleteStatus.None)
                             {// Change dates for guests not checked in and not checked out
                                 checkIn.CheckInDate = dateFrom;
                                 checkIn.CheckOutDate = dateTo;

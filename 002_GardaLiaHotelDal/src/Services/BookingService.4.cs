@@ -5,6 +5,7 @@ using FluentValidation;
 using GardaLia.Core;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Dto.Bookings;
+using GardaLia.Hotel.Dal.Entities;
 using GardaLia.Hotel.Dal.Enums;
 using GardaLia.Hotel.Dal.Validators;
 using NHibernate.Linq;
@@ -28,12 +29,12 @@ namespace GardaLia.Hotel.Dal.Services
         /// booking and no unfixed failure overlapping DateFrom..DateTo; the result is then narrowed
         /// by the requested attributes and standards.
         /// </summary>
-        public List<Room> FindFreeRooms(RoomCriteria criteria)
+        public List<Room> FindFreeRooms(SearchRoomCriteria criteria)
         {
             DateTime dateFrom = criteria.DateFrom;
             DateTime dateTo = criteria.DateTo;
             var freeRooms = new List<Room>();
-            Execute(session =>
+            InTransaction(session =>
             {
                 //Venster waarin niet reserveerbare rooms zitten:
                 var hasBookingInRangeCriteria =

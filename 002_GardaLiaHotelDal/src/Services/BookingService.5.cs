@@ -14,7 +14,6 @@ namespace GardaLia.Hotel.Dal.Services
     using GardaLia.Hotel.Dal.Dto.Bookings;
     using GardaLia.Hotel.Dal.Responses;
     using GardaLia.Hotel.Dal.Enums;
-    using GardaLia.Hotel.Dal.Base;
     using GardaLia.Hotel.Dal.Validators;
 
     using NHibernate;
@@ -38,7 +37,7 @@ namespace GardaLia.Hotel.Dal.Services
             // Reader runs the lambda with a session. Results are copied into a list created
             // outside it so they can be returned after the lambda has run. The room is fetched
             // eagerly so it can be read outside the session.
-            Reader(session =>
+            InTransaction(session =>
             {
                 IList<BookingRoomDetail> domainObjects = session
                 .QueryOver<BookingRoomDetail>()
@@ -62,7 +61,7 @@ namespace GardaLia.Hotel.Dal.Services
         public List<RoomFailing> GetRoomFailings()
         {
             var roomFailings = new List<RoomFailing>();
-            Reader(session =>
+            InTransaction(session =>
             {
                 // Returns every unfixed failing, whatever its date, with its room loaded eagerly.
                 IList<RoomFailing> allRoomFailings = session
@@ -88,7 +87,7 @@ namespace GardaLia.Hotel.Dal.Services
         public List<RoomFailing> GetRoomFailings(List<BookingRoomDetail> roomDetails)
         {
             var roomFailings = new List<RoomFailing>();
-            Reader(session =>
+            InTransaction(session =>
             {
                 var query = session.QueryOver<RoomFailing>();
                 foreach (var room in roomDetails)
@@ -131,7 +130,7 @@ namespace GardaLia.Hotel.Dal.Services
         public RoomFailing GetRoomFailings(DateTime dateFrom, DateTime dateTo, int roomId)
         {
             RoomFailing roomFailing = null;
-            Reader(session =>
+            InTransaction(session =>
             {
                 IQueryOver<RoomFailing, RoomFailing> query = session.QueryOver<RoomFailing>();
                 // Overlap test: the period starts inside the failing, ends inside it, or wraps it.
@@ -162,7 +161,7 @@ namespace GardaLia.Hotel.Dal.Services
         public List<BookingRoomDetail> GetRoomDetails(DateTime dateFrom, DateTime dateTo, int roomId)
         {
             var roomDetails = new List<BookingRoomDetail>();
-            Reader(session =>
+            InTransaction(session =>
             {
                 // Uses the same three-way overlap test as the failing queries. BookingTo is
                 // compared without a nullable cast, so here both ends are required.
@@ -198,7 +197,7 @@ namespace GardaLia.Hotel.Dal.Services
             int startRowIndex = 0;
 
             var activeRoomStandards = new List<RoomStandard>();
-            Reader(session =>
+            InTransaction(session =>
             {
                 IList<RoomStandard> roomStandards = session.QueryOver<RoomStandard>()
                     .Where(standard => (standard.IsLocked == false))
@@ -216,7 +215,7 @@ namespace GardaLia.Hotel.Dal.Services
         public List<RoomStandard> GetRoomStandards()
         {
             var roomStandards = new List<RoomStandard>();
-            Reader(session =>
+            InTransaction(session =>
             {
                 IList<RoomStandard> allRoomStandards = session
                 .QueryOver<RoomStandard>()
@@ -236,7 +235,7 @@ namespace GardaLia.Hotel.Dal.Services
         {
             var removeResponse = new RemoveResponse();
 
-            Work(session =>
+            InTransaction(session =>
             {
                 // Load gives a proxy without a select. An id with no row surfaces only later, when
                 // the proxy is used or deleted, not here.
@@ -273,7 +272,7 @@ namespace GardaLia.Hotel.Dal.Services
         public List<Room> GetRooms()
         {
             var rooms = new List<Room>();
-            Reader(session =>
+            InTransaction(session =>
             {
                 // FetchMany on Attributes joins the collection into the same select, so Skip and
                 // Take act on joined rows, not on rooms. A room with several attributes uses
@@ -299,7 +298,7 @@ namespace GardaLia.Hotel.Dal.Services
         public List<Room> GetActiveRooms(int maxRecords, int startRowIndex)
         {
             var activeRooms = new List<Room>();
-            Reader(session =>
+            InTransaction(session =>
             {
                 // Same joined fetch as GetRooms, so startRowIndex and maxRecords count joined rows
                 // rather than rooms. For example, maxRecords 10 with rooms of 3 attributes each

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GardaLia.Core;
-using GardaLia.Core.Entities.Validators;
 
 using GardaLia.Core.Entities;
 using GardaLia.Hotel.Dal.Dto;
@@ -20,7 +19,7 @@ namespace GardaLia.Hotel.Dal.Services
             var activeRooms = new List<Room>();
             // Results are copied into a local list inside the callback, because the list is the
             // only way they leave the session scope.
-            this.ExecuteRead(session =>
+            this.InTransaction(session =>
             {
                 Room roomAlias = null;
                 RoomStandard standardAlias = null;
@@ -42,21 +41,10 @@ namespace GardaLia.Hotel.Dal.Services
             return activeRooms;
         }
 
-        public Room GetRoomById(int roomId)
-        {
-            Room room = null;
-            // SingleOrDefault yields null when no room matches and throws if more than one row
-            // matches.
-            ExecuteRead(session => room = session.QueryOver<Room>()
-                .Where(c => c.Id == roomId)
-                .SingleOrDefault());
-            return room;
-        }
-
         public List<RoomFailing> GetFirstOneThousandRoomFailings()
         {
             var roomFailings = new List<RoomFailing>();
-            this.ExecuteRead(session =>
+            this.InTransaction(session =>
             {
                 // User and Room are fetched with the query so they stay readable once the session
                 // ends.
@@ -74,7 +62,7 @@ namespace GardaLia.Hotel.Dal.Services
         public List<RoomFailing> GetFirstOneThousandRoomFailingsWithOutFixedFailing(int roomId, DateTime dateFrom, DateTime dateTo)
         {
             var roomFailings = new List<RoomFailing>();
-            this.ExecuteRead(session =>
+            this.InTransaction(session =>
             {
                 Room roomAlias = null;
                 RoomFailing roomFailingAlias = null;
@@ -96,7 +84,7 @@ namespace GardaLia.Hotel.Dal.Services
         public Nationality GetNationality(int nationalityId)
         {
             Nationality nationality = null;
-            this.ExecuteRead(session =>
+            this.InTransaction(session =>
             {
                 nationality = session.QueryOver<Nationality>()
                     .Where(c => c.Id == nationalityId)
@@ -109,7 +97,7 @@ namespace GardaLia.Hotel.Dal.Services
         public List<BookingCheckIn> GetTwentyUnCheckedInArrivals()
         {
             var arrivals = new List<BookingCheckIn>();
-            this.ExecuteRead(session =>
+            this.InTransaction(session =>
             {
                 var currentDate = DateTime.Now.Date;
                 // This is the end of today at 23:59:00. Any earlier date also passes, so arrivals
@@ -128,7 +116,7 @@ namespace GardaLia.Hotel.Dal.Services
         public List<BookingCheckIn> GetTwentyUnCheckedInDepartures()
         {
             var departures = new List<BookingCheckIn>();
-            this.ExecuteRead(session =>
+            this.InTransaction(session =>
             {
                 var currentDate = DateTime.Now.Date;
                 var endDay = new DateTime(currentDate.Year, currentDate.Month, currentDate.Day, 23, 59, 0);
@@ -147,9 +135,9 @@ namespace GardaLia.Hotel.Dal.Services
         public long GetBookingRoomDetailIdByBookingCheckInId(long bookingDetailId)
         {
             Dto.Bookings.BookingRoomDetail roomDetail = null;
-            ExecuteRead(session => roomDetail = session.QueryOver<Dto.Bookings.BookingRoomDetail>()
-                .Where(c => c.BookingDetail.Id == bookingDetailId)
-                .SingleOrDefault());
+            InTransaction(session => roomDetail = session.QueryOver<BookingCheckIn>()
+                .Where(c => c.Id == bookingDetailId)
+                .Select(c => c.BookingRoomDetail).SingleOrDefault<Dto.Bookings.BookingRoomDetail>());
             // Returns 0 when no room detail exists for the booking detail id, so callers read 0 as
             // "none".
             return roomDetail == null ? 0 : (int)roomDetail.Id;

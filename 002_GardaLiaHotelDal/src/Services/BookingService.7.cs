@@ -16,7 +16,7 @@ namespace GardaLia.Hotel.Dal.Services
         {
             BookingRoomDetail roomDetail = null;
 
-            ExecuteAction(session =>
+            InTransaction(session =>
                               {
                                   // Eager-fetches check-ins, header and room in one query so they
                                   // can be read after the session closes; null when the id is
@@ -30,14 +30,14 @@ namespace GardaLia.Hotel.Dal.Services
         public IList<TemplateHeader> GetTemplates(DateTime bookingFrom)
         {
             var templates = new List<TemplateHeader>();
-            ExecuteAction(session => templates.AddRange(session.QueryOver<TemplateHeader>().Where(c => bookingFrom >= c.AllowFrom && bookingFrom < c.AllowTo || c.IsDefault).List()));
+            InTransaction(session => templates.AddRange(session.QueryOver<TemplateHeader>().Where(c => bookingFrom >= c.AllowFrom && bookingFrom < c.AllowTo || c.IsDefault).List()));
             return templates;
         }
 
         public TemplateHeader GetTemplate(int id)
         {
             TemplateHeader template = null;
-            ExecuteAction(session => template = session.Query<TemplateHeader>()
+            InTransaction(session => template = session.Query<TemplateHeader>()
                 .FetchMany(c => c.TemplateRoomStandards)
                 .ThenFetch(c => c.TemplateRoomPrice)
                 .Fetch(c => c.TemplateMealHeader)
@@ -48,7 +48,7 @@ namespace GardaLia.Hotel.Dal.Services
         public TemplateHeader GetDefaultTemplate(DateTime bookingFrom)
         {
             TemplateHeader defaultTemplate = null;
-            ExecuteAction(session =>
+            InTransaction(session =>
             {
                 // The OR binds looser than the AND, so a default template is returned whatever its
                 // date range; AllowTo is exclusive.
@@ -60,38 +60,10 @@ namespace GardaLia.Hotel.Dal.Services
             return defaultTemplate;
         }
 
-        public void DeleteTemplate(TemplateHeader template)
-        { 
-            var hasAssingedTemplate = false;
-            // Captured as a value so the queries compare ids instead of the entity.
-            var templateId = template.Id;
-        
-            ExecuteAction(session =>
-            {
-                var roomDetails = session.Query<BookingRoomDetail>();
-                // Check-ins are only queried when no booked room uses the template; if either
-                // does, nothing is deleted and no error is raised.
-                hasAssingedTemplate = roomDetails.Any(c => c.Template.Id == templateId);
-
-                if (!hasAssingedTemplate)
-                {
-                    var checkIns = session.Query<BookingCheckIn>();
-                    hasAssingedTemplate = checkIns.Any(c => c.Template.Id == templateId);
-                }
-
-                if (hasAssingedTemplate)
-                {
-                    return;
-                }
-
-                session.Delete(template);
-            });
-        }
-
         public BookingHeader GetBookingHeader(long bookingId)
         {
             BookingHeader bookingHeader = null;
-            ExecuteAction(session =>
+            InTransaction(session =>
             {
                 bookingHeader = session.Query<BookingHeader>()
                     .Where(c => c.Id == bookingId)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using GardaLia.Core;
+using GardaLia.Core.Entities;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Dto.Bookings;
 using GardaLia.Hotel.Dal.Enums;
@@ -24,21 +25,20 @@ namespace GardaLia.Hotel.Dal.Services
 			// without such a check-in get no entry.
 			List<BookingDiagramItem> diagramItems = new List<BookingDiagramItem>();
 
-			GetSession(session =>
+			InTransaction(session =>
 			{
 				IEnumerable<BookingDiagramItem> failingScheduleItems = GetFailingScheduleItems(session);
 
 				diagramItems.AddRange(failingScheduleItems);
 
-				// Eager fetching loads confirm type, payer type, owner, rooms and their check-ins
-				// in one query, so the loop below reads them without further round trips. The
-				// room-and-check-in join can repeat headers.
+				// Eager fetching loads confirm type, payer type, owner and rooms in one query; the
+				// check-ins are loaded per room in the loop (two bags cannot be fetched at once).
+				// The room join can repeat headers.
 				var headers = session.Query<BookingHeader>()
 					.Fetch(header => header.ConfirmType)
 					.Fetch(header => header.PayerType)
 					.Fetch(header => header.Owner)
 					.FetchMany(header => header.Rooms)
-					.ThenFetchMany(room => room.CheckIns)
 					.Where(c => c.DeleteStatus == BookingDeleteStatus.None)
 					.ToList();
 
@@ -103,7 +103,7 @@ namespace GardaLia.Hotel.Dal.Services
 
 			try
 			{
-				GetSession(session =>
+				InTransaction(session =>
 				{
 					// SingleOrDefault leaves the payer type null when no row has this id. Any
 					// exception is caught below and returned as a failed Result.
@@ -114,10 +114,10 @@ namespace GardaLia.Hotel.Dal.Services
 			catch (Exception ex)
 			{
 				LogError(methodName, GetType().Name, ex);
-				return new Result(false, ex.Message);
+				return new Result(ex.Message);
 			}
 
-			return new Result(true);
+			return new Result();
 		}
 
 		/// <summary>
@@ -133,7 +133,7 @@ namespace GardaLia.Hotel.Dal.Services
 			List<BookingCheckIn> loadedCheckIns = checkIns;
 			try
 			{
-				GetSession(session =>
+				InTransaction(session =>
 				{
 					// At most 1000 check-ins are returned, and no ordering is given.
 					List<BookingCheckIn> models = session.Query<BookingCheckIn>()
@@ -148,10 +148,10 @@ namespace GardaLia.Hotel.Dal.Services
 			catch (Exception ex)
 			{
 				LogError(methodName, GetType().Name, ex);
-				return new Result(false, ex.Message);
+				return new Result(ex.Message);
 			}
 
-			return new Result(true);
+			return new Result();
 		}
 
 		/// <summary>
@@ -168,7 +168,7 @@ namespace GardaLia.Hotel.Dal.Services
 
 			try
 			{
-				GetSession(session =>
+				InTransaction(session =>
 				{
 					IList<Guest> models = session.QueryOver<Guest>().Where(c => c.GuestCompany.Id == companyId).List();
 					loadedGuests.AddRange(models);
@@ -177,10 +177,10 @@ namespace GardaLia.Hotel.Dal.Services
 			catch (Exception ex)
 			{
 				LogError(methodName, GetType().Name, ex);
-				return new Result(false, ex.Message);
+				return new Result(ex.Message);
 			}
 
-			return new Result(true);
+			return new Result();
 		}
 
 		/// <summary>
@@ -196,7 +196,7 @@ namespace GardaLia.Hotel.Dal.Services
 
 			try
 			{
-				GetSession(session =>
+				InTransaction(session =>
 				{
 					// At most 100 extra services are loaded, with their products fetched in the
 					// same query.
@@ -207,51 +207,14 @@ namespace GardaLia.Hotel.Dal.Services
 			catch (Exception ex)
 			{
 				LogError(methodName, GetType().Name, ex);
-				return new Result(false, ex.Message);
+				return new Result(ex.Message);
 			}
-			return new Result(true);
+			return new Result();
 		}
 	}
 
 	public partial class BookingService
 	{
-		#region Unique Shortcut
-
-		/// <summary>
-		/// Determines whether [is unique shortcut] for the given entity.
-		/// </summary>
-		/// <typeparam name="T"></typeparam>
-		/// <param name="id">The id.</param>
-		/// <param name="shortcut">The shortcut.</param>
-		/// <returns>
-		///   <c>true</c> if [is unique shortcut] [the specified id]; otherwise, <c>false</c>.
-		/// </returns>
-		public bool IsUniqueShortcut<T>(int id, string shortcut) where T : BaseEntity<int>
-		{
-			// The generic constraint already requires BaseEntity<int>, so this check only throws
-			// if the constraint is loosened.
-			if (!typeof(BaseEntity<int>).IsAssignableFrom(typeof(T)))
-			{
-				throw new InvalidOperationException(string.Format("The type {0} does not follow BaseEntity convention.", typeof(T).Name));
-			}
-
-			bool isUnique = false;
-			GetSession(session =>
-			{
-				// The entity with this id is excluded, so an edited record may keep its own
-				// shortcut. SingleOrDefault throws when two other records already share the
-				// shortcut.
-				T item = session.QueryOver<T>().Where(c =>
-					c.Shortcut == shortcut &&
-					c.Id != id
-					).SingleOrDefault();
-				isUnique = (item == null);
-			});
-			return isUnique;
-		}
-
-		#endregion
-
 		#region Validation
 
 		/// <summary>
@@ -263,7 +226,7 @@ namespace GardaLia.Hotel.Dal.Services
 		public bool IsUniqueRoomNumber(int roomId, int roomNumber)
 		{
 			bool isUnique = false;
-			GetSession(session =>
+			InTransaction(session =>
 			{
 				// The lock number is compared after an int cast, against the room number argument.
 				// As above, the room being edited is excluded, and more than one match throws.

@@ -128,7 +128,8 @@ namespace GardaLia.Hotel.Dal.Services
         #region RoomService
 
         /// <summary>
-        /// Gets rooms having failings for selected period.
+        /// Gets the rooms a failing can be put on for selected period: those without an open
+        /// failing in it, as GetFailuresRooms finds them.
         /// </summary>
         /// <param name="usedRoomId">
         /// The used room id. Used for modification of booked room search.
@@ -137,19 +138,7 @@ namespace GardaLia.Hotel.Dal.Services
         {
             try
             {
-                var rooms = new List<Dto.Room>();
-
-                InTransaction(session =>
-                {
-                    Dto.RoomFailing alias = null;
-                    var roomFailing = session.QueryOver(() => alias)
-                        .Where(() => alias.DateFrom >= dateFrom && alias.DateTo <= dateTo || usedRoomId != alias.Room.Id)
-                                             .Select(Projections.Distinct(Projections.Property("Room"))).List<Dto.Room>();
-
-                    rooms.AddRange(roomFailing);
-                });
-
-                return rooms;
+                return GetFailuresRooms(dateFrom, dateTo, usedRoomId);
             }
             catch (Exception exc)
             {
@@ -196,162 +185,13 @@ namespace GardaLia.Hotel.Dal.Services
         {
             try
             {
-                var freeRooms = new List<Dto.Room>();
+                // The free rooms are found by FindFreeRooms; without criteria no attribute or
+                // standard narrows the result.
+                var roomCriteria = criteria ?? new SearchRoomCriteria();
+                roomCriteria.DateFrom = dateFrom;
+                roomCriteria.DateTo = dateTo;
 
-                // Availability is built in two passes: the first query keeps rooms with no
-                // unavailable failing that overlaps the period, and the loop below then drops any
-                // room whose failings appear in roomFailingCollection. The result is a room list,
-                // never null, possibly empty.
-                InTransaction(session =>
-                {
-                    // looking for hotel failings in this room
-                    Dto.Room room = null;
-                    Dto.RoomFailing roomFailing = null;
-
-                    IQueryOver<Dto.Room, Dto.Room> roomQueryOver = null;
-
-                    // The standard, status, capacity and attribute filters apply only when a room
-                    // standard is specified. Without one, criteria is ignored entirely, including
-                    // MaxPeopleCount and Attributes.
-                    bool filteredByStandard = criteria != null && criteria.IsRoomStandardSpecifed;
-                    if(filteredByStandard)
-                    {
-                        // Subquery of ids of rooms with an unavailable failing that overlaps the
-                        // period. Two ranges overlap when the failing starts before dateTo and
-                        // ends after dateFrom, so a failing ending exactly at dateFrom does not
-                        // block the room.
-                        IQueryOver<Dto.Room, Dto.Room> roomFailingQueryOver = session.QueryOver(() => room);
-
-                        roomFailingQueryOver = roomFailingQueryOver
-                            .JoinQueryOver(elem => elem.RoomFailings, () => roomFailing)
-                            .Where(() => roomFailing.IsAvailable == false)
-                            .And(() => roomFailing.DateFrom < dateTo)
-                            .And(() => roomFailing.DateTo > dateFrom)
-                            .TransformUsing(new DistinctRootEntityResultTransformer())
-                            .Select(Projections.Id());
-
-                        // looking for rooms for specific standard...
-                        roomQueryOver = session.QueryOver(() => room)
-                            .JoinQueryOver(elem => elem.RoomFailings, () => roomFailing, JoinType.LeftOuterJoin)
-                            .Where(Restrictions.Disjunction()
-                                .Add(() => roomFailing.IsAvailable == true)
-                                .Add(Subqueries.PropertyNotIn("Id", roomFailingQueryOver.DetachedCriteria)))
-                            .Where(() => room.Standard.Id == criteria.RoomStandardId)
-                            .And(() => room.Status.Id == criteria.RoomStatusTypeId);
-
-                        // The capacity filter is skipped when MaxPeopleCount still holds the
-                        // filter block's default value.
-                        if(criteria.MaxPeopleCount != RoomFilterBlock.DefaultMaxPeopleCount)
-                        {
-                            // With an extra bed the room counts one place more. For example,
-                            // MaxPeopleCount 3 admits a room of 2 when IsExtraBed is set, and a
-                            // room of up to 3 when it is not.
-                            if(criteria.IsExtraBed)
-                            {
-                                roomQueryOver = roomQueryOver.Where(() => room.MaxPeopleCount + 1 <= criteria.MaxPeopleCount);
-                            }
-                            else
-                            {
-                                roomQueryOver = roomQueryOver.Where(() => room.MaxPeopleCount <= criteria.MaxPeopleCount);
-                            }
-                        }
-
-                        // Each requested attribute adds its own AND-ed condition, so a room must
-                        // carry every listed attribute in one of its five attribute slots. An
-                        // empty list adds no restriction.
-                        foreach (long item in criteria.Attributes)
-                        {
-                            roomQueryOver = roomQueryOver.Where(Restrictions.Disjunction()
-                                .Add(() => room.Attribute1.Id == item)
-                                .Add(() => room.Attribute2.Id == item)
-                                .Add(() => room.Attribute3.Id == item)
-                                .Add(() => room.Attribute4.Id == item)
-                                .Add(() => room.Attribute5.Id == item));
-                        }
-                    }
-                    else
-                    {
-                        IQueryOver<Dto.Room, Dto.Room> roomFailingQueryOver = session.QueryOver(() => room);
-
-                        roomFailingQueryOver = roomFailingQueryOver
-                            .JoinQueryOver(elem => elem.RoomFailings, () => roomFailing)
-                            .Where(() => roomFailing.IsAvailable == false)
-                            .And(() => roomFailing.DateFrom < dateTo)
-                            .And(() => roomFailing.DateTo > dateFrom)
-                            .TransformUsing(new DistinctRootEntityResultTransformer())
-                            .Select(Projections.Id());
-
-                        roomQueryOver = session.QueryOver(() => room)
-                            .JoinAlias(elem => elem.RoomFailings, () => roomFailing, JoinType.LeftOuterJoin)
-                            .Where(Restrictions.Disjunction()
-                                .Add(() => roomFailing.IsAvailable == true)
-                                .Add(Subqueries.PropertyNotIn("Id", roomFailingQueryOver.DetachedCriteria)));
-                    }
-
-                    IList<Dto.Room> queryOver = roomQueryOver.List();
-                    // The join to RoomFailings returns one row per failing, so the same room can
-                    // appear several times. Distinct() removes these duplicates in memory.
-                    queryOver = queryOver.Distinct().ToList();
-                    freeRooms.AddRange(queryOver);
-
-                    // ...and exclude rooms with other period.
-                    var unacceptableRangeCriteria = session.QueryOver<Dto.RoomFailing>()
-                        .WhereNot(failing => failing.DateFrom >= dateTo)
-                        .And(failing => failing.DateTo <= dateFrom)
-                        .Select(failing => failing.Room.Id);
-                    
-                    var freeRoomIds = freeRooms.Select(aRoom => aRoom.Id).ToList();
-                    
-                    List<Dto.RoomFailing> roomFailingCollection;
-                    // IN with an empty id list is not generated here. When no free rooms were
-                    // found, the same query runs without the room restriction.
-                    if(freeRoomIds.Count > 0)
-                    {
-                        // "Room.id" is a property path string and has to match the mapping as it
-                        // stands.
-                        var freeRoomCriteria = Subqueries.PropertyIn("Room.id", DetachedCriteria.For<Dto.Room>()
-                            .Add(Restrictions.In("Id", freeRoomIds))
-                            .SetProjection(Property.ForName("Id")));
-
-                        roomFailingCollection = session.QueryOver<Dto.RoomFailing>()
-                            .And(freeRoomCriteria)
-                            .And(Subqueries.WhereProperty<Dto.RoomFailing>(failing => failing.Id).NotIn(unacceptableRangeCriteria.DetachedCriteria))
-                            .List().ToList();
-                    }
-                    else
-                    {
-                        roomFailingCollection = session.QueryOver<Dto.RoomFailing>()
-                                                        .And(Subqueries.WhereProperty<Dto.RoomFailing>(failing => failing.Id).NotIn(unacceptableRangeCriteria.DetachedCriteria))
-                                                        .List().ToList();
-
-                    }
-
-                    var freeRooms1 = new List<Dto.Room>();
-                    // Touching room1.RoomFailings loads each room's failing collection within this
-                    // session, one room at a time.
-                    foreach (var room1 in freeRooms)
-                    {
-                        var special = false;
-                        foreach (var roomFailing1 in room1.RoomFailings)
-                        {
-                            if (roomFailingCollection.Any(aa => aa.Id == roomFailing1.Id))
-                            {
-                                special = true;
-                            }
-                        }
-
-                        if (special == false)
-                        {
-                            freeRooms1.Add(room1);
-                        }
-
-                    }
-                    // freeRooms is replaced inside the transaction delegate, so the filtered list
-                    // is the one returned.
-                    freeRooms = freeRooms1.ToList();
-                });
-
-                return freeRooms;
+                return FindFreeRooms(roomCriteria);
             }
             catch (Exception exc)
             {
@@ -373,7 +213,7 @@ namespace GardaLia.Hotel.Dal.Services
                 // The first query only tests for existence. The failing returned is then the first
                 // one of the room regardless of period, not necessarily the overlapping one.
                 bool criteriaIsNotNull = session.QueryOver<Dto.RoomFailing>()
-                                .Where(a => a.Room.Id == roomId && a.DateFrom < dateTo && a.DateTo > dateFrom)
+                                .Where(a => a.Room.Id == roomId && a.StartDate < dateTo && a.EndDate > dateFrom)
                                 .List().Count > 0;
 
                 if (criteriaIsNotNull)
@@ -392,23 +232,8 @@ namespace GardaLia.Hotel.Dal.Services
 
         public IEnumerable<Dto.Bookings.BookingRoomDetail> GetBookingDetailBy(DateTime dateFrom, DateTime dateTo, int roomId)
         {
-            var roomDetails = new List<Dto.Bookings.BookingRoomDetail>();
-
-            InTransaction(session =>
-                              {
-                                  Dto.Bookings.BookingRoomDetail alias = null;
-
-                                  // Only details lying entirely inside [dateFrom, dateTo] are
-                                  // found. A stay that only partly overlaps the period is not
-                                  // matched.
-                                  session.QueryOver(() => alias)
-                                      .Where(
-                                      () => alias.Room.Id == roomId &&
-                                          alias.DateArrival >= dateFrom && alias.DateDeparture <= dateTo)
-                                      .List<Dto.Bookings.BookingRoomDetail>().ToList().ForEach(elem => roomDetails.Add(elem));
-                              });
-
-            return roomDetails;
+            // The room's active stays that overlap the period, as GetRoomDetails finds them.
+            return GetRoomDetails(dateFrom, dateTo, roomId);
         }
 
         /// <summary>
@@ -467,53 +292,6 @@ namespace GardaLia.Hotel.Dal.Services
                 {
                     session.SaveOrUpdate(roomAttribute);
                 });
-            }
-            catch (Exception exc)
-            {
-                HandleExceptionHelper.HandleException(exc);
-
-                throw;
-            }
-        }
-
-        public IEnumerable<Dto.RoomStandard> GetActiveRoomStandards()
-        {
-            try
-            {
-                var activeRoomStandards = new List<Dto.RoomStandard>();
-
-                InTransaction(session =>
-                {
-                    IList<Dto.RoomStandard> roomStandardCollection = session.QueryOver<Dto.RoomStandard>().
-                        Where(r => r.IsActive == true).List();
-
-                    activeRoomStandards.AddRange(roomStandardCollection);
-                });
-
-                return activeRoomStandards;
-            }
-            catch (Exception exc)
-            {
-                HandleExceptionHelper.HandleException(exc);
-
-                throw;
-            }
-        }
-
-        public IEnumerable<Dto.RoomStandard> GetRoomStandards()
-        {
-            try
-            {
-                var roomStandards = new List<Dto.RoomStandard>();
-
-                InTransaction(session =>
-                {
-                    IList<Dto.RoomStandard> roomStandardCollection = session.QueryOver<Dto.RoomStandard>().List();
-
-                    roomStandards.AddRange(roomStandardCollection);
-                });
-
-                return roomStandards;
             }
             catch (Exception exc)
             {
@@ -623,13 +401,14 @@ namespace GardaLia.Hotel.Dal.Services
                     }
                 });
 
-                // When the room is unused, nothing is deleted here. The method only raises when a
-                // booking detail references the room.
+                // A room that a booking detail references is refused; an unused one is removed.
                 if (isRoomUsed)
                 {
                     throw new InvalidOperationException(DalRes.RoomDeleteIsUsed);
 
                 }
+
+                Remove(room.Id);
 
             }
             catch (Exception exc)
@@ -666,28 +445,6 @@ namespace GardaLia.Hotel.Dal.Services
             }
         }
 
-        public IEnumerable<Dto.Room> GetRooms()
-        {
-            try
-            {
-                var rooms = new List<Dto.Room>();
-
-                InTransaction(session =>
-                {
-                    IList<Dto.Room> roomCollection = session.QueryOver<Dto.Room>().List();
-
-                    rooms.AddRange(roomCollection);
-                });
-                return rooms;
-            }
-            catch (Exception exc)
-            {
-                HandleExceptionHelper.HandleException(exc);
-
-                throw;
-            }
-        }
-
         public IEnumerable<Dto.Room> GetActiveRooms()
         {
             try
@@ -696,7 +453,7 @@ namespace GardaLia.Hotel.Dal.Services
 
                 InTransaction(session =>
                 {
-                    IList<Dto.Room> roomCollection = session.QueryOver<Dto.Room>().Where(r => r.IsActive == true).List();
+                    IList<Dto.Room> roomCollection = session.QueryOver<Dto.Room>().Where(r => r.IsLocked == false).List();
 
                     activeRooms.AddRange(roomCollection);
                 });
@@ -733,29 +490,6 @@ namespace GardaLia.Hotel.Dal.Services
         #endregion
         #region RoomFailing
 
-        public IEnumerable<Dto.RoomFailing> GetRoomFailings()
-        {
-            try
-            {
-                var roomFailings = new List<Dto.RoomFailing>();
-
-                InTransaction(session =>
-                {
-                    IList<Dto.RoomFailing> failings = session.QueryOver<Dto.RoomFailing>().List();
-
-                    roomFailings.AddRange(failings);
-                });
-
-                return roomFailings;
-            }
-            catch (Exception exc)
-            {
-                HandleExceptionHelper.HandleException(exc);
-
-                throw;
-            }
-        }
-
         public IEnumerable<Dto.RoomFailing> GetRoomFailings(int roomId, DateTime dateFrom, DateTime dateTo)
         {
             try
@@ -765,7 +499,7 @@ namespace GardaLia.Hotel.Dal.Services
                 InTransaction(session =>
                 {
                     IList<Dto.RoomFailing> failings = session.QueryOver<Dto.RoomFailing>()
-                        .Where(a => a.DateFrom < dateTo && a.DateTo > dateFrom && a.Room.Id == roomId)
+                        .Where(a => a.StartDate < dateTo && a.EndDate > dateFrom && a.Room.Id == roomId)
                         .List();
 
                     roomFailings.AddRange(failings);
@@ -993,7 +727,7 @@ namespace GardaLia.Hotel.Dal.Services
                     // Equality with DateTime.Today matches only values at midnight. A DateArrived
                     // carrying a time of day is not listed.
                     IEnumerable<BookingCheckIn> arrivalsCollection = session.QueryOver<BookingCheckIn>()
-                        .Where(a => a.DateArrived == DateTime.Today).List();
+                        .Where(a => a.CheckInDate == DateTime.Today).List();
 
                     arrivals.AddRange(arrivalsCollection);
                 });
@@ -1017,7 +751,7 @@ namespace GardaLia.Hotel.Dal.Services
                 InTransaction(session =>
                 {
                     IEnumerable<BookingCheckIn> departuresCollection = session.QueryOver<BookingCheckIn>()
-                        .Where(a => a.DateLeaved == DateTime.Today).List();
+                        .Where(a => a.CheckOutDate == DateTime.Today).List();
 
                     departures.AddRange(departuresCollection);
                 });

@@ -3,6 +3,7 @@ using System.Linq;
 
 using FluentValidation;
 using FluentValidation.Results;
+using GardaLia.Core.Validators;
 
 using GardaLia.Hotel.Dal.Properties;
 using GardaLia.Hotel.Dal.Services;
@@ -20,7 +21,7 @@ namespace GardaLia.Hotel.Dal.Validators
             RuleFor(c => c.Rooms).Must(MustBeGuestAssinged).WithMessage(DalRes.BookingValidationRoomWithoutGuest);
             // Payer type 2 needs at least one check-in marked as payer across all rooms; other
             // payer types pass this check.
-            Custom(c => 
+            this.Custom(c => 
             {
                 if (c.PayerType.Id == 2)
                 {
@@ -32,7 +33,7 @@ namespace GardaLia.Hotel.Dal.Validators
             });
 
             // Stops at the first failing room, so only one room error is reported per validation.
-            Custom(booking =>
+            this.Custom(booking =>
             {
                 foreach (var bookedRoom in booking.Rooms)
                 {

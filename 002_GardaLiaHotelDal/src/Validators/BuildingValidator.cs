@@ -1,3 +1,4 @@
+using FluentValidation;
 using System.Collections.Generic;
 using GardaLia.Core;
 using GardaLia.Core.Validators;

@@ -17,9 +17,9 @@ namespace GardaLia.Hotel.Dal.Validators
             this.RuleFor(c => c.Group.Id).NotEqual(0).WithMessage(DalRes.GuestGroupEmpty);
             // Email and ID number are optional; their format is checked only when they are filled
             // in.
-            this.When(c => !string.IsNullOrEmpty(c.Email)).RuleFor(c => c.Email).EmailAddress().WithMessage(DalRes.InvalidEmailAddress);
+            this.When(c => !string.IsNullOrEmpty(c.Email), () => this.RuleFor(c => c.Email).EmailAddress().WithMessage(DalRes.InvalidEmailAddress));
             // When present, the ID number must be exactly 11 characters long.
-            this.When(c => !string.IsNullOrEmpty(c.IdentityCardNumber)).RuleFor(c => c.IdentityCardNumber).Length(11).WithMessage(DalRes.InvalidPeselFormat);
+            this.When(c => !string.IsNullOrEmpty(c.IdentityCardNumber), () => this.RuleFor(c => c.IdentityCardNumber).Length(11).WithMessage(DalRes.InvalidPeselFormat));
 
             // 1880-01-01 is the earliest accepted date for birth, edit and expiry dates, and every
             // message shows it.

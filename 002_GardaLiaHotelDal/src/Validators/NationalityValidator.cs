@@ -1,3 +1,4 @@
+using FluentValidation;
 using GardaLia.Core;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Properties;

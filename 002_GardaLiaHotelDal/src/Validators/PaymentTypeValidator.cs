@@ -1,3 +1,4 @@
+using FluentValidation;
 using GardaLia.Core;
 using GardaLia.Hotel.Dal.Dto.Payments;
 using GardaLia.Hotel.Dal.Properties;

@@ -1,3 +1,4 @@
+using FluentValidation;
 using GardaLia.Core;
 using GardaLia.Core.Validators;
 using GardaLia.Hotel.Dal.Dto;

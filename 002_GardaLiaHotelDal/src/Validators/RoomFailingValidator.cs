@@ -22,7 +22,7 @@ namespace GardaLia.Hotel.Dal.Validators
             // EndDate is read through Value, so this rule and the one above are guarded by
             // HasValue.
             RuleFor(c => c.EndDate.Value).Must(MinDate).When(c => c.EndDate.HasValue).WithMessage(MinDateFailMessage);
-            Custom(m =>
+            this.Custom(m =>
             {
                 // Without a saved room or an end date there is nothing to compare, so the overlap
                 // checks add no failure.

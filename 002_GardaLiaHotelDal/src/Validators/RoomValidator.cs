@@ -25,7 +25,7 @@ namespace GardaLia.Hotel.Dal.Validators
                 .When(c => c.Standard != null)
                 .WithMessage(DalRes.RoomWithoutStandard);
 
-            Custom(c =>
+            this.Custom(c =>
                        {
                            // Lock number 0 means no lock, so it skips the uniqueness check and any
                            // number of rooms may share it.

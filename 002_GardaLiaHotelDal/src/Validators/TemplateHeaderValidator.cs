@@ -29,7 +29,7 @@ namespace GardaLia.Hotel.Dal.Validators
 
             // A template marked default fails when the service reports another default exists for
             // this id, keeping a single default template.
-            Custom(c =>
+            this.Custom(c =>
                        {
                            if (!c.IsDefault) return null;
 

@@ -262,6 +262,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             Model.DateFrom = changeStayDatesParameter.DateFrom;
             Model.DateTo = changeStayDatesParameter.DateTo;
             Model.ChangePayments = changeStayDatesParameter.ChangePayments;
+            Model.IsNewChangeStayParameter = changeStayDatesParameter.IsNewChangeStayParameter;
             foreach (var bookingCheckIn in changeStayDatesParameter.CheckIns)
             {
                 // Each check-in goes into both lists so the grid and the validated model share the

@@ -12,6 +12,7 @@ using GalaSoft.MvvmLight.Messaging;
 using NHibernate.Criterion;
 using NHibernate.Linq;
 using GardaLia.Core;
+using GardaLia.Core.Entities;
 using GardaLia.Core.PermissonAttributes;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Dto.Bookings;
@@ -21,8 +22,7 @@ using GardaLia.Hotel.ViewModel.Enums;
 using GardaLia.Hotel.ViewModel.Helpers;
 using GardaLia.Hotel.ViewModel.Messages;
 using GardaLia.Hotel.ViewModel.Properties;
-using GardaLia.Core.ModalityHelpers;
-using UpdateMode = GardaLia.Hotel.ViewModel.Enums.UpdateMode;
+using UpdateMode = GardaLia.Hotel.ViewModel.UpdateMode;
 using ViewModelRes = GardaLia.Hotel.ViewModel.Properties.ViewModelRes;
 
 namespace GardaLia.Hotel.ViewModel.Bookings

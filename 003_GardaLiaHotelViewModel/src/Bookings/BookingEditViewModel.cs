@@ -15,10 +15,8 @@ using GardaLia.Hotel.Dal;
 using GardaLia.Core;
 using GardaLia.Core.Entities;
 using GardaLia.Core.Enums;
-using GardaLia.Core.Utility;
 using GardaLia.Core.Validators;
-using GardaLia.Hotel.Dal.ApplicationHost;
-using GardaLia.Hotel.Dal.Core;
+using static GardaLia.Hotel.Dal.ApplicationHost;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Dto.BookingTemplates;
 using GardaLia.Hotel.Dal.Dto.Bookings;
@@ -29,7 +27,6 @@ using GardaLia.Hotel.Dal.Extensions;
 using GardaLia.Hotel.Dal.Services;
 using GardaLia.Hotel.Dal.Validators;
 using GardaLia.Hotel.Dal.Validators.DeleteValidators;
-using GardaLia.Hotel.ViewModel.Core;
 using GardaLia.Hotel.ViewModel.Entities;
 using GardaLia.Hotel.ViewModel.EventArguments;
 using GardaLia.Hotel.ViewModel.Helpers;
@@ -182,7 +179,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 
 					var parameter = new AddCustomCheckInItemParameter(payers, Model, _bookingService);
 
-					WindowManager.OpenView(EventMenu.AddPaymentView, parameter: parameter);	
+					WindowManager.OpenView(EventMenu.AddPaymentView, parameterValue: parameter);	
 				}));
 			}
 		}
@@ -197,7 +194,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 				    // overall span from the earliest room start to the latest room end.
 				    var checkInsForChangeStayDates = from c in Model.Rooms
 				                                     from check in c.CheckIns
-				                                     where check.DeleteStatus == BookingDeleteStatus.Active && !check.IsCheckedOut
+				                                     where check.DeleteStatus == BookingDeleteStatus.None && !check.IsCheckedOut
 				                                     select check;
 
 				    // Min and Max throw if the booking has no rooms.
@@ -206,7 +203,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 
 				    var parameter = new ChangeStayDatesParameter(checkInsForChangeStayDates, minBookingFrom, maxBookingTo, _bookingService, Model.IsNew);
 
-					WindowManager.OpenView(EventMenu.BookingChangeStatDatesView, parameter: parameter);	
+					WindowManager.OpenView(EventMenu.BookingChangeStatDatesView, parameterValue: parameter);	
 				}));
 			}
 		}
@@ -237,7 +234,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 					}
 
 				    var parameter = new PayInfoModel(payments, customer);
-					WindowManager.OpenView(EventMenu.PayView, parameter: parameter);
+					WindowManager.OpenView(EventMenu.PayView, parameterValue: parameter);
 				}));
 			}
 		}
@@ -306,7 +303,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                         // only the chosen guest's dates.
                         var cardInfo = new CardInfo
                         {
-                            CardType = CardType.Reserved,
+                            CardType = CardType.GuestCard,
                             DateFrom = bookingRoom.BookingFrom,
                             DateTo = bookingRoom.BookingTo,
                             LockerBuilding = bookingRoom.Room.Building.LockNumber,
@@ -529,7 +526,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 			{
 				return _checkOutRoomGuestsCommand ?? (_checkOutRoomGuestsCommand = new RelayCommand<BookingRoomDetail>((room) =>
 				{
-				    var checkIns = room.CheckIns.Where(c => c.DeleteStatus == BookingDeleteStatus.Active && c.IsCheckedIn && c.IsCheckedOut == false).ToList();
+				    var checkIns = room.CheckIns.Where(c => c.DeleteStatus == BookingDeleteStatus.None && c.IsCheckedIn && c.IsCheckedOut == false).ToList();
 				    var canCheckOut = true;
 
                     // Check if all guests can be checkOut
@@ -578,7 +575,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 						{
 							if (result == MessageBoxResult.Yes)
 							{
-								DeleteBookedRoom(m, BookingDeleteStatus.Deleted);
+								DeleteBookedRoom(m, BookingDeleteStatus.DeleteByUser);
 							}
 						}, MessageBoxImage.Question);
 					}
@@ -1242,12 +1239,12 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             {
                 foreach (var checkIn in roomDetail.CheckIns)
                 {
-                    checkIn.DeleteStatus = BookingDeleteStatus.Deleted;
+                    checkIn.DeleteStatus = BookingDeleteStatus.DeleteByUser;
                 }
-                roomDetail.DeleteStatus = BookingDeleteStatus.Deleted;
+                roomDetail.DeleteStatus = BookingDeleteStatus.DeleteByUser;
             }
 
-			model.DeleteStatus = BookingDeleteStatus.Deleted;
+			model.DeleteStatus = BookingDeleteStatus.DeleteByUser;
 			_bookingService.UpdateBooking(model);
 
 			var messages = new List<UpdateModelMessage<BookingRoomDetail>>();
@@ -1516,7 +1513,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             // after now, can be checked out.
             var checkIns = from c in Model.Rooms 
                            from check in c.CheckIns 
-                           where check.DeleteStatus == BookingDeleteStatus.Active && check.IsCheckedIn && check.IsCheckedOut == false && check.CheckInDate.Date <= checkOutTime 
+                           where check.DeleteStatus == BookingDeleteStatus.None && check.IsCheckedIn && check.IsCheckedOut == false && check.CheckInDate.Date <= checkOutTime 
                            select check;
 
             if (checkIns.Count() == 0)
@@ -1538,7 +1535,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                 var checkIns = from c in Model.Rooms
                                 from check in c.CheckIns
                                 where
-                                    check.DeleteStatus == BookingDeleteStatus.Active 
+                                    check.DeleteStatus == BookingDeleteStatus.None 
                                     &&
                                     check.IsCheckedIn == false 
                                     && 
@@ -1579,7 +1576,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             // Checked not yet in guest - delete
             if (checkIn.IsCheckedIn == false)
             {
-                checkIn.DeleteStatus = BookingDeleteStatus.Canceled;
+                checkIn.DeleteStatus = BookingDeleteStatus.DeleteByCustomer;
                 CurrentBookingRoom.CheckIns.Remove(checkIn);
 
 				// update model
@@ -1594,9 +1591,9 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 
                 // When no active, not checked-out guest is left in the room, the whole room is
                 // deleted, which may close the view.
-                if (checkIn.BookingRoomDetail.CheckIns.Any(c => c.DeleteStatus == BookingDeleteStatus.Active && c.IsCheckedOut == false) == false)
+                if (checkIn.BookingRoomDetail.CheckIns.Any(c => c.DeleteStatus == BookingDeleteStatus.None && c.IsCheckedOut == false) == false)
                 {
-                    DeleteBookedRoom(CurrentBookingRoom, BookingDeleteStatus.Deleted);
+                    DeleteBookedRoom(CurrentBookingRoom, BookingDeleteStatus.DeleteByUser);
                 }
             }
 
@@ -1609,7 +1606,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                 _deletedOrCheckedOutGuests.Add(checkIn);
 
                 // Checkout empty room
-                if (CurrentBookingRoom.CheckIns.Any(c => c.DeleteStatus == BookingDeleteStatus.Active && c.IsCheckedOut == false) == false)
+                if (CurrentBookingRoom.CheckIns.Any(c => c.DeleteStatus == BookingDeleteStatus.None && c.IsCheckedOut == false) == false)
                 {
                     CurrentBookingRoom.IsCompleted = true;
                     BookedRooms.Remove(CurrentBookingRoom);
@@ -1621,7 +1618,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                 }
 
 				// checkout whole booking
-                var isBookingCompleted = Model.Rooms.Where(room => room.DeleteStatus == BookingDeleteStatus.Active && !room.IsCompleted).Count() == 0;
+                var isBookingCompleted = Model.Rooms.Where(room => room.DeleteStatus == BookingDeleteStatus.None && !room.IsCompleted).Count() == 0;
                 Model.IsCompleted = isBookingCompleted;
 				UpdateModel(new UpdateItemEventArgs<long>());
 
@@ -1661,7 +1658,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 
             // With no active, uncompleted room left the booking has nothing to edit and the view
             // closes.
-            if (Model.Rooms.Any(c => c.DeleteStatus == BookingDeleteStatus.Active && c.IsCompleted == false) == false)
+            if (Model.Rooms.Any(c => c.DeleteStatus == BookingDeleteStatus.None && c.IsCompleted == false) == false)
             {
                 CloseView(true);
             }

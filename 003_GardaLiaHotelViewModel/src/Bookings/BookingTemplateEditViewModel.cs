@@ -47,13 +47,13 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                     {
                         new TemplatePriceTypeModel()
                         {
-                            Id = TemplatePriceType.StandardPriceDefinition,
+                            Id = TemplatePriceType.WeekPrice,
                             Name = "Cena standardowa",
                             IsSelected = true
                         },
                         new TemplatePriceTypeModel()
                         {
-                            Id = TemplatePriceType.PriceRulesDefinition,
+                            Id = TemplatePriceType.RulePrice,
                             Name = "Reguły"
                         }
                     });
@@ -514,10 +514,10 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                 _useCustomerDiscount = value;
 
                 //nie używaj rabatow klienta
-                if (!value) DiscountType = TemplateCustomerDiscountType.DoNotUse;
+                if (!value) DiscountType = TemplateCustomerDiscountType.None;
 
                 //użyj i jest zaznaczone nie używaj -> przypisz domyślną opcje
-                if (value && DiscountType == TemplateCustomerDiscountType.DoNotUse) DiscountType = TemplateCustomerDiscountType.ChangeIfDifferent;
+                if (value && DiscountType == TemplateCustomerDiscountType.None) DiscountType = TemplateCustomerDiscountType.UseBoth;
 
 
                 RaisePropertyChanged("UseCustomerDiscounts");
@@ -596,9 +596,8 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             NextTemplateId = (model.NextTemplate != null) ? model.NextTemplate.Id : 0;
             ReplaceIfNewer = model.ReplaceIfNewer;
             // The backing field is set as well as the property because the setter rewrites
-            // DiscountType: passing false forces DoNotUse, and passing true over DoNotUse forces
-            // ChangeIfDifferent.
-            UseCustomerDiscounts = _useCustomerDiscount = (model.DiscountType != TemplateCustomerDiscountType.DoNotUse);
+            // DiscountType: passing false forces None, and passing true over None forces UseBoth.
+            UseCustomerDiscounts = _useCustomerDiscount = (model.DiscountType != TemplateCustomerDiscountType.None);
             // Reapplies the model's discount type after UseCustomerDiscounts may have changed it,
             // and raises the change notifications for both properties.
             DiscountType = Model.DiscountType;

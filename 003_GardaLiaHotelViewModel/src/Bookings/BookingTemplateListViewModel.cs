@@ -1,6 +1,5 @@
 using System;
 using GardaLia.Core.PermissonAttributes;
-using GardaLia.Core.Services;
 using GardaLia.Core.Validators;
 using GardaLia.Hotel.Dal.Services;
 using GardaLia.Hotel.Dal.Dto.BookingTemplates;

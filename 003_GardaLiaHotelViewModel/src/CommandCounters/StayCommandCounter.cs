@@ -2,6 +2,7 @@ using System;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Dto.Bookings;
 using GardaLia.Hotel.Dal.Dto.Bookings.Items;
+using GardaLia.Hotel.Dal.Dto.Payments;
 using GardaLia.Hotel.ViewModel.Helpers;
 using System.Linq;
 using GardaLia.Hotel.ViewModel.Properties;

@@ -4,7 +4,7 @@ using FluentValidation;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using Remotion.Linq.Collections;
+using System.Collections.ObjectModel;
 using GardaLia.Core;
 using GardaLia.Core.PermissonAttributes;
 using GardaLia.Core.Validators;

@@ -4,12 +4,10 @@ using FluentValidation;
 using GardaLia.Core;
 using GardaLia.Core.PermissonAttributes;
 using GardaLia.Core.Validators;
-using GardaLia.Hotel.Dal.Dao;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Services;
 using GardaLia.Hotel.Dal.Validators;
 using GardaLia.Hotel.Dal.Validators.DeleteValidators;
-using GardaLia.Hotel.Dal.Validators.UpdateValidators;
 using GardaLia.Hotel.ViewModel.EventArguments;
 using GardaLia.Hotel.ViewModel.Properties;
 

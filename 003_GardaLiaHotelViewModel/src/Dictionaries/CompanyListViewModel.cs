@@ -3,7 +3,6 @@ using FluentValidation;
 using GardaLia.Core;
 using GardaLia.Core.PermissonAttributes;
 using GardaLia.Core.Validators;
-using GardaLia.Hotel.Dal.Dao;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Services;
 using GardaLia.Hotel.Dal.Validators;

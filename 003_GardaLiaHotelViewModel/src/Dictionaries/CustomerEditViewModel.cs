@@ -2,7 +2,6 @@ using System;
 using System.Collections.ObjectModel;
 using GardaLia.Core;
 using GardaLia.Core.PermissonAttributes;
-using GardaLia.Hotel.Dal.Dao;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Services;
 using GardaLia.Hotel.ViewModel.Properties;

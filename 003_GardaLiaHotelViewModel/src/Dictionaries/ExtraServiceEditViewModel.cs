@@ -189,23 +189,23 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
                 _priceTypes = new List<BaseEntity<int>>();
                 _priceTypes.Add(new BaseEntity<int>
                                     {
-                                        Id = (int)PriceCountingType.Person,
-                                        Name = EnumNameHelper.GetPriceCountingTypeName(PriceCountingType.Person)
+                                        Id = (int)PriceCountingType.PerStayPerson,
+                                        Name = EnumNameHelper.GetPriceCountingTypeName(PriceCountingType.PerStayPerson)
                                     });
                 _priceTypes.Add(new BaseEntity<int>
                                     {
-                                        Id = (int)PriceCountingType.Fix,
-                                        Name = EnumNameHelper.GetPriceCountingTypeName(PriceCountingType.Fix)
+                                        Id = (int)PriceCountingType.PerStay,
+                                        Name = EnumNameHelper.GetPriceCountingTypeName(PriceCountingType.PerStay)
                                     });
                 _priceTypes.Add(new BaseEntity<int>
                 {
-                    Id = (int)PriceCountingType.PersonPerDay,
-                    Name = EnumNameHelper.GetPriceCountingTypeName(PriceCountingType.PersonPerDay)
+                    Id = (int)PriceCountingType.PerDayPerson,
+                    Name = EnumNameHelper.GetPriceCountingTypeName(PriceCountingType.PerDayPerson)
                 });
                 _priceTypes.Add(new BaseEntity<int>
                 {
-                    Id = (int)PriceCountingType.PersonPerNight,
-                    Name = EnumNameHelper.GetPriceCountingTypeName(PriceCountingType.PersonPerNight)
+                    Id = (int)PriceCountingType.PerDay,
+                    Name = EnumNameHelper.GetPriceCountingTypeName(PriceCountingType.PerDay)
                 });
                 return _priceTypes;
             }

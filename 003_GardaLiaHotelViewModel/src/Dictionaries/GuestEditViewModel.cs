@@ -11,9 +11,6 @@ using GardaLia.Hotel.Dal.Services;
 using GardaLia.Hotel.Dal.Validators;
 using GardaLia.Hotel.ViewModel.EventArguments;
 using GardaLia.Hotel.ViewModel.Properties;
-using GardaLia.Hotel.ViewModel.Services;
-using GardaLia.Hotel.ViewModel.Settings;
-using GardaLia.Hotel.ViewModel.Validator;
 
 namespace GardaLia.Hotel.ViewModel.Dictionaries
 {

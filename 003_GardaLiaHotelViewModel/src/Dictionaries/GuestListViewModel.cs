@@ -4,7 +4,6 @@ using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Services;
 using GardaLia.Hotel.Dal.Validators;
 using GardaLia.Hotel.ViewModel.Properties;
-using GardaLia.Hotel.ViewModel.Settings;
 
 namespace GardaLia.Hotel.ViewModel.Dictionaries
 {

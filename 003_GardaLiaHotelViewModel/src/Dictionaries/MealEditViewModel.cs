@@ -8,7 +8,6 @@ using FluentValidation;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using Microsoft.Practices.ServiceLocation;
 using NHibernate;
 using GardaLia.Core;
 using GardaLia.Core.PermissonAttributes;
@@ -19,7 +18,6 @@ using GardaLia.Hotel.Dal.Validators;
 using GardaLia.Hotel.Dal.Validators.DeleteValidators;
 using GardaLia.Hotel.ViewModel.EventArguments;
 using GardaLia.Hotel.ViewModel.Properties;
-using GardaLia.Hotel.ViewModel.Util;
 
 
 

@@ -58,9 +58,9 @@ namespace GardaLia.Hotel.ViewModel.ExtraServiceCounters
             {
                 case TemplateCustomerDiscountType.None:
                     return 0;
-                case TemplateCustomerDiscountType.OrganizationDiscount:                   
+                case TemplateCustomerDiscountType.UseCompany:                   
                     return customer != null ? customer.Discount : 0;                    
-                case TemplateCustomerDiscountType.CustomerDiscount:
+                case TemplateCustomerDiscountType.UseGuest:
                     return guestDiscount;                    
             }
 

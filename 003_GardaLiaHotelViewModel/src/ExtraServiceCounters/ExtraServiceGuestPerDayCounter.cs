@@ -7,7 +7,6 @@ using GardaLia.Hotel.ViewModel.Helpers;
 using GardaLia.Hotel.Dal.Dto.Payments;
 using GardaLia.Hotel.Dal.Dto.Bookings;
 using GardaLia.Hotel.Dal.Dto.Bookings.Items;
-using GardaLia.Hotel.Dal.Dto.Rates;
 
 namespace GardaLia.Hotel.ViewModel.ExtraServiceCounters
 {

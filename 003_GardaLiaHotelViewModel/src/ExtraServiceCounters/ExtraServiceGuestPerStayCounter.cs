@@ -7,7 +7,6 @@ using GardaLia.Hotel.ViewModel.Helpers;
 using GardaLia.Hotel.Dal.Dto.Bookings;
 using GardaLia.Hotel.Dal.Dto.Bookings.Items;
 using GardaLia.Hotel.Dal.Enums;
-using GardaLia.Hotel.Dal.Dto.Rates;
 
 namespace GardaLia.Hotel.ViewModel.ExtraServiceCounters
 {
@@ -80,7 +79,7 @@ namespace GardaLia.Hotel.ViewModel.ExtraServiceCounters
       var paymentItem = new PaymentItem
       {
         OwnerName = BookingHelper.GetGuestDescription(checkIn),
-        CountingType = PriceCountingType.PerBook,
+        CountingType = PriceCountingType.PerStay,
         CreateDate = DateTime.Now,
         Discount = discount,
         Product = extraService.Product,

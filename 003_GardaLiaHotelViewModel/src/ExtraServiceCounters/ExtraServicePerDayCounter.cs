@@ -76,7 +76,7 @@ namespace GardaLia.Hotel.ViewModel.ExtraServiceCounters
             
             var paymentItem = new PaymentItem();
             paymentItem.OwnerName = BookingHelper.GetGuestDescription(checkIn);
-            paymentItem.CountingType = PriceCountingType.One;
+            paymentItem.CountingType = PriceCountingType.PerDay;
             paymentItem.CreateDate = DateTime.Now;
             paymentItem.Discount = discount;
             paymentItem.Product = extraService.Product;

@@ -56,7 +56,7 @@ namespace GardaLia.Hotel.ViewModel.ExtraServiceCounters
             decimal discount = GetTotalDiscount(checkIn.BookingRoomDetail.BookingHeader);
             var paymentItem = new PaymentItem();
             paymentItem.OwnerName = BookingHelper.GetGuestDescription(checkIn);
-            paymentItem.CountingType = PriceCountingType.One;
+            paymentItem.CountingType = PriceCountingType.PerStay;
             paymentItem.CreateDate = DateTime.Now;
             paymentItem.Discount = discount;
             paymentItem.Product = extraService.Product;

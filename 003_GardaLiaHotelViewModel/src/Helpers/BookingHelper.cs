@@ -1,5 +1,5 @@
 using System;
-using GardaLia.Hotel.Dal.ApplicationHost;
+using static GardaLia.Hotel.Dal.ApplicationHost;
 using GardaLia.Hotel.Dal.Dto.Bookings;
 using GardaLia.Hotel.ViewModel.Properties;
 using GardaLia.Hotel.Dal.Dto;

@@ -11,12 +11,12 @@ namespace GardaLia.Hotel.ViewModel.Helpers
     {
         public ExtraServiceBaseCounter GetExtraServiceCounter(PriceCountingType countingType)
         {
-            if (countingType == PriceCountingType.GuestPerDay)
+            if (countingType == PriceCountingType.PerDayPerson)
             {
                 return _guestPerDayCounter;
             }
             
-            if (countingType == PriceCountingType.GuestPerStay)
+            if (countingType == PriceCountingType.PerStayPerson)
             {
                 return _guestPerStayCounter;
             }

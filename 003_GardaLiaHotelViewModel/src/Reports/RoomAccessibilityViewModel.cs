@@ -2,7 +2,7 @@ using System;
 using GalaSoft.MvvmLight;
 using GalaSoft.MvvmLight.Command;
 using GalaSoft.MvvmLight.Messaging;
-using Remotion.Linq.Collections;
+using System.Collections.ObjectModel;
 using GardaLia.Hotel.Dal.Entities.Reports;
 using GardaLia.Hotel.Dal.Repositories;
 using GardaLia.Hotel.Dal.Services;

@@ -17,6 +17,14 @@ namespace GardaLia.Core.Entities
 
         public virtual string LastName { get; set; }
 
+        /// <summary>
+        /// First and last name, as screens and reports show the user.
+        /// </summary>
+        public virtual string FullName
+        {
+            get { return string.Format("{0} {1}", FirstName, LastName); }
+        }
+
         public virtual string Login { get; set; }
 
         public virtual string Password { get; set; }

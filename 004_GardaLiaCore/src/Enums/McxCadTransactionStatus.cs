@@ -49,6 +49,12 @@ namespace GardaLia.Core.Enums
         [Description("Check Currency")]
         Currency = 14,
         [Description("Check CASH BACK Account")]
-        CheckBackAccount = 15
+        CheckBackAccount = 15,
+        [Description("Batch summary required")]
+        BatchRequired = 16,
+        [Description("Card processing")]
+        CardProcessing = 17,
+        [Description("Nothing")]
+        Nothing = 18
     }
 }

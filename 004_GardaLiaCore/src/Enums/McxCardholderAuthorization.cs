@@ -13,6 +13,10 @@ namespace GardaLia.Core.Enums
         [Description("Singature")]
         Singature = 1,
         [Description("Pin")]
-        Pin = 2
+        Pin = 2,
+        [Description("OnLine authorized")]
+        OnLineAuthorized = 3,
+        [Description("Unknown")]
+        Unknown = 4
     }
 }

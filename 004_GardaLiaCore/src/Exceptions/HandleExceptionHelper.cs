@@ -14,7 +14,7 @@ namespace GardaLia.Core.Exceptions
         /// <summary>
         /// Logs the exception with its stack trace and inner exceptions.
         /// </summary>
-        public static void HandleException(Exception exception)
+        public static void HandleException(this Exception exception)
         {
             Logger.Error(exception.Message, exception);
         }

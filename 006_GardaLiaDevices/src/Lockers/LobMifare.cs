@@ -69,7 +69,7 @@ namespace GardaLia.Devices.Lockers
         /// <returns>ID karty (8 bajtów).</returns>
         [DllImport(DllFileNameExt, EntryPoint = "ReadCardEx", CallingConvention = CallingConvention.StdCall, CharSet = CharSet.Unicode)]
         private static extern long ReadCardExt([In]ref int buildingNo, [In]ref int floorNo,
-                                               [In]ref int roomNo, [In]ref int dateFrom, [In]ref int dateTo,
+                                               [In]ref int roomNo, [In]ref uint dateFrom, [In]ref uint dateTo,
                                                [In]ref byte returnValue);
 
         /// <summary>
@@ -438,7 +438,7 @@ namespace GardaLia.Devices.Lockers
 
                 var cardInfo = new CardInfo
                     {
-                        CardType = CardType.Guest
+                        CardType = CardType.GuestCard
                     };
 
                 string temp = readBuffer.Substring(0, 3);
@@ -498,9 +498,9 @@ namespace GardaLia.Devices.Lockers
                     return null;
                 }
                 
-                cardInfo.LockerBuilding = (int) building;
-                cardInfo.LockerFloor = (int) floor;
-                cardInfo.LockerRoom = (int) room;
+                cardInfo.LockerBuilding = (byte) building;
+                cardInfo.LockerFloor = (byte) floor;
+                cardInfo.LockerRoom = (byte) room;
                 cardInfo.DateFrom = (DateTime)dateFrom;
                 cardInfo.DateTo = (DateTime) dateTo;
 
@@ -619,10 +619,10 @@ namespace GardaLia.Devices.Lockers
             int roomNo = 0;
 
             // 'dateFrom' - data od
-            int dateFrom = 0;
+            uint dateFrom = 0;
 
             // 'dateTo' - data do
-            int dateTo = 0;
+            uint dateTo = 0;
 
             // 'returnValue' - wartość zwracana przez funkcję
             byte returnValue = 0;

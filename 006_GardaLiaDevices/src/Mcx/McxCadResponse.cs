@@ -8,7 +8,7 @@ namespace GardaLia.Devices.Mcx
         /// <summary>
         /// Error-only response: statuses are Unknow, so IsOk is false, and there is no function.
         /// </summary>
-        public McxCadResponse(string errorMessage) : this(McxCadResponseStatus.Unknow, McxCadTransactionStatus.Unknow, McxCadFunction.None)
+        public McxCadResponse(string errorMessage) : this(McxCadResponseStatus.Unknow, McxCadTransactionStatus.Unknow, McxCadFunction.Unknow)
         {
             ErrorMessage = errorMessage;
         }
@@ -44,7 +44,7 @@ namespace GardaLia.Devices.Mcx
         {
             get
             {
-                return ResponseStatus == McxCadResponseStatus.Ok;
+                return ResponseStatus == McxCadResponseStatus.Success;
             }
         }
 

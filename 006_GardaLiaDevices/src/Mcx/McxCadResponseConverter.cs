@@ -109,7 +109,7 @@ namespace GardaLia.Devices.Mcx
                 return null;
             }
 
-            var batchResponse = new McxCadResponseBatchSummary(McxCadResponseStatus.Ok, McxCadFunction.BatchSummary);
+            var batchResponse = new McxCadResponseBatchSummary(McxCadResponseStatus.Success, McxCadFunction.BatchSummary);
             return batchResponse;
         }
 
@@ -153,7 +153,7 @@ namespace GardaLia.Devices.Mcx
             trans.Response = (McxCadResponseStatus)GetResponseByteValue(answear[1]);
             trans.TransactionType = GetResponseByteValue(answear[2]);
             trans.TransactionResult = (McxCadTransactionResult)GetResponseByteValue(answear[3]);
-            if (trans.TransactionResult != McxCadTransactionResult.Ok)
+            if (trans.TransactionResult != McxCadTransactionResult.Accepted)
             {
                 return trans;
             }
@@ -187,11 +187,11 @@ namespace GardaLia.Devices.Mcx
             detail.Amount = GetTerminalAmount(transactionDetails[11]);
             string cardholder = transactionDetails[12];
             var status = McxCardholderAuthorization.Unknown;
-            // "@" maps to NotRequired and "A" maps to OnLineAuthorized. Any other value stays
+            // "@" maps to None and "A" maps to OnLineAuthorized. Any other value stays
             // Unknown.
             if (cardholder == "@")
             {
-                status = McxCardholderAuthorization.NotRequired;
+                status = McxCardholderAuthorization.None;
             }
 
             if (cardholder == "A")

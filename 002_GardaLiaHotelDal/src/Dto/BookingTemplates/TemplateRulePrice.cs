@@ -21,7 +21,7 @@ namespace GardaLia.Hotel.Dal.Dto.BookingTemplates
         /// <summary>
         /// Set in the field initialiser so new and loaded objects both report the rule type.
         /// </summary>
-        int _roomPriceType = (int)Enums.RoomPriceType.RulePrice;
+        int _roomPriceType = (int)Enums.TemplatePriceType.RulePrice;
 
         public TemplateRulePrice()
         {

@@ -19,7 +19,7 @@ namespace GardaLia.Hotel.Dal.Dto.BookingTemplates
         /// <summary>
         /// Field initialiser fixes the week type for new and loaded objects alike.
         /// </summary>
-        int _roomPriceType = (int)Enums.RoomPriceType.WeekPrice;
+        int _roomPriceType = (int)Enums.TemplatePriceType.WeekPrice;
 
 		public virtual decimal MondayPrice { get; set; }
 

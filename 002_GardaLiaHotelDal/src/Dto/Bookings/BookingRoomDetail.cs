@@ -5,7 +5,6 @@ using System.Linq;
 
 using GardaLia.Core;
 
-using GardaLia.Hotel.Dal.Dto.Ranges;
 using GardaLia.Hotel.Dal.Enums;
 
 namespace GardaLia.Hotel.Dal.Dto.Bookings

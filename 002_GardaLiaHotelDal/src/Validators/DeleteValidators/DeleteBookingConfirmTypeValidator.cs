@@ -16,7 +16,7 @@ namespace GardaLia.Hotel.Dal.Validators.DeleteValidators
         {
             // Deletion is refused while any booking uses this confirmation type; the count
             // compares the type Id and skips bookings without a type.
-            Custom(c =>
+            this.Custom(c =>
             {
                 bookingService.GetBookingCheckIns();
                 var count = bookingService.GetBookings().Count(n => n.ConfirmType != null && n.ConfirmType.Id == c.Id);

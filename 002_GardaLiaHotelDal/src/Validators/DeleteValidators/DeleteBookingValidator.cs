@@ -12,7 +12,7 @@ namespace GardaLia.Hotel.Dal.Validators.DeleteValidators
     {
         public DeleteBookingValidator()
         {
-            Custom(c => 
+            this.Custom(c => 
             {
                 // Guests who have checked in but not out block deletion; finished or never-arrived
                 // check-ins do not.

@@ -11,7 +11,7 @@ namespace GardaLia.Hotel.Dal.Validators.DeleteValidators
     {
         public DeleteBuildingValidator(BookingService bookingService)
         {
-            Custom(c => 
+            this.Custom(c => 
             {
                 // Any room in the building blocks deletion, whether or not it is booked.
                 var contains = bookingService.HasRoomsInBuliding(c.Id);

@@ -70,7 +70,7 @@ namespace GardaLia.Hotel.ViewModel.Reports.Schema
             this.lblDate = new DevExpress.XtraReports.UI.XRLabel();
             this.Date = new DevExpress.XtraReports.Parameters.Parameter();
             this.lblReportTitle = new DevExpress.XtraReports.UI.XRLabel();
-            this.baseReport1 = new GardaLia.Hotel.ViewModel.Reports.BaseReport();
+            this.baseReport1 = new GardaLia.Hotel.ViewModel.Reports.Schema.BaseReport();
             this.reportHeaderBand1 = new DevExpress.XtraReports.UI.ReportHeaderBand();
             this.ReportFooter = new DevExpress.XtraReports.UI.ReportFooterBand();
             this.lblReportFooter = new DevExpress.XtraReports.UI.XRLabel();

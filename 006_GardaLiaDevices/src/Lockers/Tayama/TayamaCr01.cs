@@ -4,6 +4,7 @@ using System.Runtime.InteropServices;
 using System.Text;
 using GardaLia.Core;
 using GardaLia.Core.Entities;
+using GardaLia.Core.Enums;
 using GardaLia.Devices.Entities;
 using GardaLia.Devices.Helpers;
 
@@ -67,7 +68,7 @@ namespace GardaLia.Devices.Lockers.Tayama
             try
             {
                 var structData = GetIssueCardStruct(Config.HotelCode);
-                structData.CardType = (byte) TayamaCardType.Init;
+                structData.CardType = (byte) CardType.InitCard;
                 structData.CardID = 0;
 
                 // This is the same array as HotelID, so the AreaID, FloorID and RoomID lines below
@@ -93,9 +94,7 @@ namespace GardaLia.Devices.Lockers.Tayama
                 if (!deviceResult.IsOk)
                     return deviceResult;
 
-                // The write uses port 3 here, while OpenCom and the password check use
-                // Config.ComPort.
-                var code = u_E555_Write24(new ComData { sComport = 3 }, structData);
+                var code = u_E555_Write24(new ComData { sComport = Config.ComPort }, structData);
 
                 deviceResult = GetLockerResult(code, TayamaLogMessage.InitCardIssue);
                 return deviceResult;
@@ -122,7 +121,7 @@ namespace GardaLia.Devices.Lockers.Tayama
             try
             {
                 var structData = GetIssueCardStruct(Config.HotelCode);
-                structData.CardType = (byte) TayamaCardType.Clock;
+                structData.CardType = (byte) CardType.ClockCard;
                 structData.CardID = 0;
 
                 // The clock card carries only a start date; EDate and ETime stay zero.
@@ -137,7 +136,7 @@ namespace GardaLia.Devices.Lockers.Tayama
                 if (!deviceResult.IsOk)
                     return deviceResult;
 
-                var code = u_E555_Write24(new ComData {sComport = 3}, structData);
+                var code = u_E555_Write24(new ComData {sComport = Config.ComPort}, structData);
 
                 var message = string.Format(TayamaLogMessage.IssueClockCard, dateFrom);
                 deviceResult = GetLockerResult(code, message);
@@ -167,7 +166,7 @@ namespace GardaLia.Devices.Lockers.Tayama
             try
             {
                 var structData = GetIssueCardStruct(Config.HotelCode);
-                structData.CardType = (byte) TayamaCardType.Resetting;
+                structData.CardType = (byte) CardType.RoomSettingsCard;
                 structData.CardID = 0;
 
                 structData.AreaID = cardInfo.LockerBuilding;
@@ -183,7 +182,7 @@ namespace GardaLia.Devices.Lockers.Tayama
                 if (!deviceResult.IsOk)
                     return deviceResult;
                 
-                var code = u_E555_Write24(new ComData {sComport = 3}, structData);
+                var code = u_E555_Write24(new ComData {sComport = Config.ComPort}, structData);
 
                 var message = String.Format(TayamaLogMessage.IssueRoomSettingsCard,
                     cardInfo.LockerBuilding, cardInfo.LockerFloor, cardInfo.LockerRoom);
@@ -211,7 +210,7 @@ namespace GardaLia.Devices.Lockers.Tayama
             try
             {
                 var structData = GetIssueCardStruct(Config.HotelCode);
-                structData.CardType = (byte) TayamaCardType.Floor;
+                structData.CardType = (byte) CardType.FloorCard;
                 structData.CardID = 0;
                 
                 InsertStartDateInCardStruct(structData, cardInfo.DateFrom);
@@ -233,7 +232,7 @@ namespace GardaLia.Devices.Lockers.Tayama
                 if (!deviceResult.IsOk)
                     return deviceResult;
 
-                var code = u_E555_Write24(new ComData {sComport = 3}, structData);
+                var code = u_E555_Write24(new ComData {sComport = Config.ComPort}, structData);
 
                 var message = string.Format(TayamaLogMessage.IssueFloorCard, cardInfo.DateFrom, cardInfo.DateTo,
                     structData.AreaID, structData.FloorID, structData.FloorCot);
@@ -261,7 +260,7 @@ namespace GardaLia.Devices.Lockers.Tayama
             try
             {
                 var structData = GetIssueCardStruct(Config.HotelCode);
-                structData.CardType = (byte) TayamaCardType.Guest;
+                structData.CardType = (byte) CardType.GuestCard;
                 // The cast keeps only the low 8 bits of CardId, so ids above 255 wrap.
                 structData.CardID = (byte) cardInfo.CardId;
 
@@ -281,7 +280,7 @@ namespace GardaLia.Devices.Lockers.Tayama
                 if (!deviceResult.IsOk)
                     return deviceResult;
 
-                var code = u_E555_Write24(new ComData {sComport = 3}, structData);
+                var code = u_E555_Write24(new ComData {sComport = Config.ComPort}, structData);
 
                 var message = string.Format(TayamaLogMessage.IssueGuestCard,
                     cardInfo.LockerBuilding, cardInfo.LockerFloor, cardInfo.LockerRoom,
@@ -310,7 +309,7 @@ namespace GardaLia.Devices.Lockers.Tayama
             try
             {
                 var structData = GetIssueCardStruct(Config.HotelCode);
-                structData.CardType = (byte) TayamaCardType.Emergency;
+                structData.CardType = (byte) CardType.EmergencyCard;
                 structData.CardID = 0;
                 
                 InsertStartDateInCardStruct(structData, dateFrom);
@@ -325,7 +324,7 @@ namespace GardaLia.Devices.Lockers.Tayama
                 if (!deviceResult.IsOk)
                     return deviceResult;
 
-                var code = u_E555_Write24(new ComData {sComport = 3}, structData);
+                var code = u_E555_Write24(new ComData {sComport = Config.ComPort}, structData);
 
                 var message = string.Format(TayamaLogMessage.IssueEmergencyCard, dateFrom, dateTo);
                 deviceResult = GetLockerResult(code, message);
@@ -436,7 +435,7 @@ namespace GardaLia.Devices.Lockers.Tayama
                 if (!deviceResult.IsOk)
                     return deviceResult;
 
-                var code = u_E555_Write24(new ComData {sComport = 3}, cardStructData);
+                var code = u_E555_Write24(new ComData {sComport = Config.ComPort}, cardStructData);
                 deviceResult = GetLockerResult(code, TayamaLogMessage.CancelCard);
 
                 return deviceResult;
@@ -483,7 +482,7 @@ namespace GardaLia.Devices.Lockers.Tayama
 
         private DeviceResult CheckLocker()
         {
-            var code = u_CheckReader(new ComData {sComport = 3 });
+            var code = u_CheckReader(new ComData {sComport = Config.ComPort });
             // Only the raw code 83 counts as a checked reader; a raw 0 passes GetLockerResult but
             // leaves the flag false, so the check runs again next time.
             _isLockerChecked = (code == 83);
@@ -660,7 +659,7 @@ namespace GardaLia.Devices.Lockers.Tayama
             if (bufferData[0] == 0)
                 return new CardInfo();
 
-            var cardType = (TayamaCardType)bufferData[0];
+            var cardType = (CardType)bufferData[0];
             var cardInfo = new CardInfo(cardType);
             cardInfo.LockerBuilding = bufferData[4];
             cardInfo.LockerFloor = bufferData[5];
