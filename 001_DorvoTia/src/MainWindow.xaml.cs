@@ -252,7 +252,7 @@ namespace DorvoTia
 
 	    private void OpenView(EditViewMessage m)
 	    {
-            if (m.OpenViewType == OpenViewType.New) return;
+            if (m.OpenViewType == OpenViewType.Container) return;
 
             var window = GuiWindowHelper.GetWindowByFullTypeName(m.FullTypeName);
             if (window == null)

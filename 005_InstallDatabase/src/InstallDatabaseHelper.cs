@@ -1070,15 +1070,13 @@ namespace InstallDatabase
             {
                 try
                 {
-                    // The user's culture is picked first by the machine's current culture name. If
-                    // nothing matches, the install culture string is compared with the Name
-                    // column, which holds display names such as "Polski", and not with
-                    // CultureName. SingleOrDefault yields null on no match and throws on more than
-                    // one.
+                    // The user's culture is picked first by the machine's current culture name,
+                    // then by the install culture's name. SingleOrDefault yields null on no match
+                    // and throws on more than one.
                     var culture = CultureInfo.CurrentCulture;
                     var appCulture =
                         _session.QueryOver<ApplicationCulture>().Where(c => c.CultureName == culture.Name).SingleOrDefault() ?? _session.QueryOver<ApplicationCulture>()
-                                                        .Where(c => c.Name == InstallCulture)
+                                                        .Where(c => c.CultureName == InstallCulture)
                                                         .SingleOrDefault();
 
                     // The theme is looked up by name, so renaming DeepBlue in InsertThemes leaves

@@ -13,13 +13,13 @@ namespace DorvoTia.Converters
 
 			// Each radio button binds with parameter "1", "2" or "3"; the parameter must be a
 			// string, since Equals compares with string literals.
-			if (type == TemplateCustomerDiscountType.Trwajacy && parameter.Equals("1"))
+			if (type == TemplateCustomerDiscountType.UseGuest && parameter.Equals("1"))
 				return true;
 
-			if (type == TemplateCustomerDiscountType.Wypadowy && parameter.Equals("2"))
+			if (type == TemplateCustomerDiscountType.UseCompany && parameter.Equals("2"))
 				return true;
 
-			if (type == TemplateCustomerDiscountType.SztywnyTrwajacy && parameter.Equals("3"))
+			if (type == TemplateCustomerDiscountType.UseBoth && parameter.Equals("3"))
 				return true;
 
 			return false;
@@ -28,13 +28,13 @@ namespace DorvoTia.Converters
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
 			if (parameter.Equals("1"))
-				return TemplateCustomerDiscountType.Trwajacy;
+				return TemplateCustomerDiscountType.UseGuest;
 
 			if (parameter.Equals("2"))
-				return TemplateCustomerDiscountType.Wypadowy;
+				return TemplateCustomerDiscountType.UseCompany;
 
-			// Any parameter other than "1", "2" or "3" maps back to Brak.
-			return parameter.Equals("3") ? TemplateCustomerDiscountType.SztywnyTrwajacy : TemplateCustomerDiscountType.Brak;
+			// Any parameter other than "1", "2" or "3" maps back to None.
+			return parameter.Equals("3") ? TemplateCustomerDiscountType.UseBoth : TemplateCustomerDiscountType.None;
 		}
 
 	}
