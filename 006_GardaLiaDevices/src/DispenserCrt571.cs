@@ -53,7 +53,6 @@ namespace GardaLia.Devices
 
         void HandlerDispenserReadCardStatus(object sender, DoWorkEventArgs e)
         {
-            SuspendRead = false;
             while (IsInitialized)
             {
                 lock (_lockerObject)
@@ -280,6 +279,9 @@ namespace GardaLia.Devices
             // false, and before the worker starts, whose loop exits at once when it is false.
             IsInitialized = true;
             EnableCardIn();
+            // Polling is enabled before the worker starts, not by the worker, so a suspension
+            // asked for once Initialize has returned is not undone when the worker gets going.
+            SuspendRead = false;
             _backgroundWorker.RunWorkerAsync();
         }
 

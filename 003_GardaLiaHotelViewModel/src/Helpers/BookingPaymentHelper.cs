@@ -47,7 +47,7 @@ namespace GardaLia.Hotel.ViewModel.Helpers
                 counter.ChangeGuest(checkIn);
             }
 
-            Messenger.Default.Send(new MessageBase(), "RefreshPaymentsAndCollapse");
+            Messenger.Default.Send(new MessageBase(), "RefreshPayments");
         }
 
         public void AddGuest(BookingCheckIn checkIn)

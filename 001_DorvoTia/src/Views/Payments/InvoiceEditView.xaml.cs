@@ -40,7 +40,7 @@ namespace DorvoTia.Views.Payments
             CloseButton = btnClose;
             GridControl = gridControl;
             // Empty, unlike BookingListView, which gives its edit view namespace here.
-            NamespaceView = string.Empty;
+            NamespaceView = "DorvoTia.Views.Payments.InvoiceEditView";
             PrintViewTitle = Properties.DorvoTiaRes.InvoiceListViewPrintTitle;
         }
 
