@@ -385,7 +385,7 @@ namespace GardaLia.Devices
                         var numberDecimalSeparator = thread.CurrentCulture.NumberFormat.CurrencyDecimalSeparator;
                         // The amount is sent as whole minor units with no separator. For example,
                         // 12.50 becomes "12,50" under a comma culture and then "1250".
-                        string amountString = Math.Round(amount, 2).ToString();
+                        string amountString = Math.Round(amount, 2).ToString("F2");
                         if (!amountString.Contains(numberDecimalSeparator))
                         {
                             // A whole amount has no separator after formatting. For example, 12

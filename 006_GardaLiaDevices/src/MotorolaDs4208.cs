@@ -23,6 +23,15 @@ namespace GardaLia.Devices
         private readonly Int32[] _detectedScanners;
         private readonly CCoreScannerClass _scanner;
 
+        public MotorolaDs4208()
+        {
+            // Scanner type 1 asks the CoreScanner service for scanners of every type.
+            _scannerTypes = new List<Int16> { 1 };
+            _detectedScanners = new Int32[255];
+            _scanner = new CCoreScannerClass();
+            _scanner.BarcodeEvent += HandlerScannerBarcodeRead;
+        }
+
         /// <exception cref="InvalidOperationException">Device not connected</exception>
         public void Connect()
         {

@@ -51,6 +51,7 @@ namespace GardaLia.Devices
             _locker = LockerFactory.GetLocker();
             _dispenser = new DispenserCrt571(_locker, dispenserComPort);
             _mcxCad30 = new McxCad30(mcxIpAddress);
+            _mcxCad30.Initialize();
             // Replaces the instance created by the field initializer, so the first one is
             // discarded.
             _scanner   = new MotorolaDs4208();

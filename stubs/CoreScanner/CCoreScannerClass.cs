@@ -1,10 +1,15 @@
 // Stand-in for the Zebra/Motorola CoreScanner SDK (Interop.CoreScanner, class CCoreScannerClass):
 // the members GardaLia.Devices.MotorolaDs4208 calls. No scanner is attached here: Open answers
 // for one virtual scanner, GetScanners lists it and ExecCommand accepts the opcodes the device
-// class sends, so a session runs without hardware; no barcode ever arrives.
+// class sends, so a session runs without hardware; no barcode ever arrives, so BarcodeEvent is never raised.
 
 namespace CoreScanner
 {
+    /// <summary>
+    /// Handler of a barcode event: the event type and the scan data as XML.
+    /// </summary>
+    public delegate void _ICoreScannerEvents_BarcodeEventEventHandler(short eventType, ref string pscanData);
+
     /// <summary>
     /// The CoreScanner service client.
     /// </summary>
@@ -31,6 +36,11 @@ namespace CoreScanner
         private const int ScannerId = 1;
 
         private bool _isOpen;
+
+        /// <summary>
+        /// Raised for each barcode a scanner reads; the virtual scanner reads none.
+        /// </summary>
+        public event _ICoreScannerEvents_BarcodeEventEventHandler BarcodeEvent;
 
         /// <summary>
         /// Opens the client for the given scanner types. Fails when no scanner type is given.

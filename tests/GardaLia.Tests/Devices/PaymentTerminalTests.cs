@@ -165,7 +165,7 @@ namespace GardaLia.Tests.Devices
             }
 
             var payment = new PaymentInfo();
-            payment.Products.Add(new ProductInfo { ProductName = "Nocleg", PriceVat = 42.50m, Quantity = 1 });
+            payment.Products.Add(new ProductInfo { ProductName = "Nocleg", PriceVat = 42.5m, Quantity = 1 });
             payment.Products.Add(new ProductInfo { ProductName = "Zaliczka", PriceVat = 100m, Quantity = 1, IsPayed = true });
             var statuses = new List<McxCadTransactionStatus>();
             var finalized = new TaskCompletionSource<TransactionFinalizedEventArgs>();

@@ -10,8 +10,8 @@ namespace GardaLia.Tests.Devices
 {
     /// <summary>
     /// The kiosk's parts that run here: the locker named in appSettings and the CRT-571
-    /// dispenser. Its payment terminal is never initialised by the kiosk and its scanner is never
-    /// created (see README), so those paths are not run.
+    /// dispenser. Its payment terminal finds no peer at the address given and its scanner reads
+    /// no barcode here, so those paths are not run.
     /// </summary>
     [Collection("Devices")]
     public class SelfCheckInTerminalTests
