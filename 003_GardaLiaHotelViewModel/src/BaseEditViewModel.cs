@@ -55,7 +55,7 @@ namespace GardaLia.Hotel.ViewModel
         protected BaseEditViewModel(ISession session) : base(session)
         {
             Model = new T();
-            ViewMode = ViewMode.None;
+            ViewMode = ViewMode.Unknow;
         }
 
         public RelayCommand PreviousItemCommand
@@ -113,7 +113,7 @@ namespace GardaLia.Hotel.ViewModel
                                    return;
                                }
                                IsEditing = true;
-                               ViewMode = ViewMode.Edit;
+                               ViewMode = ViewMode.Update;
                                Messenger.Default.Send(new UpdateFocusedControlMessage(), ViewNamespace);
                            }));
             }
@@ -329,7 +329,7 @@ namespace GardaLia.Hotel.ViewModel
                     Service.Evict(Model);
                     Model = Service.GetById<T>(id);
                     IsEditing = false;
-                    ViewMode = ViewMode.NoneAfterEdit;
+                    ViewMode = ViewMode.Unknow;
                     SetUp(Model);
                 }
             }, MessageBoxImage.Question);
@@ -405,7 +405,7 @@ namespace GardaLia.Hotel.ViewModel
                     return;
 
                 IsEditing = false;
-                ViewMode = ViewMode.NoneAfterEdit;
+                ViewMode = ViewMode.Unknow;
 
                 messages.Add(new UpdateModelMessage<T>(Model, un));
                 // All changes go out as one list, so list screens apply them in a single pass.

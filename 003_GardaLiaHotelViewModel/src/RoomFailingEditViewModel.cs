@@ -275,7 +275,7 @@ namespace GardaLia.Hotel.ViewModel {
         }
 
         protected override string GetTitle(ViewMode viewMode) {
-            var title = viewMode == ViewMode.New ? ViewModelRes.RoomFailingEditViewNewTitle : string.Empty;
+            var title = viewMode == ViewMode.Create ? ViewModelRes.RoomFailingEditViewNewTitle : string.Empty;
             if (string.IsNullOrEmpty(title)) {
                 title = viewMode == ViewMode.Preview ? ViewModelRes.RoomFailingEditViewPreviewTitle : ViewModelRes.RoomFailingEditViewUpdateTitle;
             }

@@ -168,7 +168,7 @@ namespace GardaLia.Hotel.ViewModel
         {
             // New gives the new-user title; Preview gives the preview title; any other mode gives
             // the update title.
-            var title = mode == ViewMode.New ? ViewModelRes.UserEditViewNewTitle : string.Empty;
+            var title = mode == ViewMode.Create ? ViewModelRes.UserEditViewNewTitle : string.Empty;
             if (string.IsNullOrEmpty(title)) title = mode == ViewMode.Preview ? ViewModelRes.UserEditViewPreviewTitle : ViewModelRes.UserEditViewUpdateTitle;
             return title;
         }

@@ -37,11 +37,7 @@ namespace GardaLia.Hotel.ViewModel
     {
         Create,
         Update,
-        Delete,
-        /// <summary>
-        /// The name the room and diagram screens use for <see cref="Create"/>.
-        /// </summary>
-        Add = Create
+        Delete
     }
 
     /// <summary>

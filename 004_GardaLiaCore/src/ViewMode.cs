@@ -11,17 +11,6 @@ namespace GardaLia.Core
         Unknow = 1,
         Create = 2,
         Update = 3,
-        Preview = 4,
-        /// <summary>
-        /// Other names the edit screens use for the same modes.
-        /// </summary>
-        None = Unknow,
-        NoneAfterEdit = Unknow,
-        New = Create,
-        AddNew = Create,
-        AddNewItem = Create,
-        CreateItem = Create,
-        Edit = Update,
-        PreviewItem = Preview
+        Preview = 4
     }
 }

@@ -85,7 +85,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
         {
             // AddNew gets the new title, Preview the preview title, and any other mode the update
             // title.
-            var result = viewMode == ViewMode.AddNew ? ViewModelRes.BookingConfirmEditViewNewTitle : string.Empty;
+            var result = viewMode == ViewMode.Create ? ViewModelRes.BookingConfirmEditViewNewTitle : string.Empty;
 
             if (string.IsNullOrEmpty(result))
             {

@@ -339,10 +339,10 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                 var detailId = savedRoom.Model.Id;
                 // Update and delete expect exactly one item with this detail id; a missing or
                 // duplicated item makes Single throw.
-                BookingDiagramItem item = savedRoom.UpdateMode != UpdateMode.Add
+                BookingDiagramItem item = savedRoom.UpdateMode != UpdateMode.Create
                                               ? _bookingDiagramItems.Single(c => c.BookingDetailId == detailId)
                                               : null;
-                if (savedRoom.UpdateMode == UpdateMode.Add)
+                if (savedRoom.UpdateMode == UpdateMode.Create)
                 {
                     // Added details are reloaded from the service so the header, room and
                     // check-ins are available; a detail no longer found is skipped.
@@ -393,7 +393,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             {
                 var roomStandardId = changedStandard.Model.Id;
                 // Added standards are skipped, since no room can belong to a new standard yet.
-                var changedRooms = changedStandard.UpdateMode != UpdateMode.Add
+                var changedRooms = changedStandard.UpdateMode != UpdateMode.Create
                                        ? _rooms.Where(c => c.Standard.Id == roomStandardId)
                                        : null;
                 if (changedStandard.UpdateMode == UpdateMode.Update)
@@ -421,7 +421,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             foreach (var updateRoom in rooms)
             {
                 var roomId = updateRoom.Model.Id;
-                var room = updateRoom.UpdateMode != UpdateMode.Add
+                var room = updateRoom.UpdateMode != UpdateMode.Create
                                ? _rooms.Single(c => c.Id == roomId)
                                : null;
                 if (updateRoom.UpdateMode == UpdateMode.Update)
@@ -432,7 +432,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                 {
                     _rooms.Remove(room);
                 }
-                if (updateRoom.UpdateMode == UpdateMode.Add)
+                if (updateRoom.UpdateMode == UpdateMode.Create)
                 {
                     var addRoom = _bookingService.GetRoomById(roomId);
                     _rooms.Add(addRoom);
@@ -451,13 +451,13 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                 var falingId = failing.Model.Id;
                 // Out-of-order items reuse BookingId to hold the failing's own id, so that field
                 // is matched here.
-                BookingDiagramItem item = failing.UpdateMode != UpdateMode.Add
+                BookingDiagramItem item = failing.UpdateMode != UpdateMode.Create
                                               ? _bookingDiagramItems.Single(c => c.BookingId == falingId)
                                               : null;
                 var roomFailing = failing.Model;
                 // An entry marked fixed is never added or updated and is removed from the diagram
                 // instead.
-                if (!roomFailing.IsFixed && failing.UpdateMode == UpdateMode.Add)
+                if (!roomFailing.IsFixed && failing.UpdateMode == UpdateMode.Create)
                 {
                     var diagramItem = new BookingDiagramItem
                     {

@@ -1095,7 +1095,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 		{
 			var orderNumber = Model.Number;
 
-			var message = viewMode == ViewMode.New
+			var message = viewMode == ViewMode.Create
 			              	? ViewModelRes.BookingEditViewNewTitle
 			              	: string.Empty;
 

@@ -551,7 +551,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             // The title is chosen by view mode: New uses the new-template title, Preview the
             // preview title, and any other mode the update title, each formatted with the current
             // Name.
-            var title = viewMode == ViewMode.New ? Properties.ViewModelRes.TemplateEditViewNewTitle : string.Empty;
+            var title = viewMode == ViewMode.Create ? Properties.ViewModelRes.TemplateEditViewNewTitle : string.Empty;
 
             if (string.IsNullOrEmpty(title))
                 title = viewMode == ViewMode.Preview ? string.Format(Properties.ViewModelRes.TemplateEditViewPreviewTitle, Name)

@@ -196,7 +196,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
 
         protected override string GetTitle(ViewMode viewMode)
         {
-            var result = viewMode == ViewMode.New ? ViewModelRes.BuildingEditViewNewTitle : String.Empty;
+            var result = viewMode == ViewMode.Create ? ViewModelRes.BuildingEditViewNewTitle : String.Empty;
 
             if (String.IsNullOrEmpty(result))
             {

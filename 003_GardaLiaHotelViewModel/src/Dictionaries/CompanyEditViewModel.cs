@@ -84,7 +84,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
 
         protected override string GetTitle(ViewMode viewMode)
         {
-            var result = viewMode == ViewMode.New ? ViewModelRes.CompanyEditViewNewTitle : String.Empty;
+            var result = viewMode == ViewMode.Create ? ViewModelRes.CompanyEditViewNewTitle : String.Empty;
 
             if (String.IsNullOrEmpty(result))
             {

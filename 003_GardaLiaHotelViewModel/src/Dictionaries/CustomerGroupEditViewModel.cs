@@ -116,7 +116,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         /// </summary>
         protected override string GetTitle(ViewMode viewMode)
         {
-            var title = viewMode == ViewMode.New ?
+            var title = viewMode == ViewMode.Create ?
                 ViewModelRes.CustomerGroupEditViewNewTitle : String.Empty;
             if (String.IsNullOrEmpty(title))
                 title = viewMode == ViewMode.Preview

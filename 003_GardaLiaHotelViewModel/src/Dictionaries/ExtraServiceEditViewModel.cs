@@ -240,7 +240,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
 
         protected override string GetTitle(ViewMode viewMode)
         {
-            var title = viewMode == ViewMode.New ?
+            var title = viewMode == ViewMode.Create ?
                 ViewModelRes.ExtraServiceEditViewNewTitle : String.Empty;
             if (String.IsNullOrEmpty(title))
                 title = viewMode == ViewMode.Preview

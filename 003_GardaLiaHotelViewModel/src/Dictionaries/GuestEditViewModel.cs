@@ -77,9 +77,9 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         {
             // Create mode uses the "new" title. Preview uses the preview title. Every other mode
             // falls back to the update title.
-            string viewTitle = viewMode == ViewMode.CreateItem ? ViewModelRes.GuestEditViewNewTitle : string.Empty;
+            string viewTitle = viewMode == ViewMode.Create ? ViewModelRes.GuestEditViewNewTitle : string.Empty;
             if (string.IsNullOrEmpty(viewTitle))
-                viewTitle = viewMode == ViewMode.PreviewItem ? ViewModelRes.GuestEditViewPreviewTitle : ViewModelRes.GuestEditViewUpdateTitle;
+                viewTitle = viewMode == ViewMode.Preview ? ViewModelRes.GuestEditViewPreviewTitle : ViewModelRes.GuestEditViewUpdateTitle;
 
             return viewTitle;
         }

@@ -352,7 +352,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         protected override string GetTitle(ViewMode viewMode)
         {
             // New mode gets the new title; every other mode picks preview or update.
-            var title = viewMode == ViewMode.New ? ViewModelRes.MealEditViewNewTitle : string.Empty;
+            var title = viewMode == ViewMode.Create ? ViewModelRes.MealEditViewNewTitle : string.Empty;
             return string.IsNullOrEmpty(title) ? (viewMode == ViewMode.Preview ? ViewModelRes.MealEditViewPreviewTitle : ViewModelRes.MealEditViewUpdateTitle) : title;
         }
 

@@ -98,7 +98,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
 
         protected override string GetTitle(ViewMode viewMode)
         {
-            var title = viewMode == ViewMode.New ? ViewModelRes.NationalityEditViewNewTitle : string.Empty;
+            var title = viewMode == ViewMode.Create ? ViewModelRes.NationalityEditViewNewTitle : string.Empty;
             return string.IsNullOrEmpty(title) ? (viewMode == ViewMode.Preview ? ViewModelRes.NationalityEditViewPreviewTitle : ViewModelRes.NationalityEditViewUpdateTitle) : title;
         }
 

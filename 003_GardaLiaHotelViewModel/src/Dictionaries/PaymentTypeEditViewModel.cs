@@ -145,7 +145,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         {
             // New gets its own title; Preview and any other mode fall through to the preview or
             // update title.
-            var content = viewMode == ViewMode.New ? ViewModelRes.PaymentTypeEditViewNewTitle : String.Empty;
+            var content = viewMode == ViewMode.Create ? ViewModelRes.PaymentTypeEditViewNewTitle : String.Empty;
 
             if(String.IsNullOrEmpty(content))
                 content = viewMode == ViewMode.Preview ? ViewModelRes.PaymentTypeEditViewPreviewTitle : ViewModelRes.PaymentTypeEditViewUpdateTitle;

@@ -196,7 +196,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries {
         protected override string GetTitle(ViewMode viewMode) {
             // New gets its own title; every other mode falls through to the preview or update
             // title.
-            string title = viewMode == ViewMode.New ? ViewModelRes.ProductEditViewNewTitle : string.Empty;
+            string title = viewMode == ViewMode.Create ? ViewModelRes.ProductEditViewNewTitle : string.Empty;
             if (string.IsNullOrEmpty(title)) {
                 title = viewMode == ViewMode.Preview ? ViewModelRes.ProductEditViewPreviewTitle : ViewModelRes.ProductEditViewUpdateTitle;
             }

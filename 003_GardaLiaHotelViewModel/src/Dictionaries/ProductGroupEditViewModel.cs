@@ -131,7 +131,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         protected override string GetTitle(ViewMode viewMode)
         {
             // Only New gets the new title; every other mode falls to the preview or update title.
-            var content = viewMode == ViewMode.New ? ViewModelRes.ProductGroupEditViewNewTitle : String.Empty;
+            var content = viewMode == ViewMode.Create ? ViewModelRes.ProductGroupEditViewNewTitle : String.Empty;
 
             if (String.IsNullOrEmpty(content))
                 content = viewMode == ViewMode.Preview ? ViewModelRes.ProductGroupEditViewPreviewTitle : ViewModelRes.ProductGroupEditViewUpdateTitle;

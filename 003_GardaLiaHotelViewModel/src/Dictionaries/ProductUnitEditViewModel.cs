@@ -105,7 +105,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         {
             // New takes its own title; Preview and every other mode get the preview or update
             // title.
-            var content = viewMode == ViewMode.New ? ViewModelRes.ProductUnitEditViewNewTitle : String.Empty;
+            var content = viewMode == ViewMode.Create ? ViewModelRes.ProductUnitEditViewNewTitle : String.Empty;
 
             if(String.IsNullOrEmpty(content))
                 content = viewMode == ViewMode.Preview ? ViewModelRes.ProductUnitEditViewPreviewTitle : ViewModelRes.ProductUnitEditViewUpdateTitle;

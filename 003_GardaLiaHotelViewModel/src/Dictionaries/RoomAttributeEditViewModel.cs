@@ -63,7 +63,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries {
         /// New gets its own title; every other mode uses the preview or update title.
         /// </summary>
         protected override string GetTitle(ViewMode viewMode) {
-            string title = viewMode == ViewMode.New ? ViewModelRes.RoomAttributeEditViewNewTitle : string.Empty;
+            string title = viewMode == ViewMode.Create ? ViewModelRes.RoomAttributeEditViewNewTitle : string.Empty;
             if (string.IsNullOrEmpty(title)) {
                 title = viewMode == ViewMode.Preview ? ViewModelRes.RoomAttributeEditViewPreviewTitle : ViewModelRes.RoomAttributeEditViewUpdateTitle;
             }

@@ -778,7 +778,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
                     bool isNew = _selectedRoom.IsNew;
 
                     var message = new List<UpdateModelMessage<Room>>();
-                    var updateMode = isNew ? UpdateMode.Add : UpdateMode.Update;
+                    var updateMode = isNew ? UpdateMode.Create : UpdateMode.Update;
                     message.Add(new UpdateModelMessage<Room>(_selectedRoom, updateMode));
                   
                     _bookingService.SaveOrUpdateRoom(_selectedRoom);
@@ -861,7 +861,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
                     bool isNew = SelectedStandard.Id == 0;
 
                     var message = new List<UpdateModelMessage<RoomStandard>>();
-                    var updateMode = isNew ? UpdateMode.Add : UpdateMode.Update;
+                    var updateMode = isNew ? UpdateMode.Create : UpdateMode.Update;
                     message.Add(new UpdateModelMessage<RoomStandard>(_selectedRoomStandard, updateMode));
 
 

@@ -98,10 +98,10 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         {
             // Add mode gets the new-item title; any other mode falls through to preview or update,
             // so an unknown mode shows the update title.
-            string value = viewMode == ViewMode.AddNewItem ? Properties.ViewModelRes.RoomStatusTypeEditViewNewTitle : string.Empty;
+            string value = viewMode == ViewMode.Create ? Properties.ViewModelRes.RoomStatusTypeEditViewNewTitle : string.Empty;
             if (string.IsNullOrEmpty(value))
             {
-                value = viewMode == ViewMode.PreviewItem ? Properties.ViewModelRes.RoomStatusTypeEditViewPreviewTitle : Properties.ViewModelRes.RoomStatusTypeEditViewUpdateTitle;
+                value = viewMode == ViewMode.Preview ? Properties.ViewModelRes.RoomStatusTypeEditViewPreviewTitle : Properties.ViewModelRes.RoomStatusTypeEditViewUpdateTitle;
             }
             return value;
         }

@@ -259,7 +259,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
 
 		protected override string GetTitle(ViewMode viewMode)
 		{
-			var result = viewMode == ViewMode.New ? ViewModelRes.MealTemplateEditViewNewTitle : string.Empty;
+			var result = viewMode == ViewMode.Create ? ViewModelRes.MealTemplateEditViewNewTitle : string.Empty;
 
 			if (string.IsNullOrEmpty(result))
 			{

@@ -159,7 +159,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
 
 		protected override string GetTitle(ViewMode viewMode)
 		{
-			string result = viewMode == ViewMode.New ? ViewModelRes.VatRateEditViewNewTitle : string.Empty;
+			string result = viewMode == ViewMode.Create ? ViewModelRes.VatRateEditViewNewTitle : string.Empty;
 
 			if (string.IsNullOrEmpty(result))
 			{

@@ -133,7 +133,7 @@ namespace GardaLia.Hotel.ViewModel.Payments
 
         protected override string GetTitle(ViewMode viewMode)
         {
-            var title = viewMode == ViewMode.New ? ViewModelRes.InvoiceEditViewNewTitle : string.Empty;
+            var title = viewMode == ViewMode.Create ? ViewModelRes.InvoiceEditViewNewTitle : string.Empty;
             return string.IsNullOrEmpty(title) ? (viewMode == ViewMode.Preview ? ViewModelRes.InvoiceEditViewPreviewTitle : ViewModelRes.InvoiceEditViewEditTitle) : title;
         }
 
