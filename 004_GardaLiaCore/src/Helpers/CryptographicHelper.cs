@@ -9,8 +9,13 @@ namespace GardaLia.Core.Helpers
     /// </summary>
     public static class CryptographicHelper
     {
-        private static readonly byte[] Salt = Encoding.UTF8.GetBytes("GardaLia.Core.Connection");
         private const string Passphrase = "GardaLia-UserConnections";
+
+        /// <summary>
+        /// Key (32 bytes) and IV (16 bytes), derived once from the passphrase.
+        /// </summary>
+        private static readonly byte[] KeyAndIv = Rfc2898DeriveBytes.Pbkdf2(
+            Passphrase, Encoding.UTF8.GetBytes("GardaLia.Core.Connection"), 10000, HashAlgorithmName.SHA256, 48);
 
         public static string Encrypt(string plainText)
         {
@@ -36,10 +41,9 @@ namespace GardaLia.Core.Helpers
 
         private static Aes CreateAes()
         {
-            var key = Rfc2898DeriveBytes.Pbkdf2(Passphrase, Salt, 10000, HashAlgorithmName.SHA256, 48);
             var aes = Aes.Create();
-            aes.Key = key[..32];
-            aes.IV = key[32..];
+            aes.Key = KeyAndIv[..32];
+            aes.IV = KeyAndIv[32..];
             return aes;
         }
     }
