@@ -246,7 +246,7 @@ namespace DorvoTia
 
         private void RestartApplication()
         {
-            System.Diagnostics.Process.Start(Application.ResourceAssembly.Location);
+            System.Diagnostics.Process.Start(Environment.ProcessPath);
             Application.Current.Shutdown();
         }
 

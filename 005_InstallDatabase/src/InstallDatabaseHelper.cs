@@ -77,7 +77,7 @@ namespace InstallDatabase
             catch (Exception ex)
             {
                 HandleExceptionHelper.HandleException(ex);
-				throw new InstallDatabaseException(InstallDatabaseRes.DatabaseInstallFailed, ex);
+				throw new InstallDatabaseException(string.Format(InstallDatabaseRes.DatabaseInstallFailed, ex.Message), ex);
             }
         }
 
