@@ -254,9 +254,14 @@ namespace GardaLia.Hotel.ViewModel
             return Model;
         }
 
-        protected override void DeleteModel(T model)
+        protected virtual void Delete(T model)
         {
             base.DeleteModel(model);
+        }
+
+        protected override void DeleteModel(T model)
+        {
+            Delete(model);
             var messages = new List<UpdateModelMessage<T>>();
             // Broadcasts the deletion so list screens remove the record.
             messages.Add(new UpdateModelMessage<T>(Model, UpdateMode.Delete));

@@ -216,13 +216,22 @@ namespace GardaLia.Hotel.ViewModel
             }
         }
 
+        /// <summary>
+        /// The id the edit view opens for a row: the row's own id unless a list shows rows of
+        /// another record.
+        /// </summary>
+        protected virtual object GetPreviewId(T item)
+        {
+            return item.Id;
+        }
+
         private void OpenEditView(bool isEditing)
         {
             object id = null;
             // Create opens the dialog with no id; preview passes the selected record's id.
             if (CurrentItem != null && !isEditing)
             {
-                id = CurrentItem.Id;
+                id = GetPreviewId(CurrentItem);
             }
 
             var msg = new EditViewMessage

@@ -620,7 +620,7 @@ namespace GardaLia.Hotel.ViewModel
             if (_bookingTemplates == null) _bookingTemplates = new ObservableCollection<TemplateHeader>();
             _bookingTemplates.Clear();
 
-            var templates = _bookingService.GetBookingTemplates(fromDate);
+            var templates = _bookingService.GetTemplates(fromDate);
             // The query is evaluated lazily while templates are added, so a template whose Id is
             // already in the list is skipped. Each Id appears only once.
             var result = from box in templates.Select(template => new { template, templateId = template.Id })

@@ -7,6 +7,7 @@ using GardaLia.Core;
 using GardaLia.Core.Entities;
 using GardaLia.Core.PermissonAttributes;
 using GardaLia.Core.Validators;
+using GardaLia.Hotel.Dal;
 using GardaLia.Hotel.Dal.Services;
 using GardaLia.Hotel.ViewModel.EventArguments;
 using GardaLia.Hotel.ViewModel.Properties;
@@ -212,10 +213,13 @@ namespace GardaLia.Hotel.ViewModel
 
         /// <summary>
         /// Roles are copied into the model before saving so the saved user carries exactly the
-        /// selected roles.
+        /// selected roles. A new user takes the theme and culture of the user who creates it.
         /// </summary>
         protected override void CreateModel(UpdateItemEventArgs<int> cancelEventArgs)
         {
+            Model.Theme = ApplicationHost.Context.CurrentUser.Theme;
+            Model.Culture = ApplicationHost.Context.CurrentUser.Culture;
+            Model.Description = Model.Description ?? string.Empty;
             UpdateUserRoles();
             _administrationService.SaveOrUpdateUser(Model);
         }

@@ -16,7 +16,7 @@ using NHibernate.Criterion;
 
 namespace GardaLia.Hotel.Dal.Services
 {
-    public abstract class BaseService : IUniqueNameService, IDisposable
+    public abstract class BaseService : IUniqueShortcutService, IDisposable
     {
         private static readonly ILog _logger = LogManager.GetLogger(MethodBase.GetCurrentMethod().DeclaringType);
         private readonly ISession _session;
@@ -342,6 +342,33 @@ namespace GardaLia.Hotel.Dal.Services
                 HandleExceptionHelper.HandleException(e);
                 throw;
             }
+        }
+
+        public bool IsUniqueShortcut<T>(int id, string shortcut) where T : BaseEntity<int>
+        {
+            try
+            {
+                bool isUnique = false;
+
+                InTransaction(session =>
+                {
+                    // SingleOrDefault throws if more than one entity has this shortcut, and that
+                    // exception is passed on through the catch.
+                    T entity = session.Query<T>().SingleOrDefault(a => a.Shortcut == shortcut);
+
+                    // Finding the entity being edited under its own shortcut still counts as
+                    // unique.
+                    isUnique = (entity == null) || (entity.Id == id);
+                });
+
+                return isUnique;
+            }
+            catch(Exception ex)
+            {
+                HandleExceptionHelper.HandleException(ex);
+                throw;
+            }
+
         }
 
         public bool IsUniqueLogin(int id, string login)

@@ -21,33 +21,6 @@ namespace GardaLia.Hotel.Dal.Services
     {
         #region Unique Methods
 
-        public bool IsUniqueShortcut<T>(int id, string shortcut) where T : BaseEntity<int>
-        {
-            try
-            {
-                bool isUnique = false;
-
-                InTransaction(session =>
-                {
-                    // SingleOrDefault throws if more than one entity has this shortcut, and that
-                    // exception is passed on through the catch.
-                    T entity = session.Query<T>().SingleOrDefault(a => a.Shortcut == shortcut);
-
-                    // Finding the entity being edited under its own shortcut still counts as
-                    // unique.
-                    isUnique = (entity == null) || (entity.Id == id);
-                });
-
-                return isUnique;
-            }
-            catch(Exception ex)
-            {
-                HandleExceptionHelper.HandleException(ex);
-                throw;
-            }
-
-        }
-
         public bool IsRoomNumberUnique(int roomId, int roomNumber)
         {
             try

@@ -724,10 +724,9 @@ namespace GardaLia.Hotel.Dal.Services
 
                 InTransaction(session =>
                 {
-                    // Equality with DateTime.Today matches only values at midnight. A DateArrived
-                    // carrying a time of day is not listed.
+                    // Stays carry the hotel's hours: the whole of today is matched.
                     IEnumerable<BookingCheckIn> arrivalsCollection = session.QueryOver<BookingCheckIn>()
-                        .Where(a => a.CheckInDate == DateTime.Today).List();
+                        .Where(a => a.CheckInDate >= DateTime.Today && a.CheckInDate < DateTime.Today.AddDays(1)).List();
 
                     arrivals.AddRange(arrivalsCollection);
                 });
@@ -751,7 +750,7 @@ namespace GardaLia.Hotel.Dal.Services
                 InTransaction(session =>
                 {
                     IEnumerable<BookingCheckIn> departuresCollection = session.QueryOver<BookingCheckIn>()
-                        .Where(a => a.CheckOutDate == DateTime.Today).List();
+                        .Where(a => a.CheckOutDate >= DateTime.Today && a.CheckOutDate < DateTime.Today.AddDays(1)).List();
 
                     departures.AddRange(departuresCollection);
                 });

@@ -450,9 +450,9 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             {
                 var falingId = failing.Model.Id;
                 // Out-of-order items reuse BookingId to hold the failing's own id, so that field
-                // is matched here.
+                // is matched among failing items only.
                 BookingDiagramItem item = failing.UpdateMode != UpdateMode.Create
-                                              ? _bookingDiagramItems.Single(c => c.BookingId == falingId)
+                                              ? _bookingDiagramItems.Single(c => c.IsFailing && c.BookingId == falingId)
                                               : null;
                 var roomFailing = failing.Model;
                 // An entry marked fixed is never added or updated and is removed from the diagram

@@ -1140,6 +1140,8 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 		    Contact = model.Contact;
 			GroupName = model.GroupName;
 			Description = model.Description;
+            _bookingHistory.Clear();
+            _bookingHistory.AddRange(model.History);
 
             var minBookingFrom = model.Rooms.Min(c => c.BookingFrom);
 
@@ -1469,7 +1471,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 				_bookedRooms.Add(bookingHeader);
 			}
 
-			var templates = (from template in _bookingService.GetBookingTemplates(bookingFrom)
+			var templates = (from template in _bookingService.GetTemplates(bookingFrom)
                              select new { template, templateId = template.Id }
                             into c
                              where !_bookingTemplates.Any(m => m.Id == c.templateId)

@@ -52,6 +52,14 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             return _bookingService.GetBookingCheckIns();
         }
 
+        /// <summary>
+        /// Rows are check-ins: the edit view opens the row's booking.
+        /// </summary>
+        protected override object GetPreviewId(BookingCheckIn item)
+        {
+            return item.BookingRoomDetail.BookingHeader.Id;
+        }
+
         protected override string ViewNamespace
         {
             get { return "DorvoTia.Views.Bookings.BookingEditView"; }

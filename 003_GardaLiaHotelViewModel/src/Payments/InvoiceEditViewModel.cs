@@ -126,6 +126,14 @@ namespace GardaLia.Hotel.ViewModel.Payments
             return null;
         }
 
+        /// <summary>
+        /// Invoices are cancelled, not deleted: their payments keep referring to them.
+        /// </summary>
+        protected override void Delete(InvoiceHeader model)
+        {
+            InvoiceListViewModel.Cancel(_paymentService, model);
+        }
+
         protected override BaseService GetService()
         {
             return _paymentService;

@@ -1,5 +1,7 @@
+using System;
 using System.Collections.Generic;
 using GardaLia.Core.Validators;
+using GardaLia.Hotel.Dal;
 using GardaLia.Hotel.Dal.Dto.Sale;
 using GardaLia.Hotel.Dal.Services;
 using GardaLia.Hotel.ViewModel.Properties;
@@ -34,6 +36,22 @@ namespace GardaLia.Hotel.ViewModel.Payments
         protected override DeleteValidator<InvoiceHeader, long> GetDeleteValidator()
         {
             return null;
+        }
+
+        /// <summary>
+        /// Invoices are cancelled, not deleted: their payments keep referring to them.
+        /// </summary>
+        protected override void Delete(InvoiceHeader model)
+        {
+            Cancel(_paymentService, model);
+        }
+
+        internal static void Cancel(PaymentService paymentService, InvoiceHeader invoice)
+        {
+            invoice.IsDeleted = true;
+            invoice.DeletedBy = ApplicationHost.Context.CurrentUser;
+            invoice.DeletedDate = DateTime.Now;
+            paymentService.SaveOrUpdateInvoice(invoice);
         }
 
         protected override BaseService GetService()

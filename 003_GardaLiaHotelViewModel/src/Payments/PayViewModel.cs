@@ -149,7 +149,7 @@ namespace GardaLia.Hotel.ViewModel.Payments
                                        PaymentTerm = date,
                                        CreatedBy = ApplicationHost.Context.CurrentUser,
                                        Customer = Customer,
-                                       Description = Description,
+                                       Description = Description ?? string.Empty,
                                        PaymentType = PayemntType,
                                        Number = SaleDocumentHelper.GetInvoiceNumber()                                       
                                    };

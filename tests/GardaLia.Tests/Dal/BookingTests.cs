@@ -114,11 +114,15 @@ namespace GardaLia.Tests.Dal
         {
             using (var service = new BookingService(_db.Session()))
             {
-                var booking = _db.NewBooking(_db.NewRoom(service), _db.NewGuest(service, "Sowa"), DateTime.Today, DateTime.Today.AddDays(1));
+                // Stays carry the hotel's hours.
+                var booking = _db.NewBooking(_db.NewRoom(service), _db.NewGuest(service, "Sowa"), Day(0), Day(1));
                 service.CreateBooking(booking);
                 var checkIn = booking.Rooms.Single().CheckIns.Single();
+                var leaving = _db.NewBooking(_db.NewRoom(service), _db.NewGuest(service, "Wrona"), Day(-1), DateTime.Today.AddHours(11));
+                service.CreateBooking(leaving);
 
                 Assert.Contains(service.GetArrivals(), c => c.Id == checkIn.Id);
+                Assert.Contains(service.GetDepartures(), c => c.Id == leaving.Rooms.Single().CheckIns.Single().Id);
                 service.CheckInGuest(checkIn);
                 using (var fresh = new BookingService(_db.Session()))
                 {

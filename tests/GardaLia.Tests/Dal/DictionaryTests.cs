@@ -1,5 +1,6 @@
 using System;
 using System.Linq;
+using GardaLia.Core;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Dto.Bookings;
 using GardaLia.Hotel.Dal.Dto.Payments;
@@ -96,6 +97,13 @@ namespace GardaLia.Tests.Dal
                 Assert.True(service.HasCustomerInGroup(group.Id));
                 Assert.False(service.GetPaymentTypes().Single(c => c.Id == cash.Id).IsDefault);
                 Assert.True(service.GetPaymentTypes().Single(c => c.Id == card.Id).IsDefault);
+
+                // The product unit screen hands its PaymentService to the validator as IUniqueShortcutService.
+                var unit = new ProductUnit { Name = DalFixture.Unique("box"), Shortcut = DalFixture.Unique("bx") };
+                service.SaveOrUpdateProductUnit(unit);
+                var units = new ProductUnitValidator(service as IUniqueShortcutService, "{0}", "{0}");
+                Assert.Contains(units.Validate(new ProductUnit { Name = DalFixture.Unique("crate"), Shortcut = unit.Shortcut }).Errors, c => c.PropertyName == "Shortcut");
+                Assert.True(units.Validate(new ProductUnit { Name = DalFixture.Unique("crate"), Shortcut = DalFixture.Unique("cr") }).IsValid);
             }
         }
 
