@@ -299,7 +299,7 @@ namespace GardaLia.Devices
                 var headerValue = string.Format("{0}{1}{2}",
                         StringHelper.RemoveAccent(header),
                         Lf,
-                        DateTime.Now.ToString("yyyy-MM-dd hh:mm:ss"));
+                        DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss"));
                 // Line 542 prints a label and its value separated by Lf. Each field below is built
                 // the same way.
                 response = ExecuteFormLineCommand(formId, labelValueLine, headerValue);
@@ -321,7 +321,7 @@ namespace GardaLia.Devices
                 headerValue = string.Format("{0}{1}{2}",
                     StringHelper.RemoveAccent(header),
                     Lf,
-                    bookingInfo.DateFrom.ToString("yyyy-MM-dd hh:mm"));
+                    bookingInfo.DateFrom.ToString("yyyy-MM-dd HH:mm"));
                 response = ExecuteFormLineCommand(formId, labelValueLine, headerValue);
 
                 if (!response.IsOk)
@@ -331,7 +331,7 @@ namespace GardaLia.Devices
                 headerValue = string.Format("{0}{1}{2}",
                     StringHelper.RemoveAccent(header),
                     Lf,
-                    bookingInfo.DateTo.ToString("yyyy-MM-dd hh:mm"));
+                    bookingInfo.DateTo.ToString("yyyy-MM-dd HH:mm"));
                 response = ExecuteFormLineCommand(formId, labelValueLine, headerValue);
 
                 if (!response.IsOk)
@@ -749,7 +749,7 @@ namespace GardaLia.Devices
                 Logger.Info(string.Format("{0} wydruku faktury numer = '{1}'", transactionName, paymentInfo.DocumentNumber));
                 // Line breaks in the payer block are replaced so the log entry stays on one line.
                 Logger.Info(string.Format("Dane nabywcy PayerName = '{0}', EuVAT='{1}', SaleDate='{2}', PaymentType='{3}'",
-                    payerName.Replace('\n', ','), payer.EuVat, paymentInfo.SellDate.ToString("yyyy-MM-dd hh:mm"), paymentInfo.PaymentTypeId));
+                    payerName.Replace('\n', ','), payer.EuVat, paymentInfo.SellDate.ToString("yyyy-MM-dd HH:mm"), paymentInfo.PaymentTypeId));
 
                 var response = ExecuteCommand("trfvinit", parameters);
 

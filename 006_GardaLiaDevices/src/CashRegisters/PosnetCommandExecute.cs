@@ -60,6 +60,77 @@ namespace GardaLia.Devices.CashRegisters
             return returnArray;
         }
         #region Methods
+        /// <summary>
+        /// The frame of one command, as every transport sends it.
+        /// </summary>
+        protected byte[] GetFrame(string mnemonic, IDictionary<string, string> parameters)
+        {
+            if (parameters == null)
+            {
+                parameters = new Dictionary<string, string>();
+            }
+
+            StringBuilder outFramesb = new StringBuilder(500);
+            // Frame text is the mnemonic and a tab, then each key immediately followed by its
+            // value and a tab. Parameter order is the dictionary's enumeration order.
+            outFramesb.AppendFormat("{0}{1}", mnemonic, PosnetCommandExecute.Tab);
+
+            foreach (string key in parameters.Keys)
+            {
+                outFramesb.AppendFormat("{0}{1}{2}", key, parameters[key], PosnetCommandExecute.Tab);
+            }
+
+            string commandToHash = outFramesb.ToString();
+            byte[] crc16Hash = this.GetCrc16(commandToHash);
+
+            //Send
+            List<byte> sendFrame = new List<byte>();
+            sendFrame.Add(PosnetCommandExecute.Stx);
+            sendFrame.AddRange(Encoding.ASCII.GetBytes(commandToHash));
+            sendFrame.Add(PosnetCommandExecute.CrcSeparator);
+            sendFrame.AddRange(crc16Hash);
+            sendFrame.Add(PosnetCommandExecute.Etx);
+
+            return sendFrame.ToArray();
+        }
+
+        /// <summary>
+        /// The printer's reply, as every transport receives it, turned into a response.
+        /// </summary>
+        protected CashRegisterResponse GetResponse(string mnemonic, string answerString)
+        {
+            // The reply is cut at the tab before '#', which drops the CRC and ETX. If that
+            // marker is missing, IndexOf gives -1, Remove throws, and the error surfaces as a
+            // DeviceException.
+            int endOfAnswer = answerString.IndexOf("\t#"); //Column "#" separates CheckSum
+            answerString = answerString.Remove(endOfAnswer);
+
+            // The printer echoes the mnemonic followed by "?" when it rejects a command. This
+            // gives code 1, and an "ERR" field gives code 2.
+            if (answerString.Contains(string.Format("{0}\t?", mnemonic))) //command processing error or reject/abort
+            {
+                return new CashRegisterResponse(1, answerString) { Description = "Wystąpił błąd podczas przetwarzania komunikatu" };
+            }
+            else if (answerString.Contains("ERR\t"))
+            {
+                return new CashRegisterResponse(2, answerString) { Description = "Błąd formatu ramki drukarki fiskalnej" };
+            }
+
+
+            List<string> dataFromAnswer = new List<string>();
+            dataFromAnswer.AddRange(answerString.Split(Tab));
+            // The first field is the echoed mnemonic, so only the following fields become
+            // Values.
+            dataFromAnswer.RemoveAt(0);//Usunięcie ramki wejściowej
+
+            CashRegisterResponse response = new CashRegisterResponse();
+            foreach (string str in dataFromAnswer)
+            {
+                response.Values.Add(str);
+            }
+
+            return response;
+        }
         #endregion
     }
 }
