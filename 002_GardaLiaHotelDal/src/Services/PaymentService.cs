@@ -179,6 +179,17 @@ namespace GardaLia.Hotel.Dal.Services
             }
         }
 
+        /// <summary>
+        /// Invoices are cancelled, not deleted: their payments keep referring to them.
+        /// </summary>
+        public void CancelInvoice(InvoiceHeader invoice)
+        {
+            invoice.IsDeleted = true;
+            invoice.DeletedBy = ApplicationHost.Context.CurrentUser;
+            invoice.DeletedDate = DateTime.Now;
+            SaveOrUpdateInvoice(invoice);
+        }
+
         public IEnumerable<ProductUnit> GetProductUnits()
         {
             try

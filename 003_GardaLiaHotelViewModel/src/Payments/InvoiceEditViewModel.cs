@@ -131,7 +131,7 @@ namespace GardaLia.Hotel.ViewModel.Payments
         /// </summary>
         protected override void Delete(InvoiceHeader model)
         {
-            InvoiceListViewModel.Cancel(_paymentService, model);
+            _paymentService.CancelInvoice(model);
         }
 
         protected override BaseService GetService()

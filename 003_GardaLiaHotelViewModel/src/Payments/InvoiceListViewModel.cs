@@ -1,7 +1,5 @@
-using System;
 using System.Collections.Generic;
 using GardaLia.Core.Validators;
-using GardaLia.Hotel.Dal;
 using GardaLia.Hotel.Dal.Dto.Sale;
 using GardaLia.Hotel.Dal.Services;
 using GardaLia.Hotel.ViewModel.Properties;
@@ -43,15 +41,7 @@ namespace GardaLia.Hotel.ViewModel.Payments
         /// </summary>
         protected override void Delete(InvoiceHeader model)
         {
-            Cancel(_paymentService, model);
-        }
-
-        internal static void Cancel(PaymentService paymentService, InvoiceHeader invoice)
-        {
-            invoice.IsDeleted = true;
-            invoice.DeletedBy = ApplicationHost.Context.CurrentUser;
-            invoice.DeletedDate = DateTime.Now;
-            paymentService.SaveOrUpdateInvoice(invoice);
+            _paymentService.CancelInvoice(model);
         }
 
         protected override BaseService GetService()
