@@ -101,13 +101,8 @@ namespace GardaLia.Hotel.Dal
             {
 
 
-                // Unlike the other builders, this path always uses SQL authentication and ignores
-                // Instance and IsTrustedConnection.
-                MsSqlConfiguration mySql = MsSqlConfiguration.MsSql2008.ConnectionString(c =>
-                c.Server(defaultConnection.Server)
-                 .Password(defaultConnection.Password)
-                 .Database(defaultConnection.Database)
-                 .Username(defaultConnection.User));
+                // Same server and authentication rules as the other builders.
+                MsSqlConfiguration mySql = GetMsSqlConfiguration(defaultConnection);
 
                 return mySql;
 
