@@ -42,13 +42,14 @@ namespace GardaLia.Hotel.Dal.Helpers
             }
             catch (SqlException sqlException)
             {
-                // Query errors are logged and swallowed, so the caller only sees that queryAction
-                // was called fewer times or never.
+                // Query errors are logged and rethrown to the caller.
                 _looger.Error(sqlException.Message, sqlException);
+                throw;
             }
             catch (Exception ex)
             {
                 _looger.Error(ex.Message, ex);
+                throw;
             }
             finally
             {
