@@ -9,9 +9,9 @@ namespace GardaLia.Hotel.Dal.Mappings
         {
             Map(c => c.Name).Not.Nullable().Length(50);
             Map(c => c.IsEmbedded).Not.Nullable().Default("1");
-            // Child business functions hold the module key; it is nullable so they can be
-            // detached.
-            HasMany(c => c.BusinessFunctions).KeyNullable();
+            // Child business functions hold the module key; the collection is the inverse
+            // side, so the children's own mapping manages that key.
+            HasMany(c => c.BusinessFunctions).KeyNullable().Inverse();
         }
     }
 }
