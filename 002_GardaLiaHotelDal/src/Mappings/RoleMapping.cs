@@ -15,6 +15,7 @@ namespace GardaLia.Hotel.Dal.Mappings
                 .Table("UserInRoles")
                 .ParentKeyColumn("RoleId")
                 .ChildKeyColumn("UserId")
+                .Inverse()
                 .Cascade.SaveUpdate();
 
             HasManyToMany(c => c.BusinessFunctions)

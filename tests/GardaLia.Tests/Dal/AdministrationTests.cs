@@ -57,6 +57,7 @@ namespace GardaLia.Tests.Dal
                 }
                 var role = new Role { Name = DalFixture.Unique("Reception") };
                 role.Users.Add(user);
+                user.UserRoles.Add(role);
                 role.BusinessFunctions.Add(function);
                 service.SaveOrUpdateRole(role);
 
