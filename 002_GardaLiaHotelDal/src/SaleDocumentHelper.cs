@@ -90,7 +90,7 @@ namespace GardaLia.Hotel.Dal
         /// </summary>
         public static string GetTextTotalValue(decimal invoiceTotalValue)
         {
-            long zl = Convert.ToInt64(Math.Floor(invoiceTotalValue));
+            long zl = Convert.ToInt64(Math.Truncate(invoiceTotalValue));
             string sl = zl.ToString();
             // Drops the minus sign so that only digits are split into groups; the sign is added
             // back at the end.
@@ -124,7 +124,7 @@ namespace GardaLia.Hotel.Dal
                 stgr = "0" + stgr;
             }
            
-            return (zl < 0 ? "- " : "") + xtext + " " + stgr + "/100";
+            return (invoiceTotalValue < 0 ? "- " : "") + xtext + " " + stgr + "/100";
         }
 
        
