@@ -235,6 +235,7 @@ namespace GardaLia.Hotel.Dal.Services
 
 
         private IEnumerable<BusinessFunction> _userBfs;
+        private int _userBfsUserId;
         private readonly List<Module> _modules = new List<Module>();
 
         public bool HasPermission(int userId, int methodId)
@@ -244,9 +245,10 @@ namespace GardaLia.Hotel.Dal.Services
                 return true;
             }
 
-            if (_userBfs == null)
+            if (_userBfs == null || _userBfsUserId != userId)
             {
                 _userBfs = GetUserBfs(userId);
+                _userBfsUserId = userId;
             }
 
             return _userBfs.Any(c => c.Number == methodId);

@@ -66,6 +66,7 @@ namespace GardaLia.Tests.Dal
                 Assert.True(service.HasPermission(user.Id, 7001));
                 Assert.False(service.HasPermission(user.Id, 7002));
                 Assert.True(service.HasPermission(user.Id, 0));
+                Assert.False(service.HasPermission(NewUser(service, DalFixture.Unique("other"), false).Id, 7001));
             }
         }
 
