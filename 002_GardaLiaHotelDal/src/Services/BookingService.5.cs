@@ -90,20 +90,21 @@ namespace GardaLia.Hotel.Dal.Services
             InTransaction(session =>
             {
                 var query = session.QueryOver<RoomFailing>();
+                var anyBooking = Restrictions.Disjunction();
                 foreach (var room in roomDetails)
                 {
                     DateTime dateFrom = room.BookingFrom;
                     DateTime dateTo = room.BookingTo;
                     var roomId = room.Room.Id;
-                    // Each loop pass adds another Where, and QueryOver joins them with AND, so a
-                    // failing is returned only if it overlaps every booking in the list. An empty
-                    // list adds no filter and returns all unfixed failings.
-                    query.Where(c =>
+                    // Each loop pass adds one alternative to a disjunction, so a failing is returned
+                    // if it overlaps any booking on the same room. An empty list matches no failing.
+                    anyBooking.Add(Restrictions.Where<RoomFailing>(c => c.Room.Id == roomId && (
                         (dateFrom >= c.StartDate && ((DateTime?)dateFrom <= c.EndDate)) || (dateTo >= c.StartDate && ((DateTime?)dateTo <= c.EndDate))
                         || (dateFrom <= c.StartDate && ((DateTime?)dateTo >= c.EndDate))
-                    );
+                    )));
                 }
                 var allRoomFailings = query
+                .Where(anyBooking)
                 .Fetch(c => c.Room).Eager
                 .And(c => !c.IsFixed)
                 .List();
