@@ -290,10 +290,10 @@ namespace GardaLia.Hotel.Dal.Services
                         toSell.Quantity = result.Where(c => !c.IsSummary && c.Day == date).Sum(c => c.Quantity);
 
                         var let = result.Single(c => c.Day == date && c.IsLet);
-                        // Let counts a booking on its departure day too, because BookingTo is
-                        // compared with >=. The free-room count uses > and treats that day as
-                        // free.
-                        let.Quantity = bookedRooms.Where(c => c.BookingFrom.Date <= date && c.BookingTo.Date >= date).Count();
+                        // Let stops counting a booking on its departure day, because BookingTo is
+                        // compared with >. The free-room count uses > as well and treats that day
+                        // as free.
+                        let.Quantity = bookedRooms.Where(c => c.BookingFrom.Date <= date && c.BookingTo.Date > date).Count();
 
                         // Let over total times 100; for example, 24 let of 52 rooms gives 46.15.
                         // When total rooms is zero the quotient is not a finite number, and the

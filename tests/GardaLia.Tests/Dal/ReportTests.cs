@@ -61,6 +61,8 @@ namespace GardaLia.Tests.Dal
                 // One room booked every night; the other out of service on the second day.
                 Assert.Equal(new double?[] { 1, 0, 1 }, grid.Select(c => c.Quantity));
                 Assert.Equal(new double[] { 0, 1, 0 }, grid.Select(c => c.FailingQuantity));
+                // The stay is let for its last night, not on the day it departs.
+                Assert.Equal(new double?[] { 1, 0 }, service.GetRoomAccessibilityReport(day.AddDays(2), day.AddDays(3)).Where(c => c.IsLet).OrderBy(c => c.Day).Select(c => c.Quantity));
             }
         }
     }
