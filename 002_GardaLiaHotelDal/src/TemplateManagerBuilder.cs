@@ -15,34 +15,40 @@ namespace GardaLia.Hotel.Dal
         /// </summary>
         private static TemplateManager _manager;
 
+        private static readonly object _sync = new object();
+
         public static ITemplateManager GetTemplateManager()
         {
-            if (_manager != null)
+            lock (_sync)
             {
-                return _manager;
-            }
+                if (_manager != null)
+                {
+                    return _manager;
+                }
 
-            // The instance is cached before loading, so a second caller during loading, or after a
-            // failed query, gets a partly filled or empty manager.
-            _manager = new TemplateManager();
-            Services.TemplateManager manager = _manager;
-            IEnumerable<Dto.BookingTemplates.TemplateHeader> items = null;
-            using (var session = SessionManager.OpenSession())
-            {
-                // Room standards are fetched eagerly because the session is closed before the
-                // templates are used.
-                items = session.Query<Dto.BookingTemplates.TemplateHeader>()
-                    .FetchMany(c => c.TemplateRoomStandards).ToList();
-            }
-            if (items == null)
-            {
+                // The instance is cached only after loading completes, so a failed query leaves
+                // nothing cached and concurrent callers wait for the loaded manager.
+                Services.TemplateManager manager = new TemplateManager();
+                IEnumerable<Dto.BookingTemplates.TemplateHeader> items = null;
+                using (var session = SessionManager.OpenSession())
+                {
+                    // Room standards are fetched eagerly because the session is closed before the
+                    // templates are used.
+                    items = session.Query<Dto.BookingTemplates.TemplateHeader>()
+                        .FetchMany(c => c.TemplateRoomStandards).ToList();
+                }
+                if (items == null)
+                {
+                    _manager = manager;
+                    return _manager;
+                }
+                foreach (var item in items)
+                {
+                    manager.Templates.Add(item);
+                }
+                _manager = manager;
                 return _manager;
             }
-            foreach (var item in items)
-            {
-                manager.Templates.Add(item);
-            }
-            return _manager;
         }
 
         /// <summary>
