@@ -175,7 +175,7 @@ namespace GardaLia.Hotel.ViewModel
 
         protected virtual T GetById(object itemId) 
         {
-            return Service.GetById<T>(_itemId);
+            return Service.GetById<T>(itemId);
         }
 
         public string Title
