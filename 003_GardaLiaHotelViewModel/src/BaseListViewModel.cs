@@ -172,9 +172,9 @@ namespace GardaLia.Hotel.ViewModel
                     continue;
                 }
 
-                // Single throws if the id is not in the list, so the null check after it never
-                // skips anything.
-                var sourceItem = _itemsSource.Single((c) => c.Id.Equals(item.Model.Id));
+                // SingleOrDefault returns null if the id is not in the list, and such a record
+                // is skipped.
+                var sourceItem = _itemsSource.SingleOrDefault((c) => c.Id.Equals(item.Model.Id));
                 if (sourceItem == null)
                 {
                     continue;
