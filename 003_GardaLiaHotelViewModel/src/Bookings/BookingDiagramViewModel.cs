@@ -373,6 +373,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                 }
                 if (savedRoom.UpdateMode == UpdateMode.Update)
                 {
+                    item.RoomId = savedRoom.Model.Room.Id;
                     item.BookingFrom = savedRoom.Model.BookingFrom;
                     item.BookingTo = savedRoom.Model.BookingTo;
                     item.ColorId = DiagramItemHelper.GetDiagramColor(savedRoom.Model);
