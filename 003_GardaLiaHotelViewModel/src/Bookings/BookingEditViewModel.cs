@@ -671,12 +671,12 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 
 		public bool IsStayValueEnabled
 		{
-			get { return _isStayValueEnabled; }
+			get { return _isStayValueEnabled && IsEditing; }
 			set
 			{
-				// Edit mode is applied when the value is stored, so a later change of mode needs
+				// Edit mode is applied when the value is read, so a later change of mode needs
 				// IsEditingChanged to raise this again.
-				_isStayValueEnabled = value && IsEditing;
+				_isStayValueEnabled = value;
 				RaisePropertyChanged("IsStayValueEnabled");
 			}
 		}
@@ -1563,15 +1563,14 @@ namespace GardaLia.Hotel.ViewModel.Bookings
         }
 
         /// <summary>
-        /// Uses CurrentBookingRoom as the room of the guest; when nothing is focused it is looked
-        /// up in BookedRooms by the guest's room id, and Single throws if that room is no longer
-        /// listed there.
+        /// Makes the guest's own room the CurrentBookingRoom before acting on it, whatever room
+        /// was focused.
         /// </summary>
         private void DeleteOrCheckOutGuest(BookingCheckIn checkIn)
         {
-            if (CurrentBookingRoom == null)
+            if (CurrentBookingRoom == null || CurrentBookingRoom != checkIn.BookingRoomDetail)
             {
-                CurrentBookingRoom = _bookedRooms.Single(c => c.Id == checkIn.BookingRoomDetail.Id);
+                CurrentBookingRoom = checkIn.BookingRoomDetail;
             }
             var roomDetailId = CurrentBookingRoom;
             
