@@ -206,13 +206,14 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         }
 
         /// <summary>
-        /// _extraRooms must already exist here, because Clear is called on it directly; rooms
+        /// _extraRooms is created here when no binding has created it yet; rooms
         /// flagged IsDelete are never shown.
         /// </summary>
         protected override void SetUpModel(Building model)
         {
             Name = model.Name;
             LockNumber = model.LockNumber;
+            if (_extraRooms == null) _extraRooms = new ObservableCollection<ExtraRoom>();
             _extraRooms.Clear();
             foreach (var st in Model.ExtraRooms.Where(c => !c.IsDelete))
             {
