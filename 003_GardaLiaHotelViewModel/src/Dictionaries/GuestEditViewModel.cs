@@ -25,6 +25,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         private RelayCommand<string> _deleteDateTimeCommand;
         private ObservableCollection<Nationality> _nationalities;
         private readonly ObservableCollection<Company> _companies = new ObservableCollection<Company>();
+        private bool _companiesLoaded;
 
         #endregion
 
@@ -168,13 +169,16 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         {
             get
             {
-                // Each read of this property rebuilds the list from the unlocked companies. This
-                // drops any locked company that GuestCompanyId added, and it means a round trip to
-                // the service on every binding read.
-                _companies.Clear();
-                foreach (var i in PaymentService.GetUnlockedCompanies())
+                // The unlocked companies are loaded once and merged with any company that
+                // GuestCompanyId has already added.
+                if (!_companiesLoaded)
                 {
-                    _companies.Add(i);
+                    foreach (var i in PaymentService.GetUnlockedCompanies())
+                    {
+                        if (!_companies.Any(c => c != null && c.Id == i.Id))
+                            _companies.Add(i);
+                    }
+                    _companiesLoaded = true;
                 }
                 return _companies;
             }
