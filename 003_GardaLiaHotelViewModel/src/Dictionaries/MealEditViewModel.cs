@@ -66,21 +66,20 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
                                                         // read without a null check.
                                                         var deletingMealPriceId = _mealPrice.Id;
                                                         // The row is removed from both the grid collection
-                                                        // and Model.MealPrices by id; AddMealPrice puts new
+                                                        // and Model.MealPrices by reference; AddMealPrice puts new
                                                         // rows into both lists, so both must be cleaned.
                                                         var deletingMealPrice1 =
-                                                            _mealPrices.FirstOrDefault(c => c.Id == deletingMealPriceId);
+                                                            _mealPrices.FirstOrDefault(c => c == _mealPrice);
                                                         if (deletingMealPrice1 != null)
                                                         {
                                                             _mealPrices.Remove(deletingMealPrice1);
                                                         }
-                                                        // New rows share the default id, so matching by id
-                                                        // can remove a different unsaved row than the one
-                                                        // selected.
+                                                        // New rows share the default id, so the selected row
+                                                        // is matched by reference rather than by id.
                                                         var deletingMealPrice2 =
                                                             Model.MealPrices.FirstOrDefault(
                                                                 c =>
-                                                                c.Id == deletingMealPriceId);
+                                                                c == _mealPrice);
 
                                                         if (deletingMealPrice2 != null)
                                                         {
@@ -237,7 +236,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
 
         /// <summary>
         /// With no model a new throwaway collection is returned each time, so rows added to it are
-        /// lost. The cached collection is created on first read and stays empty until SetUpModel
+        /// lost. The cached collection is created on first read or by SetUpModel and stays empty until SetUpModel
         /// fills it.
         /// </summary>
         public IList<MealPrice> MealPrices
@@ -364,11 +363,10 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
             Shortcut = model.Shortcut;
             Name = model.Name;
             SortNumber = model.SortNumber;
-            // Price rows are loaded only if the grid has already read MealPrices; otherwise they
-            // wait until the collection exists.
+            // The collection is created here if the grid has not read MealPrices yet.
             if (_mealPrices == null)
             {
-                return;
+                _mealPrices = new ObservableCollection<MealPrice>();
             }
             _mealPrices.Clear();
             foreach (var mealPrice in model.MealPrices)
