@@ -104,9 +104,8 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
 		{
 			get { return _addMealCommand ?? (_addMealCommand = new RelayCommand(() =>
 			{
-				// SingleOrDefault throws if more than one row has no saved meal, so only one blank
-				// row is expected at a time.
-				var templateMealDetail = _templateMeals.SingleOrDefault(c => c.Meal == null || c.Meal.Id == 0);
+				// The first row with no saved meal is reused; if several exist, the first is taken.
+				var templateMealDetail = _templateMeals.FirstOrDefault(c => c.Meal == null || c.Meal.Id == 0);
 
 				// A new blank row is only added while editing; in preview, MealDetail may become
 				// null.
@@ -239,9 +238,9 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
 			}
 			set
 			{
-				// This uses the _diets cache, so Diets must have been read first or _diets is
-				// null. An unknown or null id falls back to the service's default diet.
-				var diet = _diets.SingleOrDefault(c => c.Id == value) ?? _bookingService.GetDefault<Diet>();
+				// This reads Diets, which loads the cache when needed. An unknown or null id falls
+				// back to the service's default diet.
+				var diet = Diets.SingleOrDefault(c => c.Id == value) ?? _bookingService.GetDefault<Diet>();
 				Model.Diet = diet;
 				RaisePropertyChanged("SelectedDietId");
 			}
