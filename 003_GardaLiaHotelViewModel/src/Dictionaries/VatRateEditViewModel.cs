@@ -140,9 +140,9 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
 					vatGroupId = value.Value;
 				}
 
-				// This searches the _vatGroups cache, so VatGroups must have been read or no group
-				// will match.
-				Model.VatGroup = _vatGroups.SingleOrDefault(c => c.Id == vatGroupId);
+				// This searches VatGroups, which loads the groups first if they have not been read
+				// yet.
+				Model.VatGroup = VatGroups.SingleOrDefault(c => c.Id == vatGroupId);
 				RaisePropertyChanged("SelectedGroupVatId");
 			}
 		}
