@@ -35,8 +35,8 @@ namespace GardaLia.Hotel.ViewModel.Helpers
 
         public ObservableCollection<PaymentItem> Payments
         {
-            // Created lazily. Other methods use the field directly and throw if they run before
-            // this getter has been read once.
+            // The field is created with the helper, so other methods may use it directly before
+            // this getter has been read.
             get { return _paymentItems ?? (_paymentItems = new ObservableCollection<PaymentItem>()); }
         }
 
@@ -241,7 +241,7 @@ namespace GardaLia.Hotel.ViewModel.Helpers
         }
 
         private IList<ICommandCounter> _commandCounters = new List<ICommandCounter>();
-        private ObservableCollection<PaymentItem> _paymentItems;
+        private ObservableCollection<PaymentItem> _paymentItems = new ObservableCollection<PaymentItem>();
 
         public void Dispose()
         {
