@@ -108,8 +108,8 @@ namespace GardaLia.Hotel.ViewModel
 
 				_configureConnectionCommand = new RelayCommand(() =>
 				{
-					// Single throws if the saved connections have no default or more than one.
-					_connectionElement = _hasConnection ? _applicationConnections.Single(c => c.IsDefault) : new XmlUserConnectionElement();
+					// Takes the first saved default; a new connection opens when none is marked default.
+					_connectionElement = (_hasConnection ? _applicationConnections.FirstOrDefault(c => c.IsDefault) : null) ?? new XmlUserConnectionElement();
 
 					Messenger.Default.Send(new MessageBase(), EventMenu.ConnectionPropertyOpen);
 				});
