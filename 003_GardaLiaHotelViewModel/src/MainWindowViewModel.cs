@@ -22,7 +22,7 @@ namespace GardaLia.Hotel.ViewModel
     public class MainWindowViewModel : ViewModelBase
     {
         #region Constants
-        private const string ImagePath = "pack://application:,,/Images/{0}.ico";
+        private const string ImagePath = "pack://application:,,,/Images/{0}.ico";
         #endregion
 
         #region Initial
