@@ -50,8 +50,13 @@ namespace GardaLia.Hotel.ViewModel.Payments
                         var paymentDetails =
                             _saleProducts.Where(c => c.IsSelected);
 
-                        // The invoice is built and saved before the document type check, so a null
-                        // SaleDocument still leaves a saved invoice behind.
+                        // The document type is checked before the invoice is built and saved, so a
+                        // null SaleDocument leaves no saved invoice behind.
+                        if (SaleDocument == null)
+                        {
+                            return;
+                        }
+
                         var invoice = GenerateAndSaveInvoice();
 
                         // A null invoice means validation failed and a message was already shown;
