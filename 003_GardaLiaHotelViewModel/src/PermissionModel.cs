@@ -42,9 +42,8 @@ namespace GardaLia.Hotel.ViewModel
         {
             if (_userBfs == null)
             {
-                _userBfs = new List<BusinessFunction>();
                 var userBfs = Service.GetUserBfs(ApplicationHost.Context.CurrentUser.Id);
-                _userBfs.AddRange(userBfs);
+                _userBfs = new List<BusinessFunction>(userBfs);
             }
             var attribute = this.GetPermissionAttribtute<T>();
 
