@@ -86,7 +86,7 @@ namespace GardaLia.Hotel.ViewModel {
                         // New roles get temporary negative Ids below the current minimum, e.g.
                         // with Ids 3, 5 and -1 the next one is -2. Min throws if the list is
                         // empty.
-                        var minRoleId = _roles.Min(c => c.Id) - 1;
+                        var minRoleId = System.Math.Min(0, _roles.Min(c => c.Id)) - 1;
                         newRole = new Role { Id = minRoleId };
                         // The new role starts with every business function listed and unchecked.
                         UpdateBusinessFunctions(newRole);
