@@ -82,19 +82,28 @@ namespace GardaLia.Core.XmlConfiguration
             var serverName = string.IsNullOrEmpty(connectionElement.Instance) ? connectionElement.Server : string.Format("{0}\\{1}", connectionElement.Server, connectionElement.Instance);
             if (!connectionElement.IsTrustedConnection)
             {
-                // Values are inserted as they are, so a password containing ';' or '=' changes how
-                // the string is split.
+                // A user or password containing ';' or '=' is quoted, so it stays one value.
                 return string.Format(
                         "Server={0}; Database={1}; User Id={2}; Password={3};",
                         serverName,
                         database,
-                        connectionElement.User,
-                        connectionElement.Password);
+                        QuoteConnectionValue(connectionElement.User),
+                        QuoteConnectionValue(connectionElement.Password));
             }
             return string.Format(
                 "Server={0}; Database={1}; Trusted_Connection=True;",
                 serverName,
                 database);
+        }
+
+        /// <summary>
+        /// Encloses a connection string value that holds ';' or '=' in double quotes, doubling any
+        /// inner double quotes; any other value is returned as it is.
+        /// </summary>
+        public static string QuoteConnectionValue(string value)
+        {
+            if (string.IsNullOrEmpty(value) || value.IndexOfAny(new[] { ';', '=' }) < 0) return value;
+            return "\"" + value.Replace("\"", "\"\"") + "\"";
         }
 
         /// <summary>
