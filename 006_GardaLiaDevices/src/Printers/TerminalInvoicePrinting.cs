@@ -179,9 +179,9 @@ namespace GardaLia.Devices.Printers
         /// </summary>
         private string GetTextTotalValue(decimal invoiceTotalValue)
         {
-            // Math.Floor rounds negatives downward, so -1.50 becomes -2 here while the cents are
-            // taken from the absolute value.
-            var amount = Convert.ToInt64(Math.Floor(invoiceTotalValue));
+            // Math.Truncate drops the fractional part toward zero, so -1.50 becomes -1 here while
+            // the cents are taken from the absolute value.
+            var amount = Convert.ToInt64(Math.Truncate(invoiceTotalValue));
             var amountInText = amount.ToString();
 
             #region Spellpreparation
@@ -221,7 +221,7 @@ namespace GardaLia.Devices.Printers
 
             #endregion
 
-            return (amount < 0
+            return (invoiceTotalValue < 0
                         ? "- "
                         : "")
                    + result + " " + centsStr + "/100";
