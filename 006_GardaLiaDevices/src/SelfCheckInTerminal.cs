@@ -154,8 +154,11 @@ namespace GardaLia.Devices
             // once and never time out.
             _isScannerReading = true;
             // RunWorkerAsync throws if the worker is still busy, so a second pull within ten
-            // seconds of the last one fails.
-            _scannerWorker.RunWorkerAsync();
+            // seconds of the last one keeps the timeout already running.
+            if (!_scannerWorker.IsBusy)
+            {
+                _scannerWorker.RunWorkerAsync();
+            }
             _scanner.PullTrigger();
         }
 
