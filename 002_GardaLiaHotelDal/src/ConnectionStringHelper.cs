@@ -36,9 +36,9 @@ namespace GardaLia.Hotel.Dal
                 MsSqlConfiguration mySql = !databaseForWindowsAuthentication
                                  ? MsSqlConfiguration.MsSql2008.ConnectionString(c =>
                                  c.Server(server)
-                                  .Password(defaultConnection.Password)
+                                  .Password(XmlConfigurationHelper.QuoteConnectionValue(defaultConnection.Password))
                                   .Database(defaultConnection.Database)
-                                  .Username(defaultConnection.User))
+                                  .Username(XmlConfigurationHelper.QuoteConnectionValue(defaultConnection.User)))
                                  : MsSqlConfiguration.MsSql2008.ConnectionString(
                                      c =>
                                      c.Server(server)
@@ -66,9 +66,9 @@ namespace GardaLia.Hotel.Dal
                 MsSqlConfiguration mySql = !databaseForWindowsAuthentication
                                        ? MsSqlConfiguration.MsSql2008.ConnectionString(c =>
                                        c.Server(server)
-                                        .Password(connection.Password)
+                                        .Password(XmlConfigurationHelper.QuoteConnectionValue(connection.Password))
                                         .Database(connection.Database)
-                                        .Username(connection.User))
+                                        .Username(XmlConfigurationHelper.QuoteConnectionValue(connection.User)))
                                        : MsSqlConfiguration.MsSql2008.ConnectionString(
                                            c =>
                                            c.Server(server)
