@@ -283,7 +283,7 @@ namespace GardaLia.Hotel.ViewModel.Bookings
 
                 // find default template and select it
                 // HINT: Every booking has to have next template!
-                Model.NextTemplate = _templates.Single(c => c.IsDefault);
+                Model.NextTemplate = Templates.Single(c => c.IsDefault);
                 return Model.NextTemplate.Id;
             }
             set
@@ -291,8 +291,8 @@ namespace GardaLia.Hotel.ViewModel.Bookings
                 // An id that matches no template, including null or the 0 passed from SetUpModel,
                 // falls back to the single default template, so Model.NextTemplate never ends up
                 // null through this setter.
-                var nextTemplate = _templates.SingleOrDefault(c => c.Id == value);
-                Model.NextTemplate = nextTemplate ?? _templates.Single(c => c.IsDefault);
+                var nextTemplate = Templates.SingleOrDefault(c => c.Id == value);
+                Model.NextTemplate = nextTemplate ?? Templates.Single(c => c.IsDefault);
                 RaisePropertyChanged("NextTemplateId");
             }
         }
@@ -311,10 +311,9 @@ namespace GardaLia.Hotel.ViewModel.Bookings
             }
             set
             {
-                // Reads _templateMeals directly, so TemplateMeals must have been read at least
-                // once before this setter runs, otherwise _templateMeals is null and this throws.
-                // A null or unknown id leaves the meal plan empty.
-                var templateMeal = _templateMeals.SingleOrDefault(c => c.Id == value);
+                // Reads TemplateMeals, which loads the list when needed. A null or unknown id
+                // leaves the meal plan empty.
+                var templateMeal = TemplateMeals.SingleOrDefault(c => c.Id == value);
                 Model.TemplateMealHeader = templateMeal;
                 RaisePropertyChanged("SelectedTemplateMealId");
             }

@@ -102,8 +102,8 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         }
 
         /// <summary>
-        /// The value must be one of the ids in PriceTypes, and PriceTypes must be read before this
-        /// is set; otherwise the lookup or the list is null and the setter throws.
+        /// The value must be one of the ids in PriceTypes; otherwise the lookup is null and the
+        /// setter throws.
         /// </summary>
         public int SelectedPriceTypeId
         {
@@ -113,7 +113,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
             }
             set
             {
-                var priceType = _priceTypes.SingleOrDefault(c => c.Id == value);
+                var priceType = PriceTypes.SingleOrDefault(c => c.Id == value);
                 Model.CountingType = (PriceCountingType)priceType.Id;
                 RaisePropertyChanged(() => SelectedPriceTypeId);
             }
@@ -156,7 +156,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
                 // An id missing from the product list behaves like clearing the product: Product
                 // becomes null and the price becomes 0.
                 var selectedProduct = value.HasValue
-                    ? _products.SingleOrDefault(c => c.Id == value.Value)
+                    ? Products.SingleOrDefault(c => c.Id == value.Value)
                     : null;
                 var price = Model.Price;
                 // The price is compared before Product is replaced, because afterwards the old id
@@ -250,8 +250,7 @@ namespace GardaLia.Hotel.ViewModel.Dictionaries
         }
 
         /// <summary>
-        /// SelectedProductId must be read from Products first, or the product lookup is null and
-        /// throws.
+        /// SelectedProductId and SelectedPriceTypeId read their lists, which load when needed.
         /// </summary>
         protected override void SetUpModel(ExtraService model)
         {
