@@ -37,7 +37,7 @@ namespace GardaLia.Hotel.ViewModel.Helpers
         {
             // The field is created with the helper, so other methods may use it directly before
             // this getter has been read.
-            get { return _paymentItems ?? (_paymentItems = new ObservableCollection<PaymentItem>()); }
+            get { return _paymentItems; }
         }
 
         public void ChangeGuest(BookingCheckIn checkIn)

@@ -61,7 +61,7 @@ namespace GardaLia.Hotel.ViewModel.Payments
 
                         // A null invoice means validation failed and a message was already shown;
                         // the view stays open so staff can correct the input.
-                        if (SaleDocument == null || invoice == null)
+                        if (invoice == null)
                         {
                             return;
                         }
