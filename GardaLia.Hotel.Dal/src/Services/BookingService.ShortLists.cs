@@ -6,6 +6,7 @@ using GardaLia.Core;
 using GardaLia.Core.Entities;
 using GardaLia.Hotel.Dal.Dto;
 using GardaLia.Hotel.Dal.Dto.Bookings;
+using GardaLia.Hotel.Dal.Enums;
 using GardaLia.Hotel.Dal.Validators;
 using NHibernate.Linq;
 using NHibernate.Criterion;
@@ -105,7 +106,7 @@ namespace GardaLia.Hotel.Dal.Services
                 var endDay = new DateTime(currentDate.Year, currentDate.Month, currentDate.Day, 23, 59, 0);
                 var arrivalCheckIns = session.QueryOver<BookingCheckIn>()
                 .Where(c => !c.IsCheckedIn &&
-                !c.IsCheckedOut && (int)c.DeleteStatus == 0 && c.CheckInDate <= endDay)
+                !c.IsCheckedOut && c.DeleteStatus == BookingDeleteStatus.None && c.CheckInDate <= endDay)
                 .List();
 
                 arrivals.AddRange(arrivalCheckIns);
@@ -124,7 +125,7 @@ namespace GardaLia.Hotel.Dal.Services
                 // today or earlier. Overdue stays remain listed until they are checked out.
                 var departuresCheckOuts = session.QueryOver<BookingCheckIn>()
                 .Where(c => c.IsCheckedIn &&
-                !c.IsCheckedOut && (int)c.DeleteStatus == 0 && c.CheckOutDate <= endDay)
+                !c.IsCheckedOut && c.DeleteStatus == BookingDeleteStatus.None && c.CheckOutDate <= endDay)
                 .List();
 
                 departures.AddRange(departuresCheckOuts);
