@@ -30,22 +30,8 @@ namespace GardaLia.Hotel.Dal
 
             if (defaultConnection.DatabaseType == (int)XmlUserConnectionDatabaseTypeEnum.MsSql)
             {
-                bool databaseForWindowsAuthentication = defaultConnection.IsTrustedConnection;
-                // A named instance is written as "server\instance".
-                string server = !string.IsNullOrEmpty(defaultConnection.Instance) ? string.Format("{0}\\{1}", defaultConnection.Server, defaultConnection.Instance) : defaultConnection.Server;
-                MsSqlConfiguration mySql = !databaseForWindowsAuthentication
-                                 ? MsSqlConfiguration.MsSql2008.ConnectionString(c =>
-                                 c.Server(server)
-                                  .Password(XmlConfigurationHelper.QuoteConnectionValue(defaultConnection.Password))
-                                  .Database(defaultConnection.Database)
-                                  .Username(XmlConfigurationHelper.QuoteConnectionValue(defaultConnection.User)))
-                                 : MsSqlConfiguration.MsSql2008.ConnectionString(
-                                     c =>
-                                     c.Server(server)
-                                      .Database(defaultConnection.Database)
-                                      .TrustedConnection());
-                                       
-                return mySql;
+                // Same server and authentication rules as the other builders.
+                return GetMsSqlConfiguration(defaultConnection);
             }
           
             return null;
