@@ -1,9 +1,10 @@
 namespace GardaLia.Hotel.Dal.Responses
 {
     /// <summary>
-    /// Answer of a remove request; it carries nothing, the caller only gets it back.
+    /// Answer of a remove request: whether the item was removed.
     /// </summary>
     public class RemoveResponse
     {
+        public bool IsRemoved { get; set; }
     }
 }

@@ -254,11 +254,12 @@ namespace GardaLia.Hotel.Dal.Services
                     isRoomUsed = session.Query<RoomFailing>().Any(c => (c.Room != null && c.Room.Id == room.Id && !c.IsFixed));
                 }
                 
-                // When the room is in use nothing is deleted, and the response is returned exactly
-                // as it was created, so the caller cannot tell from it whether a delete happened.
+                // When the room is in use nothing is deleted, and the response tells so by
+                // IsRemoved staying false.
                 if (!isRoomUsed)
                 {
                     session.Delete(room);
+                    removeResponse.IsRemoved = true;
                 }
             });
 

@@ -408,7 +408,11 @@ namespace GardaLia.Hotel.Dal.Services
 
                 }
 
-                Remove(room.Id);
+                // Remove also refuses a room with an open failing.
+                if (!Remove(room.Id).IsRemoved)
+                {
+                    throw new InvalidOperationException(DalRes.RoomDeleteIsUsed);
+                }
 
             }
             catch (Exception exc)

@@ -145,6 +145,11 @@ namespace GardaLia.Tests.Dal
                 var unused = _db.NewRoom(service);
                 service.DeleteRoom(unused);
                 Assert.Null(service.GetRoomById(unused.Id));
+                // A room with an open failing and no booking is refused too, and stays.
+                var failing = _db.NewRoom(service);
+                service.SaveOrUpdateRoomFailing(new RoomFailing { Room = failing, User = _db.User, StartDate = DateTime.Today.AddDays(5), EndDate = DateTime.Today.AddDays(6), Description = "Leak" });
+                Assert.Throws<InvalidOperationException>(() => service.DeleteRoom(failing));
+                Assert.NotNull(service.GetRoomById(failing.Id));
                 var company = new Company { FullName = DalFixture.Unique("Biuro"), Shortcut = "B", Group = _db.Group };
                 payments.SaveOrUpdateCompany(company);
                 Assert.True(new DeleteCompanyValidator(service).Validate(company).IsValid);
