@@ -33,11 +33,12 @@ namespace GardaLia.Hotel.Dal.Mappings
 
 
 
-            // Links are stored in AttributesInRoom as AttributeId and RoomId pairs; saving an
-            // attribute also saves or updates its rooms.
+            // Links are stored in AttributesInRoom as AttributeId and RoomId pairs and written
+            // from the room's side; saving an attribute also saves or updates its rooms.
             HasManyToMany(c => c.Rooms).Table("AttributesInRoom")
                 .ParentKeyColumn("AttributeId")
                 .ChildKeyColumn("RoomId")
+                .Inverse()
                 .Cascade.SaveUpdate();
         }
 

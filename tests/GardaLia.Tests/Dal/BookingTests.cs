@@ -172,6 +172,11 @@ namespace GardaLia.Tests.Dal
                 var plain = _db.NewRoom(service);
                 var booked = _db.NewRoom(service, balcony);
                 var broken = _db.NewRoom(service, balcony);
+                // Linked on both sides, each room and its attribute make one link, not two.
+                using (var session = _db.Session())
+                {
+                    Assert.Equal(3, session.Get<RoomAttribute>(balcony.Id).Rooms.Count);
+                }
                 service.CreateBooking(_db.NewBooking(booked, _db.NewGuest(service, "Kot"), Day(50), Day(53)));
                 NewFailing(service, broken, Day(49), Day(51));
 

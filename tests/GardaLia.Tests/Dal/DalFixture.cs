@@ -103,6 +103,7 @@ namespace GardaLia.Tests.Dal
             foreach (var attribute in attributes)
             {
                 room.Attributes.Add(attribute);
+                attribute.Rooms.Add(room);
             }
             service.SaveOrUpdateRoom(room);
             return room;
