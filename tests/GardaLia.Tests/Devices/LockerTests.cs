@@ -1,4 +1,6 @@
 using System;
+using System.IO;
+using System.Linq;
 using GardaLia.Core.Entities;
 using GardaLia.Core.Enums;
 using GardaLia.Devices;
@@ -72,6 +74,8 @@ namespace GardaLia.Tests.Devices
             DeviceStandIns.PutBlankCard(DeviceStandIns.TayamaCard);
 
             Assert.True(tayama.IssueGuestCard(GuestCard(dateFrom, dateTo)).IsOk);
+            // The factory-new card was given the system key in place of the factory key FF FF FF.
+            Assert.NotEqual(new byte[] { 0xFF, 0xFF, 0xFF }, File.ReadAllBytes(Path.Combine(DeviceStandIns.Folder, DeviceStandIns.TayamaCard)).Take(3));
 
             Assert.True(tayama.ReadGuestCard(out var read).IsOk);
             AssertRoom(read);

@@ -509,9 +509,9 @@ namespace GardaLia.Devices.Lockers.Tayama
 
             var comdata = new ComData {sComport = Config.ComPort};
             var passwordByteArray = Encoding.ASCII.GetBytes(AuthKey);
-            // This is the same array as passwordByteArray, so overwriting it below also changes
-            // the system key bytes used afterwards.
-            var passwordData = passwordByteArray;
+            // A copy, so overwriting it below with the factory key leaves the system key bytes
+            // used afterwards as they are.
+            var passwordData = (byte[])passwordByteArray.Clone();
 
             var code = u_E555_CheckPsw(comdata, 0, passwordData);
             deviceResult = GetLockerResult(code, TayamaLogMessage.CheckIssueCardPassword);
@@ -541,8 +541,7 @@ namespace GardaLia.Devices.Lockers.Tayama
 
                 WriteLog(deviceResult);
 
-                // This array now holds the 0xFF bytes written above, not the ASCII key, so SetPsw
-                // and the recheck send those bytes.
+                // SetPsw and the recheck send the system key.
                 passwordData = passwordByteArray;
                 code = u_E555_SetPsw(comdata, 0x00, passwordData);
                 deviceResult = GetLockerResult(code, TayamaLogMessage.ChangeIssueCardPassword);
