@@ -63,8 +63,8 @@ namespace GardaLia.Devices
         /// <summary>
         /// Set while a payment runs, so the idle loop does not poll the terminal at the same time.
         /// </summary>
-        private bool _isInTransaction;
-        private bool _stopIdle;
+        private volatile bool _isInTransaction;
+        private volatile bool _stopIdle;
 
         // Initialize of class McxCad30
         // 
@@ -187,8 +187,9 @@ namespace GardaLia.Devices
 
         /// <summary>
         /// Frames a command, sends it and reads one reply into a 1024-byte buffer. Bytes after the
-        /// reply stay zero, so converters stop reading at ETX. Any failure is logged and rethrown
-        /// as DeviceException.
+        /// reply stay zero, so converters stop reading at ETX. The idle and transaction workers
+        /// take turns on the socket, one command and its reply at a time. Any failure is logged
+        /// and rethrown as DeviceException.
         /// </summary>
         private byte[] ExecuteIgniecoCommand(IEnumerable<byte> command)
         {
@@ -217,10 +218,29 @@ namespace GardaLia.Devices
                 // 0x2C, so the frame is 02 32 30 1C 31 03 2C.
                 data.Insert(0, Stx);
 
-                _socket.Send(data.ToArray());
-                byte[] response = new byte[1024];
-                _socket.Receive(response);
-                return response;
+                lock (_socket)
+                {
+                    _socket.Send(data.ToArray());
+                    byte[] response = new byte[1024];
+                    // A reply may come in several segments: reading goes on until its ETX and the
+                    // check byte after it are in, or the terminal closes the connection.
+                    int length = 0;
+                    int etx;
+                    do
+                    {
+                        int read = _socket.Receive(response, length, response.Length - length, SocketFlags.None);
+                        if (read == 0)
+                        {
+                            break;
+                        }
+
+                        length += read;
+                        etx = Array.IndexOf(response, Etx, 0, length);
+                    }
+                    while (etx < 0 || etx == length - 1);
+
+                    return response;
+                }
             }
             catch (Exception ex)
             {

@@ -26,8 +26,8 @@ namespace GardaLia.Tests.Devices
 
         /// <summary>
         /// Keeps one connection, takes frames STX, command, ETX, XOR check byte (over command and
-        /// ETX), checks the byte and answers with the text the test gives, framed the same way. In
-        /// the texts '|' stands for the field separator FS.
+        /// ETX), checks the byte and answers with the text the test gives, framed the same way and
+        /// sent in two segments. In the texts '|' stands for the field separator FS.
         /// </summary>
         private sealed class TerminalPeer : IDisposable
         {
@@ -101,7 +101,9 @@ namespace GardaLia.Tests.Devices
                         var reply = Encoding.ASCII.GetBytes(_answer(command).Replace('|', '\x1C') + "\x03").ToList();
                         reply.Add((byte)reply.Aggregate(0, (x, y) => x ^ y));
                         reply.Insert(0, 0x02);
-                        stream.Write(reply.ToArray(), 0, reply.Count);
+                        stream.Write(reply.ToArray(), 0, 1);
+                        Thread.Sleep(20);
+                        stream.Write(reply.ToArray(), 1, reply.Count - 1);
                     }
                 }
             }
