@@ -49,9 +49,20 @@ namespace GardaLia.Devices.CashRegisters
 
                 //Receive
                 byte[] buffer = new byte[1024];
-                // A single Receive of up to 1024 bytes. A reply split across packets or longer
-                // than the buffer is not reassembled.
-                socket.Receive(buffer); //Recieve output frame
+                // Up to 1024 bytes, read until ETX is in, so a reply split across packets is
+                // reassembled; one longer than the buffer is not.
+                int length = 0;
+                do
+                {
+                    int read = socket.Receive(buffer, length, buffer.Length - length, SocketFlags.None); //Recieve output frame
+                    if (read == 0)
+                    {
+                        break;
+                    }
+
+                    length += read;
+                }
+                while (Array.IndexOf(buffer, Etx, 0, length) < 0);
                 
                 return GetResponse(mnemonic, Encoding.ASCII.GetString(buffer));
             }

@@ -27,7 +27,7 @@ namespace GardaLia.Tests.Devices
         /// <summary>
         /// Takes one framed command per connection (STX, text, '#', CRC, ETX), checks its CRC-16
         /// (CCITT, start 0) and answers "mnemonic TAB ... TAB # CRC" as the printer does, or the
-        /// rejection "mnemonic TAB ?code" for the command named in RejectCommand.
+        /// rejection "mnemonic TAB ?code" for the command named in RejectCommand, in two segments.
         /// </summary>
         private sealed class PrinterPeer : IDisposable
         {
@@ -86,7 +86,9 @@ namespace GardaLia.Tests.Devices
                         var mnemonic = command.Split('\t')[0];
                         var answer = mnemonic == RejectCommand ? mnemonic + "\t?3\t" : mnemonic + "\t";
                         var reply = Encoding.ASCII.GetBytes("\x02" + answer + "#" + Crc(answer) + "\x03");
-                        stream.Write(reply, 0, reply.Length);
+                        stream.Write(reply, 0, 1);
+                        await Task.Delay(20);
+                        stream.Write(reply, 1, reply.Length - 1);
                     }
                 }
             }
