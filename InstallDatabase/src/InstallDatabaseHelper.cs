@@ -66,9 +66,9 @@ namespace InstallDatabase
                 }
 
                 // Both connections are tested first: the schema is built only when the target
-                // database is unreachable and CREATE DATABASE then succeeds. An existing,
-                // reachable database is left untouched, so a second run returns without touching
-                // schema or data.
+                // database is unreachable and CREATE DATABASE then succeeds; a failed CREATE
+                // DATABASE throws. An existing, reachable database is left untouched, so a second
+                // run returns without touching schema or data.
                 if (!SqlHelper.TestServerConnection(connectionString) && CreateDatabase(connectionMasterString, connectionElement.Database))
                 {
                     CreateSessionFactory(ConnectionStringHelper.GetMsSqlConfiguration(connectionElement));
@@ -126,7 +126,7 @@ namespace InstallDatabase
 
             // Doubling any closing bracket keeps the name inside the bracketed identifier, so a
             // name such as a]b becomes [a]]b]. A null name becomes an empty identifier, which the
-            // server rejects and which then surfaces as a false return.
+            // server rejects. The server's error is rethrown, so the install reports it.
             var sql = string.Format("CREATE DATABASE [{0}]", (database ?? string.Empty).Replace("]", "]]"));
 
             var command = new SqlCommand(sql, con);
@@ -139,7 +139,7 @@ namespace InstallDatabase
             }
             catch (SqlException)
             {
-                return false;
+                throw;
             }
             finally
             {
