@@ -27,6 +27,10 @@ namespace DorvoTia.Converters
 
 		public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
 		{
+			// The button unchecked by the group's newly checked one keeps the new type.
+			if (!(bool)value)
+				return Binding.DoNothing;
+
 			if (parameter.Equals("1"))
 				return TemplateCustomerDiscountType.UseGuest;
 
